@@ -1,0 +1,211 @@
+using System;
+using System.Windows.Forms;
+using RS.Base;
+using RS.Base.Core;
+using RS.Base.Tools;
+using RS.Classes.BD3;
+using RS.Classes.Data;
+using SELDANOR.Common;
+using SELDANOR.Controls;
+using SELDANOR.Scripts;
+
+
+namespace SELDANOR.Common.Forms.AdjustOutline
+{
+	public partial class frmMainAdjustOutlines : frmBaseScriptMainForm
+	{
+		/// <summary>
+		/// Requests the abort and returns without waiting; the script's own events report when the
+		/// process has actually ended.
+		/// </summary>
+		public override void AbortAction()
+		{
+			this.Script.AbortProcessAsync();
+		}
+
+		protected override void ActiveDocumentChanged()
+		{
+		}
+
+		protected override void ActivePageChanged()
+		{
+		}
+
+		private void RunAdjustOutlines()
+		{
+			AdjustOutlinesScript adjustOutlinesScript = (AdjustOutlinesScript)this.Script;
+			// The question appears only if the chosen area passes ValidateSelection, and the run
+			// starts only when the user answers OK; Cancel leaves everything unchanged.
+			if (adjustOutlinesScript.ValidateSelection(new ProcessArea?(this.procaSelectorArea.Area)) && MessageBox.Show(Localization.GetString("TXT_QUEST_ADJUST_OUTLINES", Localization.GetCultureOfApplication()), VersionInfo.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Hand) == DialogResult.OK)
+			{
+				adjustOutlinesScript.OnForumInitDataRun();
+			}
+		}
+
+		private void btnSettings_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void SaveProject()
+		{
+			this.Script.CurrentProject.Save();
+		}
+
+		private void ResetState()
+		{
+		}
+
+		private void SetWaitCursor(bool wait)
+		{
+			base.Cursor = (!wait ? Cursors.Default : Cursors.WaitCursor);
+		}
+
+		/// <summary>
+		/// area must have a value, since reading .Value on a null ProcessArea? throws
+		/// InvalidOperationException.
+		/// </summary>
+		private void ExecuteArea(ProcessArea? area)
+		{
+			Runtime run_time_types = Runtime.Unknown;
+			ProcessArea value = area.Value;
+			// The form stays disabled while the run is started. Only the failed-export path below
+			// turns it back on here.
+			base.Enabled = false;
+			// Any area other than Export saves straight away. Export saves only after the DO
+			// settings pass DataIsValidForExport.
+			if (value != ProcessArea.Export)
+			{
+				this.SaveProject();
+			}
+			else if (AdjustOutlinesScript.DataIsValidForExport(this.Script.CurrentProject.Settings.DOSettings, out run_time_types))
+			{
+				this.SaveProject();
+			}
+			else
+			{
+				// run_time_types, filled by the validity check, picks the resource tag of the
+				// message that names what is wrong.
+				MessageBox.Show(Localization.GetString(RuntimeHelper.CreateResourceTag(run_time_types), SELDANOR.Scripts.Localization.GetCultureCompatibleResources(base.Script)), VersionInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				base.Enabled = true;
+				return;
+			}
+			// An area still in the Initialized state needs Preprocess, so Preprocess is queued
+			// before the requested area.
+			if (this.Script.AreaState(value) == ExecState.Initialized)
+			{
+				this.Script.ExecuteAsync(ProcessArea.Preprocess);
+			}
+			this.Script.ExecuteAsync(value);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && this.components != null)
+			{
+				this.components.Dispose();
+			}
+			// Removes the handlers attached in the constructor so the script and the selector stop
+			// calling into this form. Removing a handler that was never added does nothing.
+			this.Script.Finished -= new EventHandler(this.Script_Finished);
+			this.Script.FinishedStep -= new EventHandler<ProgressFinishedStepsArgs>(this.Script_FinishedStep);
+			this.procaSelectorArea.ProcessAreaChanged -= new EventHandler<ProcessAreaSelectorEventArgs>(this.procaSelectorArea_ProcessAreaChanged);
+			base.Dispose(disposing);
+		}
+
+		protected override void ReadSettings()
+		{
+			// Base settings are read first so the fixed values below always replace whatever was
+			// stored.
+			base.ReadSettings();
+			// FIXX stays the selected import source, and every import source is disabled so the
+			// user cannot switch to another one.
+			base.Settings.CommonScriptsSettings.ImportSettings.FIXXScriptDataSettings.IsSelected = true;
+			base.Settings.CommonScriptsSettings.ImportSettings.ODBCScriptDataSettings.IsEnabled = false;
+			base.Settings.CommonScriptsSettings.ImportSettings.FIXXScriptDataSettings.IsEnabled = false;
+			base.Settings.CommonScriptsSettings.ImportSettings.CalendarScriptDataSettings.IsEnabled = false;
+			base.Settings.CommonScriptsSettings.BDVox2OutlineSettings.OpenStampEditor = false;
+		}
+
+		public frmMainAdjustOutlines(BaseScript script, AdjustOutlinesSettings settings)
+		{
+			this.components = null;
+			AppMetadata appMetadata = new AppMetadata(VersionInfo.ProductName, VersionInfo.FileMajorPart, VersionInfo.FileMinorPart, VersionInfo.FileBuildPart, VersionInfo.Rs_Mondial_LibCopyright2009, VersionInfo.CompanyName, VersionInfo.ProductNotAvailableCompanyHotline, VersionInfo.ProductNotAvailableCompanyAddress);
+			// Only Export and Import are offered, and Export is preselected.
+			base.InitializeDataBase(script, settings, new APPBarSettings(false, false), appMetadata, new ProcessArea[]
+			{
+				ProcessArea.Export,
+				ProcessArea.Import
+			}, new ProcessArea?(ProcessArea.Export));
+			base.InitializeMenu(new MenuItemCollection());
+			// CanInitialize returns true, so these handlers are always attached.
+			if (this.CanInitialize())
+			{
+				this.procaSelectorArea.ProcessAreaChanged += new EventHandler<ProcessAreaSelectorEventArgs>(this.procaSelectorArea_ProcessAreaChanged);
+				this.Script.Finished += new EventHandler(this.Script_Finished);
+				this.Script.FinishedStep += new EventHandler<ProgressFinishedStepsArgs>(this.Script_FinishedStep);
+			}
+		}
+
+		private void btnExecute_Click(object sender, EventArgs e)
+		{
+			this.StartExecution();
+		}
+
+		private void UpdateControls()
+		{
+		}
+
+		private void StartExecution()
+		{
+		}
+
+		private bool CanInitialize()
+		{
+			return true;
+		}
+
+		private void UpdateProgress()
+		{
+		}
+
+		private void EnableControls(bool enabled)
+		{
+		}
+
+		private void btnOpenProject_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void btnSaveProject_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void procaSelectorArea_ProcessAreaChanged(object sender, ProcessAreaSelectorEventArgs e)
+		{
+		}
+
+		private void btnAbort_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void btnClose_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void Script_Finished(object sender, EventArgs e)
+		{
+		}
+
+		private void Script_FinishedStep(object sender, ProgressFinishedStepsArgs e)
+		{
+		}
+
+		private void frmMainAdjustOutlines_FormClosing(object sender, FormClosingEventArgs e)
+		{
+		}
+
+		protected override void SelectionChanged()
+		{
+		}
+	}
+}

@@ -1,0 +1,138 @@
+using System;
+using System.Windows.Forms;
+using RS.Base;
+using RS.Base.Tools;
+using SELDANOR.Common;
+using SELDANOR.Scripts;
+using SELDANOR.Scripts.Calendars;
+
+namespace SELDANOR.Common.Forms.Calendars
+{
+	public partial class frmEditCalendarShape : frmBaseScriptForm
+	{
+		private void RegisterEvents()
+		{
+			this.cbxUseDefaultValue.CheckedChanged += new EventHandler(this.cbxUseDefaultValue_CheckedChanged);
+			this.linkLabelTemplateVar.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabelTemplateVar_LinkClicked);
+			this.btnOK.Click += new EventHandler(this.btnOk_click);
+		}
+
+		/// <summary>
+		/// The click handler is attached in RegisterEvents.
+		/// </summary>
+		private void btnOk_click(object sender, EventArgs e)
+		{
+		}
+
+		public override void LoadLocalizedStrings()
+		{
+			// Layout is suspended while the title is worked out. A failure inside goes to the
+			// empty catch, which skips ResumeLayout.
+			try
+			{
+				base.SuspendLayout();
+				base.LoadLocalizedStrings();
+				this.Text = Localization.GetString(this.calendarNode.Text, base.Script);
+				// Only a title that resolves to the plain text TXT_CALENDAR_TITLE gets the more
+				// specific row or column title.
+				if (this.Text == "TXT_CALENDAR_TITLE")
+				{
+					// The PrinterElementType values of the sibling items, or of the node's own sub
+					// items when it has no parent, are added to Unknown. With no items the result
+					// stays Unknown.
+					CalendarTreeItemEnum calendarTreeItemEnum = CalendarTreeItemEnum.Unknown;
+					// If calendarNode is not a CalendarTreeItemType, the cast gives null and this
+					// access throws into the catch.
+					if ((this.calendarNode as CalendarTreeItemType).ParentType != null)
+					{
+						foreach (CalendarTreeItemType item in (this.calendarNode as CalendarTreeItemType).ParentType.SubItems)
+						{
+							calendarTreeItemEnum += (int)item.PrinterElementType.Type;
+						}
+					}
+					else
+					{
+						foreach (CalendarTreeItemType item2 in (this.calendarNode as CalendarTreeItemType).SubItems)
+						{
+							calendarTreeItemEnum += (int)item2.PrinterElementType.Type;
+						}
+					}
+					// A sum at or above CalendarRow counts as a row, and anything lower counts as
+					// a column.
+					if (calendarTreeItemEnum >= CalendarTreeItemEnum.CalendarRow)
+					{
+						this.Text = Localization.GetString("TXT_CALENDAR_ROW", base.Script);
+					}
+					else
+					{
+						this.Text = Localization.GetString("TXT_CALENDAR_COLUMN", base.Script);
+					}
+				}
+				base.ResumeLayout();
+			}
+			catch
+			{
+			}
+		}
+
+		public frmEditCalendarShape()
+		{
+			this.components = null;
+			this.InitializeComponent();
+		}
+
+		private void UpdateBorderVisibility()
+		{
+			// All eight corner and side pictures are shown together in default mode and hidden
+			// together otherwise.
+			if (this.IsDefaultMode())
+			{
+				this.pctTopLeftCorner.Visible = true;
+				this.pctTopRightCorner.Visible = true;
+				this.pctTopSide.Visible = true;
+				this.pctBottomLeftCorner.Visible = true;
+				this.pctBottomRightCorner.Visible = true;
+				this.pctBottomSide.Visible = true;
+				this.pctLeftSide.Visible = true;
+				this.pctRightSide.Visible = true;
+				return;
+			}
+			this.pctTopLeftCorner.Visible = false;
+			this.pctTopRightCorner.Visible = false;
+			this.pctTopSide.Visible = false;
+			this.pctBottomLeftCorner.Visible = false;
+			this.pctBottomRightCorner.Visible = false;
+			this.pctBottomSide.Visible = false;
+			this.pctLeftSide.Visible = false;
+			this.pctRightSide.Visible = false;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && this.components != null)
+			{
+				this.components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void cbxUseDefaultValue_CheckedChanged(object sender, EventArgs e)
+		{
+			// Outside default mode the box is reset to the node's IsDefaultModeSellOut, and that
+			// value is written back to the node.
+			if (!this.IsDefaultMode())
+			{
+				this.cbxUseDefaultValue.Checked = this.calendarNode.IsDefaultModeSellOut;
+				this.calendarNode.IsDefaultModeSellOut = this.cbxUseDefaultValue.Checked;
+			}
+			// The checkbox and the parameter table are hidden in default mode, except for the
+			// row-count and column-count pattern items.
+			this.cbxUseDefaultValue.Visible = (!this.IsDefaultMode() || this.calendarNode.PrinterElementType.Type == CalendarTreeItemEnum.PatternMatrixNumberOfRows || this.calendarNode.PrinterElementType.Type == CalendarTreeItemEnum.PatternMatrixNumberOfColumns);
+			this.tlpParameters.Visible = (!this.IsDefaultMode() || this.calendarNode.PrinterElementType.Type == CalendarTreeItemEnum.PatternMatrixNumberOfRows || this.calendarNode.PrinterElementType.Type == CalendarTreeItemEnum.PatternMatrixNumberOfColumns);
+		}
+
+		private void linkLabelTemplateVar_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+		}
+	}
+}

@@ -1,0 +1,494 @@
+using System;
+using System.Linq;
+using Corel.Interop.CorelDRAW;
+using System.Windows.Forms;
+
+using Contracts.BCL;
+using Contracts.RS;
+using Base.BCL;
+using Base.RS;
+using RS.Base.Forms;
+using SELDANOR.Scripts;
+using SELDANOR.Scripts.ConvertToCurves;
+using RS.Contracts;
+using RS.Providers.Base;
+using SELDANOR.Controls;
+using RS.Providers.Local;
+using SELDANOR.Common.Forms.Controls;
+using RS.Forms;
+using Licensing.RS;
+using System.Collections.Generic;
+
+
+namespace SELDANOR.Common.Forms.ConvertToCurves
+{
+    public partial class frmMainConvertToCurves : frmBaseScriptMainForm
+    {
+        public frmMainConvertToCurves(BaseScript script, CommonScriptsSettings commonSettings, ConvertToCurvesSettings settings)
+            : base(script, commonSettings)
+        {
+
+        }
+
+        /// <summary>
+        /// Dispose removes each of these handlers, and the two lists must match or CommonSettings
+        /// keeps calling into a disposed form.
+        /// </summary>
+        private void Init()
+        {
+            CommonSettings.PresetChanged += new EventHandler(ConvertToCurvesScriptSettings_PresetChanged);
+            CommonSettings.SettingsChangedByUser += new EventHandler<SettingsChangedByUserEventArgs>(CommonSettings_SettingsChagedByUser);
+            CommonSettings.SettingsChangedBySoftware += new EventHandler<SettingsChangedBySoftwareEventArgs>(CommonSettings_SettingsChangedBySoftware);
+        }
+
+        /// <summary>
+        /// Never returns null: any ExportType without a branch throws ArgumentException.
+        /// </summary>
+        private RadioButton GetJpegExportOptionRadioButton(ExportType type)
+        {
+			RadioButton retVal = null;
+
+			if (type == ExportType.AllPages)
+			{
+				retVal = rbExportPagesAll;
+			}
+			else if (type == ExportType.MultiPage)
+			{
+				retVal = rbExportPagesCustom;
+
+			}
+			else if (type == ExportType.CurrentPage)
+			{
+				retVal = rbExportPagesCurrent;
+			}
+			else if (type == ExportType.Selection)
+			{
+				retVal = rbExportPagesSelected;
+			}
+			else
+			{
+				throw new System.ArgumentException("This type of export options not supported = " + type.ToString());
+			}
+
+			return retVal;
+        }
+
+        /// <summary>
+        /// One file gives "SaveFile", with fileName appended directly and no separator. Any other
+        /// count, including 0, gives "SaveFiles". Null options give "SaveJpeg". Amount is written
+        /// back through the ref argument.
+        /// </summary>
+        private void SetSavingOptionsText(ref int amountExportedFile, SelectableSavingOptions options, string fileName = null)
+        {
+            if (options != null)
+            {
+                amountExportedFile = options.Amount;
+                if (amountExportedFile == 1)
+                {
+                    if (fileName != null)
+                    {
+                        asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFile") + fileName;
+                    }
+                    else
+                    {
+                        asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFile");
+                    }
+                }
+                else
+                {
+                    asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFiles");
+                }
+            }
+            else
+            {
+                asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveJpeg");
+            }
+        }
+
+        /// <summary>
+        /// Only the caption count changes here; visibility and enabled state are left alone. The
+        /// scope button is resolved first, so an unsupported type throws before any control
+        /// changes.
+        /// </summary>
+        private void OnAmountOfPagesChanged(int amountExportedPages, SelectableSavingOptions options, bool isRadioButtonChecked)
+        {
+			RadioButton jpegExportOptionRadioButton = GetJpegExportOptionRadioButton(options.Type);
+
+            if (!isRadioButtonChecked)
+            {
+                switch (options.Type)
+                {
+                    case ExportType.AllPages:
+                        rbExportPagesAll.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|AllPages") + " (" + options.Amount + ")";
+                        break;
+                    case ExportType.CurrentPage:
+                        rbExportPagesCurrent.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|CurrentPage") + " (" + options.Amount + ")";
+                        break;
+                    case ExportType.MultiPage:
+                        rbExportPagesCustom.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|CustomPage") + " (" + options.Amount + ")";
+                        break;
+                    case ExportType.Selection:
+                        rbExportPagesSelected.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SelectedPage") + " (" + options.Amount + ")";
+                        break;
+                }
+
+            }
+			if (jpegExportOptionRadioButton != null)
+			{
+				// The button's Name then equals the ExportType text, for example "Selection".
+				jpegExportOptionRadioButton.Name = options.Type.ToString();
+			}
+            // MultiPage always refreshes the save caption. The other scopes refresh it only while
+            // their own button is checked.
+            switch (options.Type)
+            {
+                case ExportType.AllPages:
+                case ExportType.Selection:
+                case ExportType.CurrentPage:
+
+
+                    if (jpegExportOptionRadioButton != null)
+                    {
+                        if (jpegExportOptionRadioButton.Checked)
+                        {
+                            this.SetSavingOptionsText(ref amountExportedPages, options);
+                        }
+                    }
+
+                    break;
+                case ExportType.MultiPage:
+                    this.SetSavingOptionsText(ref amountExportedPages, options);
+                    break;
+            }
+        }
+
+        private void ClearBlendForm_Load(object sender, EventArgs e)
+        {
+           
+        }
+
+        protected override void CallSetup()
+        {
+            _setupScript();
+        }
+
+        /// <summary>
+        /// Page areas are updated before the panel refresh so the refresh sees them. The palette is
+        /// copied only when AppAgent has an active document.
+        /// </summary>
+        protected override void ActiveDocumentChanged()
+        {
+			UpdateConvertToCurvesSettingsPages();
+            CorePanel.RefreshPanel();
+
+            var doc = this.AppAgent.ActiveDocument;
+            if (doc != null)
+            {
+                ConvertToCurvesSettings.DocumentColorPalette = doc.Palette.Colors;
+            }
+        }
+
+        protected override void SelectionChanged()
+        {
+            _setupScript();
+        }        
+
+        protected override void ActivePageChanged()
+        {
+            _setupScript();
+        }
+
+
+        /// <summary>
+        /// The starting list also offers Layer and AllPages, and it is created only once. When
+        /// there is no agent, document or page collection, the list is left unchanged. For a
+        /// multi-page document, Spread is always re-added, but Page is re-added only when no page
+        /// range still has to be chosen. A document with at most one page drops both. The Contains
+        /// checks prevent duplicates.
+        /// </summary>
+        private void UpdateConvertToCurvesSettingsPages()
+        {
+            if (this.VisibleProcessAreas == null)
+            {
+                this.VisibleProcessAreas = new List<ProcessArea>() { ProcessArea.None,
+                                                                     ProcessArea.Page,
+                                                                     ProcessArea.Spread,
+                                                                     ProcessArea.Document,
+                                                                     ProcessArea.Object,
+                                                                     ProcessArea.Layer,
+                                                                     ProcessArea.AllPages };
+            }
+
+            if (AppAgent != null && AppAgent.ActiveDocument != null && AppAgent.ActiveDocument.Pages != null)
+            {
+                if (AppAgent.ActiveDocument.Pages.Count > 1)
+                {
+                    if (!this.NeedsPageRangeSelection)
+                    {
+                        if (!this.VisibleProcessAreas.Contains(ProcessArea.Page))
+                        {
+                            this.VisibleProcessAreas.Add(ProcessArea.Page);
+                        }
+                    }
+
+                    if (!this.VisibleProcessAreas.Contains(ProcessArea.Spread))
+                    {
+                        this.VisibleProcessAreas.Add(ProcessArea.Spread);
+                    }
+                }
+                else
+                {
+                    if (this.VisibleProcessAreas.Contains(ProcessArea.Page))
+                    {
+                        this.VisibleProcessAreas.Remove(ProcessArea.Page);
+                    }
+
+                    if (this.VisibleProcessAreas.Contains(ProcessArea.Spread))
+                    {
+                        this.VisibleProcessAreas.Remove(ProcessArea.Spread);
+                    }
+                }
+            }
+
+            this.CorePanelProcessAreasVisibilityChanged();
+        }
+
+        /// <summary>
+        /// Skipped while settings are updating or the form is loading, so programmatic changes do
+        /// not loop back into the settings.
+        /// </summary>
+        private void CorePanel_ProcessAreaChanged(object sender, ProcessAreaSelectorEventArgs e)
+        {
+            if (!ConvertToCurvesSettings.IsUpdating && !IsLoading)
+            {
+                if (rbExportPagesAll.Checked)
+                {
+                    ConvertToCurvesSettings.ProcessArea = ProcessArea.Document;
+                }
+                else if (rbExportPagesCustom.Checked)
+                {
+                    ConvertToCurvesSettings.ProcessArea = ProcessArea.Document;
+                    ConvertToCurvesSettings.ProcessArea = ProcessArea.Page;
+                }
+                else if (rbExportPagesSelected.Checked)
+                {
+                    ConvertToCurvesSettings.ProcessArea = ProcessArea.Object;
+                }
+                else if (rbExportPagesCurrent.Checked)
+                {
+                    ConvertToCurvesSettings.ProcessArea = ProcessArea.Page;
+                }
+
+                GetSelectionAmounts();
+            }
+        }
+
+        /// <summary>
+        /// Checks the radio button that matches the panel's current area. It does nothing when
+        /// there is no area or no matching button.
+        /// </summary>
+        private void CorePanel_ProcessAreaListChanged(object sender, EventArgs e)
+        {
+            ProcessArea? area = this.CorePanel.CurrentProcessArea;
+            if (area.HasValue)
+            {
+                RadioButton asdfg540 = GetJpegExportOptionsFromProcessArea(area.Value);
+                if (asdfg540 != null)
+                {
+                    asdfg540.Checked = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// ignoreChangedBySoftware stays true while the preset is applied, so the user-change
+        /// handler, which calls back into this method, returns early instead of recursing.
+        /// </summary>
+        private void ConvertToCurvesScriptSettings_PresetChanged(object sender, EventArgs e)
+        {
+            if (IsLoading) { return;  }
+
+            ignoreChangedBySoftware = true;
+
+            SetCheckedMarkToRadioButton(ConvertToCurvesSettings.ExportOptions.Type);
+
+            SetCorePanelSafeSettings(ConvertToCurvesSettings.ExportOptions);
+            RadioButton asdfg540 = GetJpegExportOptionRadioButton(ConvertToCurvesSettings.ExportOptions.Type);
+
+            if (asdfg540 != null)
+            {
+                SetCorePanelSafeSettings(ConvertToCurvesSettings.ExportOptions.Type);
+            }
+          
+            ignoreChangedBySoftware = false;
+        }
+
+        /// <summary>
+        /// Returns early while a preset is being applied. Otherwise the scope is reapplied before
+        /// the recount.
+        /// </summary>
+        private void CommonSettings_SettingsChagedByUser(object sender, SettingsChangedByUserEventArgs e)
+        {
+            if (ignoreChangedBySoftware) { return; }
+
+            ConvertToCurvesScriptSettings_PresetChanged(null, null);
+            GetSelectionAmounts();
+            OnConvertToCurvesSettingsChanged();
+        }
+
+        /// <summary>
+        /// Each property name is handled separately, and only its first entry is used. A new custom
+        /// range replaces only the string; Amount changes here only through an explicit PagesAmount
+        /// entry.
+        /// </summary>
+        private void CommonSettings_SettingsChangedBySoftware(object sender, SettingsChangedBySoftwareEventArgs e)
+        {
+            var exportOptionsChanges = from f in e.ChangedSettings.GetChangedSettings()
+                                       where f.PropertyName == "ExportOptions.Type"
+                                       select f;
+            if (exportOptionsChanges.Count() > 0)
+            {
+                var exportOptionsChange = exportOptionsChanges.First();
+                // This check reads the options before the new value replaces them.
+                if (ConvertToCurvesSettings.ExportOptions.Type == ExportType.MultiPage && ConvertToCurvesSettings.ExportOptions.Amount == 0)
+                {
+                    SetNeedsPageRangeSelection();
+                }
+                ConvertToCurvesSettings.ExportOptions = (SelectableSavingOptions)exportOptionsChange.NewValue;
+            }
+
+            var customRangeChanges = from f in e.ChangedSettings.GetChangedSettings()
+                                     where f.PropertyName == "ExportOptions.CustomRange"
+                                     select f;
+            if (customRangeChanges.Count() > 0)
+            {
+                var customRangeChange = customRangeChanges.First();
+                ConvertToCurvesSettings.ExportOptions.CustomRange = (string)customRangeChange.NewValue;
+            }
+
+            var pagesAmountChanges = from f in e.ChangedSettings.GetChangedSettings()
+                                     where f.PropertyName == "ExportOptions.PagesAmount"
+                                     select f;
+            if (pagesAmountChanges.Count() > 0)
+            {
+                var pagesAmountChange = pagesAmountChanges.First();
+                ConvertToCurvesSettings.ExportOptions.Amount = (int)pagesAmountChange.NewValue;
+            }
+
+            if (ConvertToCurvesSettings.ExportOptions != null)
+            {
+                // Enabled only for the custom scope with at least one page.
+                this.btnShowCustomPages.Enabled = this.rbExportPagesCustom.Checked && ConvertToCurvesSettings.ExportOptions.Amount > 0;
+            }
+
+            var saveSelectedPagesAsChanges = from f in e.ChangedSettings.GetChangedSettings()
+                                             where f.PropertyName == "SaveSelectedPagesAs"
+                                             select f;
+            if (saveSelectedPagesAsChanges.Count() > 0)
+            {
+                var saveSelectedPagesAsChange = saveSelectedPagesAsChanges.First();
+                if (saveSelectedPagesAsChange.NewValue != null)
+                {
+                    // NewValue is cast to Document. A non-null value of another type throws
+                    // InvalidCastException.
+                    this.OnSelectionAmountOfPagesChanged((Document)saveSelectedPagesAsChange.NewValue);
+                }
+            }
+            OnConvertToCurvesSettingsChanged();
+            SetupButtons();
+        }
+
+        /// <summary>
+        /// For the selected scope, sums the pages each counted shape lies on. Hidden shapes are
+        /// skipped only when IgnoreHiddenObjects is set. Shapes are indexed from 1.
+        /// </summary>
+        private void OnSelectionAmountOfPagesChanged(Document document)
+        {
+            int amountFile = 0;
+            if (rbExportPagesSelected.Checked)
+            {
+                for (int i = 1; i <= document.Selection.Shapes.Count; i++)
+                {
+                    Shape shape = document.Selection.Shapes[i];
+                    if (!ConvertToCurvesSettings.ExportOptions.IgnoreHiddenObjects || !shape.Hidden)
+                    {
+                        amountFile += shape.EnumPages(ConvertToCurvesSettings.ExportOptions.SelectableObjectTypes).Count;
+                    }
+                }
+                // A page shared by several shapes is counted once for each shape. For example, a
+                // sum of 5 in a 3-page document stores Amount 3.
+                amountFile = (amountFile > document.Pages.Count) ? document.Pages.Count : amountFile;
+
+                ConvertToCurvesSettings.ExportOptions.Amount = amountFile;
+            }
+            else
+            {
+                if (rbExportPagesCurrent.Checked)
+                {
+                    for (int i = 1; i <= document.Selection.Shapes.Count; i++)
+                    {
+                        Shape shape = document.Selection.Shapes[i];
+                        if (!ConvertToCurvesSettings.ExportOptions.IgnoreHiddenObjects || !shape.Hidden)
+                        {
+                            amountFile += shape.EnumPages(ConvertToCurvesSettings.ExportOptions.SelectableObjectTypes).Count;
+                        }
+                    }
+                    amountFile = (amountFile > 1) ? 1 : amountFile;
+                }
+            }
+        }
+
+        private void OnConvertToCurvesSettingsChanged()
+        {
+        }
+
+        public override void AbortAction()
+        {
+            base.AbortAction();
+        }
+
+        private void btnSelectCustomPages_Click(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// All four amount boxes share the same "Amount" key, so they always show the same text.
+        /// </summary>
+        public override void LoadLocalizedStrings()
+        {
+            base.LoadLocalizedStrings();
+            cbConvertToCurvesEffects.Text = RS.Localization.StringLocalizer.Translate("RS.Base|ConvertToCurves|Effects");
+            cbConvertToCurvesEffects.ToolTipText = RS.Localization.StringLocalizer.Translate("RS.Base|ConvertToCurves|EffectsToolTip");
+            cbConvertToCurvesPowerClips.Text = RS.Localization.StringLocalizer.Translate("RS.Base|ConvertToCurves|PowerClips");
+            cbConvertToCurvesPowerClips.ToolTipText = RS.Localization.StringLocalizer.Translate("RS.Base|ConvertToCurves|PowerClipsToolTip");
+            cbRasterImages.Text = RS.Localization.StringLocalizer.Translate("RS.Base|ConvertToCurves|RasterImages");
+            cbRasterImages.ToolTipText = RS.Localization.StringLocalizer.Translate("RS.Base|ConvertToCurves|RasterImagesToolTip");
+            cbPlaceholders.Text = RS.Localization.StringLocalizer.Translate("RS.Base|ConvertToCurves|Placeholders");
+            cbPlaceholders.ToolTipText = RS.Localization.StringLocalizer.Translate("RS.Base|ConvertToCurves|PlaceholdersToolTip");
+
+            ebPowerClipsAmount.Text = RS.Localization.StringLocalizer.Translate("RS.Base|ConvertToCurves|Amount");
+            ebEffectsAmount.Text = RS.Localization.StringLocalizer.Translate("RS.Base|ConvertToCurves|Amount");
+            ebPlaceholdersAmount.Text = RS.Localization.StringLocalizer.Translate("RS.Base|ConvertToCurves|Amount");
+            ebRasterImagesAmount.Text = RS.Localization.StringLocalizer.Translate("RS.Base|ConvertToCurves|Amount");
+
+            ebConvertToCurvesProperties.Text = RS.Localization.StringLocalizer.Translate("RS.Base|ConvertToCurves|ObjectPropertiesLabel");
+        }
+
+        /// <summary>
+        /// Runs only for managed disposal. It detaches every handler from CommonSettings and
+        /// CorePanel before the base class disposes the controls.
+        /// </summary>
+        override protected void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                CommonSettings.PresetChanged -= ConvertToCurvesScriptSettings_PresetChanged;
+                CommonSettings.SettingsChangedByUser -= this.CommonSettings_SettingsChagedByUser;
+                CommonSettings.SettingsChangedBySoftware -= this.CommonSettings_SettingsChangedBySoftware;
+                CorePanel.ProcessAreaChanged -= CorePanel_ProcessAreaChanged;
+                CorePanel.ProcessAreaListChanged -= CorePanel_ProcessAreaListChanged;
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

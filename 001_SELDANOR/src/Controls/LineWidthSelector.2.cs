@@ -1,0 +1,130 @@
+using SELDANOR.Common;
+using SELDANOR.Scripts;
+using System;
+using System.Windows.Forms;
+
+namespace SELDANOR.Controls
+{
+    /// <summary>
+    /// Сконтролл выбора атрибутов линии с двумя текстбоксами
+    /// </summary>
+    [System.ComponentModel.LicenseProvider(typeof(LicenseProviderRs))]
+    [System.ComponentModel.ToolboxItem(true)]
+    public partial class LineWidthSelector : BaseLocalizableControl
+    {
+        /// <summary>
+        /// Событие. Значение было отредактировано
+        /// </summary>
+        [System.ComponentModel.Description("Значение было отредактировано")]
+        public event EventHandler Changed;
+
+        /// <summary>
+        /// Событие. Единицы измерения были изменены
+        /// </summary>
+        [System.ComponentModel.Description("Изменились единицы измерения")]
+        public event EventHandler ChangedUnits;
+
+        /// <summary>
+        /// Единицы измерения
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        public UnitsEnum units { get; set; }
+
+        /// <summary>
+        /// Редактируемый объект
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.Description("Редактируемые параметры линии")]
+        public BaseOutlineInfo ElementLine { get; set; }
+
+        static LineWidthSelector()
+        {
+            // Validated once per type, before any selector is built.
+            System.ComponentModel.LicenseManager.Validate(typeof(LineWidthSelector));
+        }
+
+        /// <summary>
+        /// Создание контролла
+        /// </summary>
+        public LineWidthSelector()
+        {
+            InitializeComponent();
+            // ElementLine is null here, so the default width is shown.
+            RefreshForm();
+        }
+
+        /// <summary>
+        /// Обновление контроллов
+        /// </summary>
+        void RefreshForm()
+        {
+            // All three handlers are detached before values are set, so setting size.Value does
+            // not re-enter size_ValueChanged and RefreshForm.
+            unitChanged.AfterChangeEvent -= unitChanged_AfterChanges;
+            px.IsNullableChanged -= px_IsNullableChanged;
+            size.ValueChanged -= size_ValueChanged;
+            if (ElementLine == null || ElementLine.Outline == null)
+            {
+                // The default is 0.25 when the units are millimetres and 1 for any other units. No
+                // handler is re-attached on this path.
+                size.Value = Equals(units, UnitsEnum.Milimeters) ? 0.25m : 1m;
+                unitChanged.Units = units;
+                return;
+            }
+            // The shown value comes from Outline.Width through ChangeRebootValue with the current
+            // units and UnitsEnum.Milimeters.
+            size.Value = ChangeValueClass.ChangeRebootValue(units, ElementLine.Outline.Width, UnitsEnum.Milimeters);
+            unitChanged.Units = units;
+            // The px toggle appears only in millimetres. Size accepts an empty value only in other
+            // units.
+            px.Visible = Equals(units, UnitsEnum.Milimeters);
+            size.Nullable = !Equals(units, UnitsEnum.Milimeters);
+            // Handlers are re-attached only after all values above have been set.
+            px.IsNullableChanged += px_IsNullableChanged;
+            size.ValueChanged += size_ValueChanged;
+            unitChanged.AfterChangeEvent += unitChanged_AfterChanges;
+        }
+
+        void px_IsNullableChanged(object sender, NullableButton.IsNullableEventArgs e)
+        {
+            // Reported as a Value change of size, so subscribers handle it the same way as a width
+            // edit.
+            if (Changed != null) Changed(size, new System.ComponentModel.PropertyChangedEventArgs("Value"));
+        }
+
+        void size_ValueChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            // The controls are refreshed before Changed fires.
+            RefreshForm();
+            if (Changed != null) Changed(sender, e);
+        }
+
+        /// <summary>
+        /// Обработчик. При изменении единиц измерения, перегружаем контроллы
+        /// </summary>
+        /// <param name="sender">Элемент</param>
+        /// <param name="e">Событие</param>
+        void unitChanged_AfterChanges(object sender, EventArgs e)
+        {
+            // ChangedUnits fires before the refresh. The units field is assigned only in the
+            // VisibleChanged handler or by callers, so this refresh uses that value.
+            if (ChangedUnits != null) ChangedUnits(unitChanged, null);
+            RefreshForm();
+        }
+
+        void unitChanged_VisibleChanged(object sender, EventArgs e)
+        {
+            // This is the only place in this control where units is taken from unitChanged.
+            units = unitChanged.Units;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

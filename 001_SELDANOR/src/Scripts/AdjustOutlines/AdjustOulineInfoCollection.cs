@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace SELDANOR.Scripts.AdjustOutlines {
+    public class AdjustOulineInfoCollection : SortedSet<AdjustOutlineInfo> {
+        public void RoundUpWidth(double val) {
+            foreach (var outlineInfo in this.Where(d => d.IsIncludedByUser)) {
+                outlineInfo.RoundUpWidth(val);
+            }
+        }
+
+        public void SetMinWidth(double val) {
+            foreach (var outlineInfo in this.Where(d => d.IsIncludedByUser)) {
+                outlineInfo.SetMinWidth(val);
+            }
+        }
+
+
+        /// <summary>
+        /// Only items the user included count; a changed but excluded item returns false.
+        /// </summary>
+        public bool IsChanged() {
+            return this.Any(d => d.IsChanged && d.IsIncludedByUser);
+        }
+
+        /// <summary>
+        /// Applies to every item, including ones the user excluded, so all items show the same
+        /// units.
+        /// </summary>
+        public void SetUnits(Common.UnitsEnum unit) {
+            foreach (var outlineInfo in this) {
+                outlineInfo.Units = unit;
+            }
+        }
+
+        public void Restore() {
+            foreach (var outlineInfo in this.Where(d => d.IsIncludedByUser)) {
+                outlineInfo.Restore();
+            }
+        }
+    }
+    /// <summary>
+    /// Widths compare as culture-aware text, so "10" sorts before "9". Two items whose width text
+    /// compares equal count as duplicates in a SortedSet using this comparer, and only one is kept.
+    /// </summary>
+    public class ByOutlineWidth : IComparer<AdjustOutlineInfo> {
+        #region Implementation of IComparer<AdjustOutlineInfo>
+
+        public int Compare(AdjustOutlineInfo x, AdjustOutlineInfo y) {
+            return string.Compare(x.OutlineWidth, y.OutlineWidth, StringComparison.CurrentCulture);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+namespace SELDANOR.Scripts.Calendars
+{
+    /// <summary>
+    /// Draw is 0 and so the default drawing kind.
+    /// </summary>
+    public enum CFLIconDrawingKindEnum
+    {
+        Draw,
+        Font
+    }
+}

@@ -1,0 +1,14 @@
+namespace SELDANOR.Scripts.Calendars
+{
+    /// <summary>
+    /// Implicit values follow member order; append new kinds only.
+    /// </summary>
+    public enum CFLObjectValueKindEnum
+    {
+        Day,
+        Week,
+        Month,
+        Year
+    }
+
+}

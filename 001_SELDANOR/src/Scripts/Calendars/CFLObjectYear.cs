@@ -1,0 +1,53 @@
+using System;
+using SELDANOR.Common;
+using RS.Name;
+using RS.Core.Metadata;
+using System.Xml.Serialization;
+
+namespace SELDANOR.Scripts.Calendars
+{
+    /// <summary>
+    /// Calendar item that shows the year of a date as text, in the chosen text variant.
+    /// </summary>
+    public class CFLObjectYear : CFLBaseObject
+    {
+        [XmlElement("textVariant")]
+        public YearNameTextVariantEnum TextVariant { get; set; }
+
+        public override bool GeoDependent
+        {
+            get { return true; }
+        }
+
+        public override string Dscr(CalendarSettings settings)
+        {
+            return Library.CAL_CalendarItemValueFor(dscrForKindDef);
+        }
+
+        public override System.Drawing.Image Img
+        {
+            get { return (Library.CAL_CalendarItemImageAndLabel); }
+        }
+
+        public override CFLObjectValueKindEnum ValueKind
+        {
+            get { return (CFLObjectValueKindEnum.Text); }
+        }
+
+        public override CFLObjectKind Kind
+        {
+            get { return (CFLObjectKind.Year); }
+        }
+
+        public override string GetObjectValueForDate(DateTime dt, CalendarFreeLayoutProject project, long languageID, CalendarSettings settings)
+        {
+            // The item's variant is mapped to the core name-text variant definition used for year
+            // text.
+            NameTextVariantDef variantDef = ExtendedNameText.CoreVariantDefForYearCalendarNameText(TextVariant);
+            // Only dt.Year is used. The language comes from settings.PreferredLanguageID rather
+            // than the languageID argument, and the case is always UseCase.
+            return new CalendarFormatedText(String.Empty).
+                GetYearText(0, dt.Year, project, settings.PreferredLanguageID, TextCaseEnum.UseCase, variantDef, false);
+        }
+    }
+}

@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using System.Windows;
+using SELDANOR.Scripts;
+using SELDANOR.Scripts.Calendars;
+using System.Windows.Controls;
+
+
+namespace SELDANOR.Scripts.Calendars
+{
+	/// <summary>
+	/// Represent complete TemplatePage object
+	/// </summary>
+	/// <remarks>
+	/// Represent monthly calendar template 
+	/// </remarks>
+	public class CFLTemplatePage : BaseOverrideItem
+	{
+		/// <summary>
+		/// Sign carries meaning: 0 is undefined, positive adds to the default, negative replaces
+		/// it.
+		/// </summary>
+		private int _StepUsage = 0; // usage in interval
+		/// <summary>
+		/// Usage/default setting within step intreval(s): 0/undefined, positive - means additional to default, negative - means instead of default
+		/// </summary>
+		public int stepUsage
+		{
+			get => _StepUsage;
+			set => _StepUsage = value;
+		}
+
+		/// <summary>
+		/// Identifies the page within its parent project when it has no other identity, so it must
+		/// stay unique there.
+		/// </summary>
+		private int _ItemIDX = 0;
+		/// <summary>
+		/// External index for identification within parent project (especially when item has no Name/ID/GUID, ...)
+		/// </summary>
+		public int index
+		{
+			get => _ItemIDX;
+			set => _ItemIDX = value;
+		}
+
+
+		public bool IsSuitableForDate(
+			DateTime _date,
+			CFLProjectKindEnum _kind,
+			System.Globalization.CalendarWeekRule _weekRule,
+			DayOfWeek _firstDay,
+			CalendarSettings _settings,
+			int currentStep)
+		{
+			// Accepts every date, kind and step as it stands, so no page is filtered out by date.
+			return true;
+		}
+
+
+		/// <summary>
+		/// Determines whether the page supports the specified project kind
+		/// </summary>
+		public bool SupportsProjectKind(CFLProjectKindEnum _kind)
+		{
+			return true;
+		}
+
+
+		/// <summary>
+		/// Return true for GEO dependent objects / false for independent
+		/// </summary>
+		public bool geoDependent => true;
+
+
+		public string title(CalendarSettings settings)
+		{
+			return null;
+		}
+
+
+		/// <summary>
+		/// Stays null until assigned, so callers must check for null before iterating.
+		/// </summary>
+		private List<CFLBaseObject> _objects = null;
+		public List<CFLBaseObject> objects
+		{
+			get
+			{
+				return _objects;
+			}
+			set
+			{
+				_objects = value;
+			}
+		}
+
+		public CFLTemplatePage()
+		{
+		}
+
+
+		/// <summary>
+		/// Return color list for template page (project/template/page/object levels)
+		/// </summary>
+		public List<ProjectResourceColor> GetColorsList(CalendarSettings _settings)
+		{
+			return null;
+		}
+
+	} // class CFLTemplatePage
+
+	/// <summary>
+	/// Represent monthly calendar template's list
+	/// </summary>
+	public class CFLTemplatePagesList
+	{
+		/// <summary>
+		/// Starts as an empty list so iteration works right away, but the setter accepts null.
+		/// </summary>
+		private List<CFLTemplatePage> _items = new List<CFLTemplatePage>();
+		public List<CFLTemplatePage> items
+		{
+			get
+			{
+				return _items;
+			}
+			set
+			{
+				_items = value;
+			}
+		}
+
+		/// <summary>
+		/// Return true for dependent objecdts / false for independent
+		/// </summary>
+		public bool geoDependent => true;
+
+		public CFLTemplatePagesList()
+		{
+		}
+
+	} // class CFLTemplatePagesList
+}

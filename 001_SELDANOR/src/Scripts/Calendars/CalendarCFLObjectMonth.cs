@@ -1,0 +1,685 @@
+using System;
+using System.Xml.Serialization;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows;
+using SELDANOR.Base;
+using SELDANOR.Common;
+using SELDANOR.Windows;
+using SELDANOR.Classes;
+using SELDANOR.Common.Astronomy;
+using SELDANOR.Dialogs.Astronomy;
+
+namespace SELDANOR.Scripts.Calendars
+{
+	#region CFLObjectMonthName
+	/// <summary>
+	/// Объект CFL - название месяца для указанной даты и языка, без окончания. Именительный падеж.
+	/// </summary>
+	public class CFLObjectMonthName : CFLBaseObject, ICFLLanguageSupport, ICFLBlockNameTextObject
+	{
+        #region Свойства
+
+        /// <summary>
+        /// Регистр вывода текста.
+        /// </summary>
+        [XmlElement("textCase")]
+        public TextCaseEnum TextCase { get; set; }
+
+        /// <summary>
+        /// Вариант отображения текса.
+        /// </summary>
+        [XmlElement("textValueVariant")]
+        public BlockTextVariantEnum TextValueVariant {get;set;}
+
+        /// <summary>
+        /// ID языка на котором требуется отображать текст (Т.е. название месяца на каком языке требуется отображать).
+        /// </summary>
+        [XmlElement("languageID")]
+        public long LanguageID { get; set; }
+
+        /// <summary>
+        /// Признак геозависимости (от координат). Влияет на необходимость вычисления.
+        /// </summary>
+        public override bool GeoDependent
+        {
+            get
+            {
+                return true;
+            }
+        }
+        #endregion
+
+        /// <summary>
+		/// Конструктор по умолчанию.
+		/// </summary>
+		public CFLObjectMonthName()
+			:base()
+		{
+		}
+
+		/// <summary>
+		/// Получить описание объекта CFL.
+		/// </summary>
+		/// <param name="settings">Параметры основного календаря.</param>
+		/// <returns>Описание объекта.</returns>
+		public override string Dscr(CalendarSettings settings)
+		{
+			// The description comes from the translation table by text ID.
+			return T(191); //Название месяца, без окончания.
+		}
+
+		/// <summary>
+		/// Изображение объекта для показа в списке объектов CFL.
+		/// </summary>
+		public override Image Img
+		{
+			get
+			{
+				return global::SELDANOR.Scripts.Properties.Resources.img_calMonthName;
+			}
+		}
+
+		/// <summary>
+		/// Тип значения, вырабатываемого объектом CFL.
+		/// </summary>
+		public override CFLObjectValueKindEnum ValueKind
+		{
+			get
+			{
+				return CFLObjectValueKindEnum.Text;
+			}
+		}
+
+		/// <summary>
+		/// Вид объекта (одинарный, составной).
+		/// </summary>
+		public override CFLObjectKind Kind
+		{
+			get
+			{
+				return CFLObjectKind.SingleObject;
+			}
+		}
+
+		/// <summary>
+		/// Получить значение объекта для указанной даты.
+		/// </summary>
+		/// <param name="dt">Дата (и время).</param>
+		/// <param name="project">Проект календаря.</param>
+		/// <param name="languageID">ID текущего языка отображения.</param>
+		/// <param name="settings">Параметры календаря.</param>
+		/// <returns>Значение объекта для переданной даты.</returns>
+		public override string GetObjectValueForDate(DateTime dt, CalendarFreeLayoutProject project, long languageID, CalendarSettings settings)
+		{
+			var calendarLanguageCacheList = CalendarLanguageCache.GetList(project);
+			// A languageID of zero or less means no explicit choice, and the project's settings
+			// language is used instead.
+			var langID = languageID > 0 ? languageID : project.LanguageIDForSettings;
+			// List.Find returns null when no entry matches, which starts the fallback chain below.
+			var langFilter = calendarLanguageCacheList.Find(d => d.ID == langID);
+			long monthID;
+
+			//Пытаемся найти язык с таким ID
+			//Если не нашли - пытаемся взять язык по умолчанию для проекта
+			//Если его тоже не существует - пытаемся взять первый попавшийся из базы данных, в противном случае возвращаем текст об ошибке
+			if (langFilter == null)
+				langFilter = calendarLanguageCacheList.Find(d => d.ID == project.LanguageIDForSettings);
+
+			if (langFilter == null)
+				langFilter = calendarLanguageCacheList.Find(d => d.ID > 0);
+
+			if (langFilter == null)
+				return T(46); //Требуется создать словари и заполнить их данными.
+
+			// The month number 1 to 12 is used directly as the dictionary word ID. For example,
+			// March looks up word 3.
+			monthID = dt.Month;
+
+			// The flag selects the Basic dictionary when the settings ask for it. The word is then
+			// looked up by ID in the language given by its HashCode.
+			var fast = FastDictionary.Instance(project.DictionaryFolder, settings.DictionaryKind == CalendarDictionaryKindEnum.Basic);
+			return fast.GetWord(monthID, langFilter.HashCode);
+		}
+	}
+	#endregion CFLObjectMonthName
+
+
+	#region CFLObjectMoonPhase
+	/// <summary>
+	/// Объект формата CFL - вывод текста фаза Луны.
+	/// </summary>
+	public class CFLObjectMoonPhase : CFLBaseObject, ICFLLanguageSupport, ICFLNameTextObject
+	{
+        #region Свойства
+
+        /// <summary>
+        /// Регистр вывода текста.
+        /// </summary>
+        [XmlElement("textCase")]
+        public TextCaseEnum TextCase { get; set; }
+
+        /// <summary>
+        /// Вариант отображения текста.
+        /// </summary>
+        [XmlElement("textValueVariant")]
+        public NameTextVariantEnum TextValueVariant {get;set;}
+
+		/// <summary>
+		/// ID языка на котором требуется отображать текст.
+		/// </summary>
+		[XmlElement("languageID")] 
+		public long LanguageID { get; set; }
+
+		/// <summary>
+		/// Признак геозависимости (от координат). Влияет на необходимость вычисления.
+		/// </summary>
+		public override bool GeoDependent
+		{
+			get
+			{
+				return true;
+			}
+		}
+        #endregion
+
+        /// <summary>
+		/// Конструктор по умолчанию.
+		/// </summary>
+		public CFLObjectMoonPhase()
+			:base()
+		{
+		}
+
+		/// <summary>
+		/// Получить описание объекта CFL.
+		/// </summary>
+		/// <param name="settings">Параметры основного календаря.</param>
+		/// <returns>Описание объекта.</returns>
+		public override string Dscr(CalendarSettings settings)
+		{
+			return T(193); //Фаза Луны
+		}
+
+		/// <summary>
+		/// Изображение объекта для показа в списке объектов CFL.
+		/// </summary>
+		public override Image Img
+		{
+			get
+			{
+				return global::SELDANOR.Scripts.Properties.Resources.img_calMoonPhase;
+			}
+		}
+
+		/// <summary>
+		/// Тип значения, вырабатываемого объектом CFL.
+		/// </summary>
+		public override CFLObjectValueKindEnum ValueKind
+		{
+			get
+			{
+				return CFLObjectValueKindEnum.Text;
+			}
+		}
+
+		/// <summary>
+		/// Вид объекта (одинарный, составной).
+		/// </summary>
+		public override CFLObjectKind Kind
+		{
+			get
+			{
+				return CFLObjectKind.SingleObject;
+			}
+		}
+
+		/// <summary>
+		/// Получить значение объекта для указанной даты.
+		/// </summary>
+		/// <param name="dt">Дата (и время).</param>
+		/// <param name="project">Проект календаря.</param>
+		/// <param name="languageID">ID текущего языка отображения.</param>
+		/// <param name="settings">Параметры календаря.</param>
+		/// <returns>Значение объекта для переданной даты.</returns>
+		public override string GetObjectValueForDate(DateTime dt, CalendarFreeLayoutProject project, long languageID, CalendarSettings settings)
+		{
+			var calendarLanguageCacheList = CalendarLanguageCache.GetList(project);
+			var langID = languageID > 0 ? languageID : project.LanguageIDForSettings;
+			var langFilter = calendarLanguageCacheList.Find(d => d.ID == langID);
+            // n is assigned in every switch branch that does not return, so it is always set when
+            // used below.
+            int n;
+            int phase;
+            MoonPhadeType moonPhadeType;
+
+            // The phase is computed for the observer's latitude, longitude and elevation taken
+            // from settings, so the result depends on the configured location.
+            MoonPhaseCalculator.GetMoonPhase(dt, settings.AstPointLatitude, settings.AstPointLongitude, settings.AstPointElevation, out phase, out moonPhadeType);
+
+            // Each phase type maps to a dictionary word ID passed to GetWord below.
+            // CFLObjectMoonPhaseIcon uses the same numbers, so keep the two switches in step.
+            switch(moonPhadeType)
+			{
+				case MoonPhadeType.NewMoon:     // Новолуние
+
+					n = 39;
+					break;
+
+				case MoonPhadeType.WaxingCrescentMoon:     // Молодая луна
+
+					n = 36;
+					break;
+
+				case MoonPhadeType.FirstQuarter:     // Первая четверть
+
+					n = 42;
+					break;
+
+				case MoonPhadeType.WaxingGibbousMoon:    // Прибывающая луна
+
+					n = 37;
+					break;
+
+				case MoonPhadeType.FullMoon:     // Полнолуние
+
+					n = 44;
+					break;
+
+				case MoonPhadeType.WaningGibbousMoon:     // Убывающая луна
+
+					n = 40;
+					break;
+
+				case MoonPhadeType.LastQuarter:     // Последняя четверть
+
+					n = 43;
+					break;
+
+				case MoonPhadeType.WaningCrescentMoon:     // Старая луна
+
+					n = 38;
+					break;
+
+				// An unknown phase type returns a fixed English text before any language lookup,
+				// so it is returned even when no dictionary exists.
+				default: // Нет значения
+
+					return "Value undefined.";
+			}
+
+			//Пытаемся найти язык с таким ID
+			//Если не нашли - пытаемся взять язык по умолчанию для проекта
+			//Если его тоже не существует - пытаемся взять первый попавшийся из базы данных, в противном случае возвращаем текст об ошибке
+			if (langFilter == null)
+				langFilter = calendarLanguageCacheList.Find(d => d.ID == project.LanguageIDForSettings);
+
+			if (langFilter == null)
+				langFilter = calendarLanguageCacheList.Find(d => d.ID > 0);
+
+			if (langFilter == null)
+				return T(46); //Требуется создать словари и заполнить их данными.
+
+			// The same dictionary lookup as for the month name, with the phase word ID in place of
+			// the month.
+			var fast = FastDictionary.Instance(project.DictionaryFolder, settings.DictionaryKind == CalendarDictionaryKindEnum.Basic);
+			return fast.GetWord(n, langFilter.HashCode);
+		}
+	}
+	#endregion CFLObjectMoonPhase
+
+
+
+	#region CFLObjectMoonPhaseIcon
+	/// <summary>
+	/// Объект формата CFL - вывод символа в шрифте для обозначения фазы Луны и угла её положения.
+	/// </summary>
+	public class CFLObjectMoonPhaseIcon : CFLBaseObject, ICFLIconOrDrawObject
+	{
+        #region Свойства
+
+        /// <summary>
+        /// Как выводить текстовое поле в дизайнере - по умолчанию, как дату или как регулярный текст.
+        /// </summary>
+        [XmlElement("iconKind")]
+        public CFLIconDrawingKindEnum IconKind { get; set; }
+
+        /// <summary>
+        /// ID символьного шрифта в бд.
+        /// </summary>
+        [XmlElement("symbolFontID")]
+        public long SymbolFontID { get; set; }
+
+        /// <summary>
+        /// Признак геозависимости (от координат). Влияет на необходимость вычисления.
+        /// </summary>
+        public override bool GeoDependent
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Угол наклона.
+        /// </summary>
+        [XmlElement("angle")] 
+        public Int32 Angle { get; set; }
+        #endregion
+
+        /// <summary>
+        /// Конструктор по умолчанию.
+        /// </summary>
+        public CFLObjectMoonPhaseIcon()
+			: base()
+		{
+		}
+
+		/// <summary>
+		/// Получить описание объекта CFL.
+		/// </summary>
+		/// <param name="settings">Параметры основного календаря.</param>
+		/// <returns>Описание объекта.</returns>
+		public override String Dscr(CalendarSettings settings)
+		{
+			return T(3284); //Символ фазы Луны
+		}
+
+		/// <summary>
+		/// Изображение объекта для показа в списке объектов CFL.
+		/// </summary>
+		public override Image Img
+		{
+			get
+			{
+				return global::SELDANOR.Scripts.Properties.Resources.cal_mon_phd;
+			}
+		}
+
+		/// <summary>
+		/// Тип значения, вырабатываемого объектом CFL.
+		/// </summary>
+		public override CFLObjectValueKindEnum ValueKind
+		{
+			get
+			{
+				return CFLObjectValueKindEnum.Draw;
+			}
+		}
+
+		/// <summary>
+		/// Вид объекта (одинарный, составной).
+		/// </summary>
+		public override CFLObjectKind Kind
+		{
+			get
+			{
+				return CFLObjectKind.SingleObject;
+			}
+		}
+
+		/// <summary>
+		/// Получить значение шрифта для указанной даты.
+		/// </summary>
+		/// <param name="dt">Дата (и время).</param>
+		/// <param name="project">Проект календаря.</param>
+		/// <param name="languageID">ID текущего языка отображения.</param>
+		/// <param name="settings">Параметры календаря.</param>
+		/// <returns>Значение объекта для переданной даты.</returns>
+		public override string GetObjectValueForDate(DateTime dt, CalendarFreeLayoutProject project, long languageID, CalendarSettings settings)
+		{
+			var calendarLanguageCacheList = CalendarLanguageCache.GetList(project);
+			var langID = languageID > 0 ? languageID : project.LanguageIDForSettings;
+			var langFilter = calendarLanguageCacheList.Find(d => d.ID == langID);
+            // csf is assigned on every path that reaches the format call; the dialog paths that
+            // select no font return first.
+            CalendarSymbolFont csf;
+            int n;
+            int phase;
+            MoonPhadeType moonPhadeType;
+
+            MoonPhaseCalculator.GetMoonPhase(dt, settings.AstPointLatitude, settings.AstPointLongitude, settings.AstPointElevation, out phase, out moonPhadeType);
+
+            // These numbers match the word IDs in CFLObjectMoonPhase. Here they are written into
+            // the tag as the symbol position, so both switches must change together.
+            switch(moonPhadeType)
+			{
+				case MoonPhadeType.NewMoon:     // Новолуние
+
+					n = 39;
+					break;
+
+				case MoonPhadeType.WaxingCrescentMoon:     // Молодая луна
+
+					n = 36;
+					break;
+
+				case MoonPhadeType.FirstQuarter:     // Первая четверть
+
+					n = 42;
+					break;
+
+				case MoonPhadeType.WaxingGibbousMoon:    // Прибывающая луна
+
+					n = 37;
+					break;
+
+				case MoonPhadeType.FullMoon:     // Полнолуние
+
+					n = 44;
+					break;
+
+				case MoonPhadeType.WaningGibbousMoon:     // Убывающая луна
+
+					n = 40;
+					break;
+
+				case MoonPhadeType.LastQuarter:     // Последняя четверть
+
+					n = 43;
+					break;
+
+				case MoonPhadeType.WaningCrescentMoon:     // Старая луна
+
+					n = 38;
+					break;
+
+				default: // Нет значения
+
+					return "Value undefined.";
+			}
+
+			// If the project has no language at all, the T(46) text is returned in place of a
+			// symbol.
+			if (langFilter == null)
+				langFilter = calendarLanguageCacheList.Find(d => d.ID == project.LanguageIDForSettings);
+
+			if (langFilter == null)
+				langFilter = calendarLanguageCacheList.Find(d => d.ID > 0);
+
+			if (langFilter == null)
+				return T(46); //Требуется создать словари и заполнить их данными.
+
+			// A stored SymbolFontID above zero is used directly. Otherwise the user picks a font
+			// in a modal dialog. SymbolFontID is not set from that choice, so while it stays zero
+			// every call shows the dialog again.
+			if (SymbolFontID>0)
+			{
+				csf = project.Project.GetSymbolFont(SymbolFontID);
+			}
+			else
+			{
+				// The dialog is offered the font type of a BoxForText that has the value font
+				// applied.
+				var fnt = new BoxForText();
+                fnt.SetValueFont();
+                CalendarSymbolFontForm form = new CalendarSymbolFontForm(LibTranslator.Instance(), null, false, true, true, fnt.FontType);
+                // A closed or cancelled dialog returns an empty string, not a symbol tag.
+                if (form.ShowDialog().GetValueOrDefault(false) == false)
+                    return "";
+                // A confirmed dialog with no selected font also returns an empty string.
+                if (form.Value == null)
+                    return "";
+                // A font created in the dialog is added to the project in black. An existing one
+                // is loaded by its ID.
+                if (form.Value.EditState == EditStateEnum.New)
+                    csf = project.Project.AddSymbolFont(form.Value.Name, form.Value.Font, Color.Black);
+
+                else
+                    csf = project.Project.GetSymbolFont(form.Value.ID);
+            }
+
+			// The result has the form "<Tag> id - n</Tag>", where Tag is the text of
+			// CandleSymbolFont.Tag. For example, font 5 and full moon give "<Tag> 5 - 44</Tag>".
+			String result = String.Format("<{2}> {0} - {1}</{2}>",
+				csf.ID, n, SELDANOR.Common.Calendar.CandleSymbolFont.Tag);
+            return result;
+		}
+	}
+	#endregion
+
+    #region CFLObjectMoonrise
+    /// <summary>
+    /// Вывод времени восхода и захода луны для заданной даты календаря.
+    /// </summary>
+    public class CFLObjectMoonrise : CFLBaseObject, ICFLTimeObject
+    {
+
+        #region Свойства
+
+        /// <summary>
+        /// Отображать ли в поле часа восхода/захода луны минимум 2 символа. Если час состоит из 1 символа - 
+        /// автоматом добавляется лидирующий 0.
+        /// </summary>
+        [XmlElement("alwaysTwoDigitsH")]
+        public bool AlwaysTwoDigitsH { get; set; }
+
+        /// <summary>
+        /// Отображать ли в поле минут восхода/захода луны минимум 2 символа. Если минута состоит из 1 символа - 
+        /// автоматом добавляется лидирующий 0.
+        /// </summary>
+        [XmlElement("alwaysTwoDigitsM")]
+        public bool AlwaysTwoDigitsM { get; set; }
+
+        /// <summary>
+        /// Текст, ставящийся после часов.
+        /// </summary>
+        [XmlElement("postHoursText")]
+        public string PostHoursText { get; set; }
+
+        /// <summary>
+        /// Текст, ставящийся после минут.
+        /// </summary>
+        [XmlElement("postMinitesText")]
+        public string PostMinitesText { get; set; }
+
+        /// <summary>
+        /// Признак геозависимости (от координат). Влияет на необходимость вычисления.
+        /// </summary>
+        public override bool GeoDependent
+        {
+            get
+            {
+                return true;
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Конструктор по умолчанию.
+        /// </summary>
+        public CFLObjectMoonrise()
+            : base()
+		{
+			// The defaults give zero-padded hours and minutes joined by a colon, with nothing
+			// after the minutes.
+			AlwaysTwoDigitsH = true;
+			AlwaysTwoDigitsM = true;
+
+			// A null PostHoursText or PostMinitesText also formats as empty.
+			PostHoursText  =  ":";
+			PostMinitesText = "";
+		}
+
+		/// <summary>
+		/// Получить описание объекта CFL.
+		/// </summary>
+		/// <param name="settings">Параметры основного календаря.</param>
+		/// <returns>Описание объекта.</returns>
+		public override string Dscr(CalendarSettings settings)
+		{
+			return T(2732); //объект 3DD для заход/восход луны
+		}
+
+		/// <summary>
+		/// Изображение объекта для показа в списке объектов CFL.
+		/// </summary>
+		public override Image Img
+		{
+			get
+			{
+				return global::SELDANOR.Scripts.Properties.Resources.img_calMoon;
+			}
+		}
+
+		/// <summary>
+		/// Тип значения, вырабатываемого объектом CFL.
+		/// </summary>
+		public override CFLObjectValueKindEnum ValueKind
+		{
+			get
+			{
+				return CFLObjectValueKindEnum.Text;
+			}
+		}
+
+		/// <summary>
+		/// Вид объекта (одинарный, составной).
+		/// </summary>
+		public override CFLObjectKind Kind
+		{
+			get
+			{
+				return CFLObjectKind.SingleObject;
+			}
+		}
+
+		/// <summary>
+		/// Получить значение объекта для указанной даты.
+		/// </summary>
+		/// <param name="dt">Дата (и время).</param>
+		/// <param name="project">Проект календаря.</param>
+		/// <param name="languageID">ID текущего языка отображения.</param>
+		/// <param name="settings">Параметры календаря.</param>
+		/// <returns>Значение объекта для переданной даты.</returns>
+		public override string GetObjectValueForDate(DateTime dt, CalendarFreeLayoutProject project, long languageID, CalendarSettings settings)
+		{
+            // The time is not computed from dt. It is read from settings.MoonRise, which must
+            // already hold the value for this date. With no moonrise every part is empty.
+            var hourText = settings.MoonRise == null
+                ? ""
+                : AlwaysTwoDigitsH
+                    ? settings.MoonRise.GetHoursStringLong(true)
+                    : settings.MoonRise.GetHoursStringShort();
+
+            // A null separator formats as an empty string. When MoonRise is null the separators
+            // are dropped too, so the result is empty rather than a lone ":".
+            var postHoursText = settings.MoonRise == null ? null : PostHoursText;
+
+            var minuteText = settings.MoonRise == null
+                                 ? ""
+                                 : AlwaysTwoDigitsM
+                                       ? settings.MoonRise.GetMinutesStringLong(true)
+                                       : settings.MoonRise.GetMinutesStringShort();
+
+            var postMinutesText = settings.MoonRise == null ? null : PostMinitesText;
+
+            // Parts are joined with nothing in between. For example, hour "07", ":" , minute "05"
+            // and "" give "07:05".
+            return String.Format("{0}{1}{2}{3}", hourText, postHoursText, minuteText, postMinutesText);
+		}
+	}
+	#endregion CFLObjectMoonrise
+
+}

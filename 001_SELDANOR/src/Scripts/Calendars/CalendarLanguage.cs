@@ -1,0 +1,69 @@
+using System.Linq;
+
+namespace SELDANOR.Scripts.Calendars
+{
+    [global::System.ComponentModel.LicenseProviderAttribute(typeof(global::xvqLdyTXJVhTt0LvjoH.rCXkydTrpHGQoYxWapN))]
+    public class CalendarLanguage: SELDANOR.Common.BaseIdNameActiveClass
+    {
+        private SELDANOR.Common.FullShortVariant[] _months = null;
+        private SELDANOR.Common.FullShortVariant[] _weekdays = null;
+        private SELDANOR.Common.FullShortVariant[] _zodiaks = null;
+        private SELDANOR.Common.FullShortVariant[] _moonPhases = null;
+        private SELDANOR.Common.FullShortVariant _wordWeek = null;
+
+        public SELDANOR.Common.FullShortVariant[] months { get { return _months; } set { _months = value; } }
+        public SELDANOR.Common.FullShortVariant[] weekdays { get { return _weekdays; } set { _weekdays = value; } }
+        public SELDANOR.Common.FullShortVariant[] zodiaks { get { return _zodiaks; } set { _zodiaks = value; } }
+
+        public SELDANOR.Common.FullShortVariant[] moonPhases { get { return _moonPhases; } set { _moonPhases = value; } }
+
+        public SELDANOR.Common.FullShortVariant wordWeek { get { return _wordWeek; } set { _wordWeek = value; } }
+
+        /// <summary>
+        /// Adds abbreviations to the records from the first letters of their names.
+        /// </summary>
+        public void AddEmptyRecs()
+        {
+            // Months, weekdays, zodiaks, moonPhases and wordWeek must all be non-null, or this
+            // method throws NullReferenceException.
+            int arrLength = months.Length;
+
+            bool hasEmpties = months.Any(fsv => fsv.abbr == "");
+
+            if (hasEmpties == true)
+                return;
+
+            for (int i = 0; i < arrLength; i++)
+            {
+                // The abbreviation is the first two characters of the name, or the whole name when
+                // it is one character long: "January" gives "Ja", "X" gives "X". An empty name
+                // makes Substring(0, 1) throw ArgumentOutOfRangeException.
+                months[i].abbr = months[i].name.Substring(0, (months[i].name.Length >= 2) ? 2 : 1);
+            }
+
+
+            arrLength = weekdays.Length;
+            for (int i = 0; i < arrLength; i++)
+            {
+                weekdays[i].abbr = weekdays[i].name.Substring(0, (weekdays[i].name.Length >= 2) ? 2 : 1);
+            }
+
+
+            arrLength = zodiaks.Length;
+            for (int i = 0; i < arrLength; i++)
+            {
+                zodiaks[i].abbr = zodiaks[i].name.Substring(0, (zodiaks[i].name.Length >= 2) ? 2 : 1);
+            }
+
+            arrLength = moonPhases.Length;
+            for (int i = 0; i < arrLength; i++)
+            {
+                moonPhases[i].abbr = moonPhases[i].name.Substring(0, (moonPhases[i].name.Length >= 2) ? 2 : 1);
+            }
+
+            // wordWeek is a single record, not an array, but follows the same two-or-one character
+            // rule.
+            wordWeek.abbr = wordWeek.name.Substring(0, (wordWeek.name.Length >= 2) ? 2 : 1);
+        }
+    }
+}

@@ -1,0 +1,124 @@
+using System.Collections.Generic;
+using System.Linq;
+using SELDANOR.Common.Astronomy;
+
+namespace SELDANOR.Scripts.Calendars
+{
+    [global::System.ComponentModel.LicenseProviderAttribute(typeof(global::xvqLdyTXJVhTt0LvjoH.rCXkydTrpHGQoYxWapN))]
+    public class CalendarSettings : SELDANOR.Common.BaseClonableClass
+    {
+        private SELDANOR.Common.ProjectSupportingSettings _blockPSS = null;
+        private SELDANOR.Common.ProjectSupportingSettings _linePSS = null;
+        private SELDANOR.Common.ProjectSupportingSettings _freePSS = null;
+        private List<CalendarLanguage> _languages = null;
+        private List<SELDANOR.Scripts.SpecialDatesCollection> _specialDates = null;
+
+        public SELDANOR.Common.ProjectSupportingSettings blockPSS { get { return _blockPSS; } set { _blockPSS = value; } }
+        public SELDANOR.Common.ProjectSupportingSettings linePSS { get { return _linePSS; } set { _linePSS = value; } }
+        public SELDANOR.Common.ProjectSupportingSettings freePSS { get { return _freePSS; } set { _freePSS = value; } }
+
+        public List<SELDANOR.Scripts.Calendars.CalendarLanguage> languages { get { return _languages; } set { _languages = value; } }
+        public List<SELDANOR.Scripts.SpecialDatesCollection> specialDates { get { return _specialDates; } set { _specialDates = value; } }
+
+        
+
+        public List<SELDANOR.Scripts.HolidayCountry> sdCountriesList = new List<HolidayCountry>();
+
+        private SELDANOR.Common.UnitsEnum _widthDisplayUnits;
+        private SELDANOR.Common.Astronomy.GeoPosition _geoPosition = null;
+        private long _defaultLanguageID;
+        private List<CalendarSymbolFont> _symbolFonts = null;
+
+        public SELDANOR.Common.UnitsEnum WidthDisplayUnits { get { return _widthDisplayUnits; } set { _widthDisplayUnits = value; } }
+
+        public SELDANOR.Common.Astronomy.GeoPosition geoPosition { get { return _geoPosition; } set { _geoPosition = value; } }
+
+        public long defaultLanguageID { get { return _defaultLanguageID; } set { _defaultLanguageID = value; } }
+        public List<CalendarSymbolFont> symbolFonts { get { return _symbolFonts; } set { _symbolFonts = value; } }
+
+        public CalendarSettings()
+            : base()
+        {
+        }
+
+        /// <summary>
+        /// Reads the embedded languages.xml twice: once for its metadata (the interface language)
+        /// and once for the language list itself.
+        /// </summary>
+        public void LoadDefaultLanguages()
+        {
+            SELDANOR.Metadata md = SELDANOR.Metadata.LoadFromAssembly(System.Reflection.Assembly.GetExecutingAssembly(), "SELDANOR.Scripts.Calendars.Helpers.languages.xml");
+
+            SELDANOR.Common.SupportedLanguagesEnum currLanguage = (SELDANOR.Common.SupportedLanguagesEnum)md.lingvo;
+
+            languages = (List<CalendarLanguage>)SELDANOR.Core.DataManager<List<CalendarLanguage>>.LoadFromStream(System.Reflection.Assembly.GetExecutingAssembly(), "SELDANOR.Scripts.Calendars.Helpers.languages.xml");
+
+            // For English, the active flags are kept exactly as stored in the file.
+            if (currLanguage != SELDANOR.Common.SupportedLanguagesEnum.Английский)
+            {
+                // First throws InvalidOperationException if no language is active, or if none
+                // matches currLanguage. Deactivating before activating leaves the matching
+                // language active even when it was already the active one.
+                CalendarLanguage def = languages.First(d => d.active == true);
+
+                def.active = false;
+
+                def = languages.First(d => d.ReferenceLanguage == currLanguage);
+
+                def.active = true;
+            }
+        }
+
+        /// <summary>
+        /// A languageId of -1 asks for the active language; any other value is matched by id. The
+        /// list is loaded on first use. Lookup order is the requested or active language, then
+        /// Metadata.LingvoCodeID, then English. The result is null if even English is absent.
+        /// </summary>
+        public CalendarLanguage getLanguage(long languageId = -1)
+        {
+            if (languages == null)
+            {
+                LoadDefaultLanguages();
+            }
+
+            SELDANOR.Scripts.Calendars.CalendarLanguage lang;
+
+            if (languageId == -1)
+            {
+                // SingleOrDefault throws InvalidOperationException if more than one language is
+                // marked active.
+                lang = languages.SingleOrDefault(l => l.active == true);
+            }
+            else
+            {
+                lang = languages.SingleOrDefault(l => l.id ==
+                    languageId);
+            }
+
+            if (lang != null)
+            {
+                return lang;
+            }
+
+            SELDANOR.Common.SupportedLanguagesEnum defaultLanguage = (SELDANOR.Common.SupportedLanguagesEnum)SELDANOR.Metadata.LingvoCodeID;
+
+            // Not_Defined falls straight back to English.
+            if (defaultLanguage == SELDANOR.Common.SupportedLanguagesEnum.Not_Defined)
+            {
+                lang = languages.SingleOrDefault(l => l.ReferenceLanguage == SELDANOR.Common.SupportedLanguagesEnum.Английский);
+            }
+            else
+            {
+                lang = languages.SingleOrDefault(l => l.ReferenceLanguage == defaultLanguage);
+
+                if (lang == null)
+                {
+                    lang = languages.SingleOrDefault(l => l.ReferenceLanguage == SELDANOR.Common.SupportedLanguagesEnum.Английский);
+                }
+            }
+
+            return lang;
+        }
+
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Serialization;
+using SELDANOR.Common;
+
+namespace SELDANOR.Scripts.ConvertToCurves {
+    [Serializable]
+    public class ConvertToCurvesSettings: BaseScriptSettings {
+        /// <summary>
+        /// Only OptionsList and InteractiveParams hold per-option state; the other members keep
+        /// settings for the whole script.
+        /// </summary>
+        private SelectableSavingOptions _interactiveParams;
+        private List<SelectableSavingOptions> _optionsList;
+        private bool _saveToFile = true;
+        private string _lastUsedFolder = "";
+        private long _lastUsedId = -1;
+
+        public SelectableSavingOptions InteractiveParams {
+            get { return _interactiveParams; }
+            set { _interactiveParams = value; }
+        }
+
+
+        public List<SelectableSavingOptions> OptionsList {
+            get { return _optionsList; }
+            set { _optionsList = value; }
+        }
+
+        public List<SelectableSavingOptions> FixedOptionsList {
+            get { return _optionsList.Where(d => false).ToList(); }
+        }
+
+        public bool SaveToFile {
+            get {
+                return true;
+            }
+            set { }
+        }
+
+        public string LastUsedFolder {
+            get { return _lastUsedFolder; }
+            set { _lastUsedFolder = value; }
+        }
+
+        /// <summary>
+        /// Derived rather than stored: the highest ID in OptionsList, or 0 when the list is null or
+        /// empty. With IDs 3, 7 and 5 this returns 7. Assigned values are discarded, so a
+        /// deserialized value never overrides the computed one.
+        /// </summary>
+        public long LastUsedID {
+            get {
+                if (_optionsList == null||_optionsList.Count<1)
+                    return 0;
+                return _optionsList.Select(d => d.ID).Max();
+            }
+            set { }
+        }
+
+
+    }
+}

@@ -1,0 +1,11 @@
+namespace SELDANOR.Scripts
+{
+    /// <summary>
+    /// TopToBottom is 0, so an unset value means vertical flow.
+    /// </summary>
+    public enum FlowDirectionEnum 
+    { 
+        TopToBottom = 0, 
+        LeftToRight = 1 
+    }
+}

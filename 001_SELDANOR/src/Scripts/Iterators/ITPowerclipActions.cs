@@ -1,0 +1,55 @@
+using Corel.Interop.CorelDRAW;
+using SELDANOR.Common;
+using SELDANOR.Scripts.Pro;
+
+namespace SELDANOR.Scripts.Iterators
+{
+    public class ITPowerclipActions : ITBase
+    {
+        /// <summary>
+        /// These defaults apply only until the constructor overwrites both fields.
+        /// </summary>
+        private readonly ProPwcContentActionEnum pwcContentAction = ProPwcContentActionEnum.Keep;
+        private readonly ProPwcEmptyActionEnum pwcEmptyAction = ProPwcEmptyActionEnum.Delete;
+
+        // constructor
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ITPowerclipActions(Document document, ProPwcContentActionEnum contentAction, ProPwcEmptyActionEnum emptyAction)
+        {
+            InitProperties();
+            this.document = document;
+            pwcContentAction = contentAction;
+            pwcEmptyAction = emptyAction;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override void IterateShapes(ShapeRange range)
+        {
+            foreach (Shape shape in range)
+            {
+                // When the shape's first page differs from its layer's page, its parent group is
+                // ungrouped one level only, without recursing.
+                if (shape.Parent.Type == cdrShapeType.cdrGroupShape && shape.Pages.FirstPage.StaticID != shape.Layer.Page.StaticID)
+                {
+                    shape.Parent.UngroupEx(CdrUngroupOptions.cdrUngroupModeDoNotRecurse);
+                }
+
+                // Content is deleted only when the PowerClip holds at least one shape.
+                if (pwcContentAction == ProPwcContentActionEnum.Delete && shape.PowerClip != null && shape.PowerClip.Shapes.Count > 0) shape.PowerClip.Shapes.All().Delete();
+                else if (pwcContentAction == ProPwcContentActionEnum.Duplicate && shape.PowerClip != null && shape.PowerClip.Shapes.Count > 0)
+                {
+                    // The copies are moved onto the container's layer. The originals stay inside
+                    // the PowerClip.
+                    ShapeRange tmp = shape.PowerClip.Shapes.All().Duplicate();
+                    
+                    foreach (Shape tmpShape in tmp) tmpShape.MoveToLayer(shape.Layer);
+                }
+                
+                // Both empty actions require CanBreakApart. They run after the content action, so
+                // content deleted above no longer counts.
+                if (pwcEmptyAction == ProPwcEmptyActionEnum.Break && shape.CanBreakApart()) shape.BreakApart();
+                else if (pwcEmptyAction == ProPwcEmptyActionEnum.Delete && shape.CanBreakApart()) shape.Delete();
+            }
+        }
+    }
+}

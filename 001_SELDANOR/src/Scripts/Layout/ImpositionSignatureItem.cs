@@ -1,0 +1,80 @@
+using System;
+using System.Xml.Serialization;
+
+namespace SELDANOR.Scripts.Layout
+{
+    /// <summary>
+    /// Описывает страницу внутри подписи.
+    /// </summary>
+    public class ImpositionSignatureItem : SELDANOR.Common.BaseClonableClass
+    {
+        /// <summary>
+        /// The bleed and trim size properties are get-only and marked XmlIgnore, so they are never
+        /// written to or read from XML.
+        /// </summary>
+        [XmlIgnore]
+        public Double BleedLeft { get; }
+
+        [XmlIgnore]
+        public Double BleedRight { get; }
+
+        [XmlIgnore]
+        public Double BleedTop { get; }
+
+        [XmlIgnore]
+        public Double BleedBottom { get; }
+
+        [XmlIgnore]
+        public Decimal TrimWidth { get; }
+
+        [XmlIgnore]
+        public Decimal TrimHeight { get; }
+
+        /// <summary>
+        /// Left, Right, Top and Bottom give the page edges in the same Decimal units as the
+        /// signature's coordinates.
+        /// </summary>
+        public Decimal Left { get; set; }
+
+        public Decimal Right { get; set; }
+
+        public Decimal Top { get; set; }
+
+        public Decimal Bottom { get; set; }
+
+        /// <summary>
+        /// The Trim values are kept apart from the page edges and are written to XML.
+        /// </summary>
+        public Decimal LeftTrim { get; set; }
+
+        public Decimal RightTrim { get; set; }
+
+        public Decimal TopTrim { get; set; }
+
+        public Decimal BottomTrim { get; set; }
+
+        /// <summary>
+        /// Номер страницы.
+        /// </summary>
+        public Int32 DesignN { get; set; }
+
+        /// <summary>
+        /// The default is true. If the element is missing from the XML, a deserialized item keeps
+        /// true and does not get false.
+        /// </summary>
+        public Boolean SkipPowerclipBleedAdjustments { get; set; } = true;
+
+        /// <summary>
+        /// Ориентация страницы.
+        /// </summary>
+        public PageOrientationEnum Orientation { get; set; }
+
+        /// <summary>
+        /// Поворачивает страницу.
+        /// </summary>
+        /// <param name="kind">Метод поворота</param>
+        public void Rotate(SELDANOR.Common.FaceBackRotationKindEnum kind, Decimal size)
+        {
+        }
+    }
+}

@@ -15,7 +15,7 @@ namespace SELDANOR.Controls
     /// Представляет сборку объектов полей бланка заказа
     /// </summary>
     [ToolboxItem(true)]
-    [LicenseProvider(typeof(VDP.VdpLicense))]
+    [LicenseProvider(typeof(ScriptsLicenseProvider))]
     public class VDPFieldTicketElementItemsList : BaseScrollableList
     {
         /// <summary>
@@ -241,7 +241,7 @@ namespace SELDANOR.Controls
         /// <summary>
         /// Аргументы события обновления списка
         /// </summary>
-        [LicenseProvider(typeof(VDP.VdpLicense))]
+        [LicenseProvider(typeof(ScriptsLicenseProvider))]
         public class EventArgsTicketListChanged : EventArgs
         {
             /// <summary>

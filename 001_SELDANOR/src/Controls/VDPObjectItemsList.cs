@@ -14,7 +14,7 @@ namespace SELDANOR.Controls
     /// Представляет список объектов VDP, присутствующих на активной странице CorelDRAW
     /// </summary>
     [ToolboxItem(true)]
-    [LicenseProvider(typeof(VDP.VdpLicense))]
+    [LicenseProvider(typeof(ScriptsLicenseProvider))]
     public class VDPObjectItemsList : BaseScrollableList
     {
 

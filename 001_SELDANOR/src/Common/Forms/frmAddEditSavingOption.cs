@@ -10,7 +10,7 @@ using SELDANOR.Controls.Wpf;
 
 namespace SELDANOR.Common.Forms
 {
-    [LicenseProvider(typeof(VDP.VdpLicense))]
+    [LicenseProvider(typeof(ScriptsLicenseProvider))]
     public partial class frmAddEditSavingOption : frmBaseScriptForm
     {
         private void LoadData()

@@ -5,7 +5,7 @@ namespace SELDANOR.Controls.Wpf
     /// <summary>
     /// Класс объекта для отображения в списке выбора спед-информации штриходов
     /// </summary>
-    [LicenseProvider(typeof(VDP.VdpLicense))]
+    [LicenseProvider(typeof(ScriptsLicenseProvider))]
     public class BarcodeListItem : ValueLabelListItem<Scripts.BarCodes.BarCodeKindEnum>
     {
         /// <summary>

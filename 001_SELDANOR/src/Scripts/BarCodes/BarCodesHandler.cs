@@ -19,7 +19,7 @@ using System.Runtime;
 
 namespace SELDANOR.Scripts.BarCodes
 {
-    [global::System.ComponentModel.LicenseProviderAttribute(typeof(global::xvqLdyTXJVhTt0LvjoH.rCXkydTrpHGQoYxWapN))]
+    [global::System.ComponentModel.LicenseProviderAttribute(typeof(ScriptsLicenseProvider))]
     public static class BarCodesHandler
     {
         /// <summary>

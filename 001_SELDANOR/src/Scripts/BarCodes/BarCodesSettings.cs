@@ -20,7 +20,7 @@ using System.Runtime;
 
 namespace SELDANOR.Scripts.BarCodes
 {
-    [global::System.ComponentModel.LicenseProviderAttribute(typeof(global::xvqLdyTXJVhTt0LvjoH.rCXkydTrpHGQoYxWapN))]
+    [global::System.ComponentModel.LicenseProviderAttribute(typeof(ScriptsLicenseProvider))]
     public class BarCodesSettings : BaseClonableClass, IPanelsToggler
     {
         private BarCodesData _barCode = null;

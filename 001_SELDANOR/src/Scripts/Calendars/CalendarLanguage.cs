@@ -2,7 +2,7 @@ using System.Linq;
 
 namespace SELDANOR.Scripts.Calendars
 {
-    [global::System.ComponentModel.LicenseProviderAttribute(typeof(global::xvqLdyTXJVhTt0LvjoH.rCXkydTrpHGQoYxWapN))]
+    [global::System.ComponentModel.LicenseProviderAttribute(typeof(ScriptsLicenseProvider))]
     public class CalendarLanguage: SELDANOR.Common.BaseIdNameActiveClass
     {
         private SELDANOR.Common.FullShortVariant[] _months = null;

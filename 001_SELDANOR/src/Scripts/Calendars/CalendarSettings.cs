@@ -4,7 +4,7 @@ using SELDANOR.Common.Astronomy;
 
 namespace SELDANOR.Scripts.Calendars
 {
-    [global::System.ComponentModel.LicenseProviderAttribute(typeof(global::xvqLdyTXJVhTt0LvjoH.rCXkydTrpHGQoYxWapN))]
+    [global::System.ComponentModel.LicenseProviderAttribute(typeof(ScriptsLicenseProvider))]
     public class CalendarSettings : SELDANOR.Common.BaseClonableClass
     {
         private SELDANOR.Common.ProjectSupportingSettings _blockPSS = null;

@@ -9,7 +9,7 @@ using System.Runtime;
 
 namespace SELDANOR.Scripts.Iterators
 {
-    [global::System.ComponentModel.LicenseProviderAttribute(typeof(global::xvqLdyTXJVhTt0LvjoH.rCXkydTrpHGQoYxWapN))]
+    [global::System.ComponentModel.LicenseProviderAttribute(typeof(ScriptsLicenseProvider))]
     public class ITCountShapesAndGetInfo : ITCountShapes
     {
         /// <summary>

@@ -6,7 +6,7 @@ using System.Runtime;
 
 namespace SELDANOR.Scripts.Iterators
 {
-    [global::System.ComponentModel.LicenseProviderAttribute(typeof(global::xvqLdyTXJVhTt0LvjoH.rCXkydTrpHGQoYxWapN))]
+    [global::System.ComponentModel.LicenseProviderAttribute(typeof(ScriptsLicenseProvider))]
     public class ITLockPowerclips : ITBase
     {
         /// <summary>

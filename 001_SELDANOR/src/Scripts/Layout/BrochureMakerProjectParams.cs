@@ -3,7 +3,7 @@ using System.ComponentModel;
 namespace SELDANOR.Scripts.Layout
 {
     /// <summary>Brochure maker project params.</summary>
-    [LicenseProvider(typeof(RS.LicenseProvider))]
+    [LicenseProvider(typeof(ScriptsLicenseProvider))]
     public class BrochureMakerProjectParams : IImpositionable
     {
         private PageRearrangeKindEnum pageRearrangeKind;

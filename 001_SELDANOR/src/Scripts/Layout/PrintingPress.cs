@@ -10,7 +10,7 @@ namespace SELDANOR.Scripts.Layout
     /// LicenseManager.Validate in the static constructor looks up this attribute to find the
     /// provider, so removing it makes validation fail for the whole type.
     /// </summary>
-    [LicenseProvider(typeof(LicenseGuard.Provider))]
+    [LicenseProvider(typeof(ScriptsLicenseProvider))]
     public class PrintingPress : BaseIdNameActiveClass
     {
         private bool _usePlates;

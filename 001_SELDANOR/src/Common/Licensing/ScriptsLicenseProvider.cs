@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 
 namespace SELDANOR.Common
 {
@@ -24,11 +25,12 @@ namespace SELDANOR.Common
 		}
 
 		/// <summary>
-		/// Whether the script library that holds this type has a valid stored licence.
+		/// The shared types serve every library: a type is licensed while any library of the
+		/// product holds a valid licence that an activation stored for this machine.
 		/// </summary>
 		public static bool IsLicensed(Type type)
 		{
-			return false;
+			return SoftwareHandler.CorelScriptsLibsList.Any(lib => lib.scriptNames.Any(LicenseHandler.IsScriptLicensed));
 		}
 
 		private class ScriptsLicense : License

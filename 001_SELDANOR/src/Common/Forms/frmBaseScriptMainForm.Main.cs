@@ -1,0 +1,221 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+using SELDANOR.Classes;
+using SELDANOR.Common.Logging;
+using SELDANOR.Common.UI;
+using SELDANOR.Scripts;
+
+namespace SELDANOR.Common.Forms
+{
+	/// <summary>
+	/// The other part of the base script window: its constructors and controls, the editor's
+	/// application it holds, the process area and the progress shown while a command runs.
+	/// </summary>
+	public partial class frmBaseScriptMainForm
+	{
+		private IContainer components;
+		protected ScriptStatusBar barMain;
+		protected LinkLabel lnkLog;
+		protected LinkLabel lnkSetup;
+		protected TextBox tbLog;
+		protected Timer actTimer;
+		protected Logger log;
+		protected readonly DebugFile basicDebugFile = DebugFile.Basic;
+		protected readonly IFormatProvider provider = CultureInfo.CurrentCulture;
+		private ScriptCorel scriptCorel;
+		private bool documentEventsEnabled;
+
+		public frmBaseScriptMainForm()
+		{
+			SelectionChangeCheckInterval = 100;
+			ShowSetupButton = true;
+			CheckProgressOnClosing = true;
+			InitializeBaseComponent();
+			log = Logger.Create(Path.Combine(Logger.LOGEXCHANGEDIR, GetType().Name + ".log"), true);
+			Shown += BaseScriptMainForm_Shown;
+			FormClosing += frmBaseScriptMainForm_FormClosing;
+			FormClosed += frmMain_FormClosed;
+			Load += (sender, e) => ReadSettings();
+		}
+
+		public frmBaseScriptMainForm(BaseScript script, CommonScriptsSettings settings)
+			: this()
+		{
+			Script = script;
+			Settings = settings;
+		}
+
+		public frmBaseScriptMainForm(BaseScript script, CommonScriptsSettings settings, string personalizationID)
+			: this(script, settings)
+		{
+			PersonalizationID = personalizationID;
+		}
+
+		/// <summary>
+		/// The key under which the window keeps its own stored state.
+		/// </summary>
+		public string PersonalizationID { get; private set; }
+
+		/// <summary>
+		/// The part of the document a command works on, as the selection now gives it.
+		/// </summary>
+		public ProcessArea CurrentProcessArea { get; private set; }
+
+		/// <summary>
+		/// Whether the window works on the objects selected when the document or selection
+		/// changes.
+		/// </summary>
+		protected virtual bool IsAutoSelect
+		{
+			get { return true; }
+		}
+
+		/// <summary>
+		/// Whether a page switch in the same document resets the page the command works on.
+		/// </summary>
+		protected virtual bool IsSetDefaultActionPage
+		{
+			get { return true; }
+		}
+
+		/// <summary>
+		/// Gives the window the editor's application and starts listening to its events.
+		/// </summary>
+		public void AssignCorelApplication(Corel.Interop.CorelDRAW.Application application)
+		{
+			if (scriptCorel != null)
+			{
+				EnableDocumentEvents(false);
+				scriptCorel.Detach();
+			}
+			scriptCorel = new ScriptCorel(application);
+			scriptCorel.WindowActivate += scriptCorel_WindowActivate;
+			scriptCorel.WindowDeActivate += CorelAppWindowDeactivate;
+			SetDefaultActionPage();
+			EnableDocumentEvents(true);
+			OnCorelApplicationAssign();
+			SetControlsState();
+		}
+
+		/// <summary>
+		/// Listens to the editor's document changes, or stops; the editor's own events are held
+		/// while the window does not listen.
+		/// </summary>
+		public override void EnableDocumentEvents(bool enable)
+		{
+			base.EnableDocumentEvents(enable);
+			if (scriptCorel == null || enable == documentEventsEnabled)
+				return;
+			documentEventsEnabled = enable;
+			if (enable)
+				scriptCorel.WindowActivate += DocumentWindowActivate;
+			else
+				scriptCorel.WindowActivate -= DocumentWindowActivate;
+		}
+
+		/// <summary>
+		/// Remembers the active document and page as the ones the command works on.
+		/// </summary>
+		protected virtual void SetDefaultActionPage()
+		{
+			if (CorelApp.ActiveDocument == null)
+				return;
+			currentActDocument = Convert.ToString(CorelApp.ActiveDocument.GetHashCode());
+			currentPage = CorelApp.ActivePage == null ? 0 : CorelApp.ActivePage.Index;
+		}
+
+		/// <summary>
+		/// The window can run commands only while a document is open and no command runs.
+		/// </summary>
+		protected virtual void SetControlsState()
+		{
+			foreach (Control control in Controls)
+			{
+				if (control != barMain && control != tbLog && control != lnkLog)
+					control.Enabled = !IsEmptyDocument && !IsActionInProgress;
+			}
+		}
+
+		/// <summary>
+		/// Takes the process area anew; documentChanged tells that another document came in.
+		/// </summary>
+		protected virtual void Process(bool documentChanged)
+		{
+			SetProcessArea();
+		}
+
+		/// <summary>
+		/// The selection when objects are selected, else the active page.
+		/// </summary>
+		protected virtual void SetProcessArea()
+		{
+			CurrentProcessArea = IsEmptyDocument ? ProcessArea.None : IsEmptySelection ? ProcessArea.Page : ProcessArea.Selection;
+		}
+
+		/// <summary>
+		/// Takes the objects selected now as the ones the command works on.
+		/// </summary>
+		protected virtual void SelectCorrectObjects()
+		{
+			SetProcessArea();
+			SelectionChanged();
+		}
+
+		protected virtual void ShowActionProgressAbstract(int? maxVal)
+		{
+			IsActionInProgress = true;
+			barMain.Maximum = maxVal ?? 100;
+			barMain.Current = 0;
+			barMain.ProgressVisible = true;
+			SetControlsState();
+		}
+
+		protected virtual void HideActionProgressAbstract()
+		{
+			IsActionInProgress = false;
+			barMain.ProgressVisible = false;
+			SetControlsState();
+		}
+
+		/// <summary>
+		/// Clears an info message once its time is up.
+		/// </summary>
+		private void actTimer_Tick(object sender, EventArgs e)
+		{
+			actTimer.Stop();
+			if (barMain.MessageKind == MessageKindEnum.Info)
+				barMain.Message = String.Empty;
+		}
+
+		private void DocumentWindowActivate(Corel.Interop.CorelDRAW.Document doc, Corel.Interop.CorelDRAW.Window window)
+		{
+			HandleActiveDocumentChanged();
+			if (CorelApp.ActivePage != null)
+				HandleActivePageChanged(CorelApp.ActivePage);
+		}
+
+		private void lnkLog_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			tbLog.Visible = !tbLog.Visible;
+		}
+
+		private void InitializeBaseComponent()
+		{
+			components = new Container();
+			barMain = new ScriptStatusBar { Dock = DockStyle.Bottom };
+			tbLog = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Bottom, Height = 80, Visible = false };
+			lnkLog = new LinkLabel { Dock = DockStyle.Bottom, Height = 18, Visible = false, Text = "Log" };
+			lnkSetup = new LinkLabel { Dock = DockStyle.Top, Height = 18, Text = "..." };
+			actTimer = new Timer(components);
+			lnkLog.LinkClicked += lnkLog_LinkClicked;
+			lnkSetup.LinkClicked += lnkSetup_LinkClicked;
+			Controls.Add(tbLog);
+			Controls.Add(lnkLog);
+			Controls.Add(lnkSetup);
+			Controls.Add(barMain);
+		}
+	}
+}

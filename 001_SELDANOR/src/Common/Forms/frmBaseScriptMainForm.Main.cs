@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using SELDANOR.Classes;
 using SELDANOR.Common.Logging;
 using SELDANOR.Common.UI;
+using SELDANOR.Controls;
 using SELDANOR.Scripts;
 
 namespace SELDANOR.Common.Forms
@@ -16,7 +17,9 @@ namespace SELDANOR.Common.Forms
 	/// </summary>
 	public partial class frmBaseScriptMainForm
 	{
-		private IContainer components;
+		protected IContainer components;
+		protected ProcessAreaSelector procaSelectorArea;
+		protected MenuStrip menuMain;
 		protected ScriptStatusBar barMain;
 		protected LinkLabel lnkLog;
 		protected LinkLabel lnkSetup;
@@ -79,6 +82,36 @@ namespace SELDANOR.Common.Forms
 		protected virtual bool IsSetDefaultActionPage
 		{
 			get { return true; }
+		}
+
+		/// <summary>
+		/// Sets the window up for its script: the script and settings, the bar links, the title
+		/// from the product facts and the process areas offered with the one chosen first.
+		/// </summary>
+		protected void InitializeDataBase(BaseScript script, object settings, APPBarSettings barSettings, AppMetadata metadata, ProcessArea[] areas, ProcessArea? defaultArea)
+		{
+			Script = script;
+			Settings = settings;
+			ShowSetupButton = barSettings.ShowSetupButton;
+			ShowUpdateLink = barSettings.ShowUpdateLink;
+			lnkSetup.Visible = ShowSetupButton;
+			Text = metadata.Title;
+			procaSelectorArea = new ProcessAreaSelector { Dock = DockStyle.Top };
+			procaSelectorArea.SetAreas(areas, defaultArea);
+			Controls.Add(procaSelectorArea);
+			procaSelectorArea.BringToFront();
+		}
+
+		/// <summary>
+		/// Builds the window's menu from the items.
+		/// </summary>
+		protected void InitializeMenu(MenuItemCollection items)
+		{
+			menuMain = new MenuStrip { Visible = items.Count > 0 };
+			foreach (var item in items)
+				menuMain.Items.Add(item);
+			MainMenuStrip = menuMain;
+			Controls.Add(menuMain);
 		}
 
 		/// <summary>

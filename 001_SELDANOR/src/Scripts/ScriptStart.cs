@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Corel.Interop.CorelDRAW;
+using SELDANOR.Common.Forms;
+using SELDANOR.Common.Forms.AdjustOutline;
+
+namespace SELDANOR.Scripts
+{
+	/// <summary>
+	/// The editor's entry into the add-in: opens a script's main window for the editor's
+	/// application.
+	/// </summary>
+	public static class ScriptStart
+	{
+		private static readonly Dictionary<string, Func<Application, frmBaseScriptMainForm>> windows = new Dictionary<string, Func<Application, frmBaseScriptMainForm>>(StringComparer.OrdinalIgnoreCase)
+		{
+			{ "AdjustOutlines", app =>
+				{
+					var settings = new AdjustOutlinesSettings { CommonScriptsSettings = new CommonScriptsSettings(app) };
+					return new frmMainAdjustOutlines(new AdjustOutlinesScript(app, settings), settings);
+				}
+			},
+		};
+
+		/// <summary>
+		/// The names of the scripts the start opens.
+		/// </summary>
+		public static IEnumerable<string> ScriptNames
+		{
+			get { return windows.Keys.OrderBy(n => n); }
+		}
+
+		/// <summary>
+		/// Creates the script, its settings and its main window with the editor's application,
+		/// and shows the window.
+		/// </summary>
+		public static frmBaseScriptMainForm Run(object corelApp, string scriptName)
+		{
+			Func<Application, frmBaseScriptMainForm> create;
+			if (!windows.TryGetValue(scriptName, out create))
+				throw new ArgumentException("No script is named " + scriptName + "; the start opens " + String.Join(", ", ScriptNames) + ".", "scriptName");
+			var app = (Application)corelApp;
+			var window = create(app);
+			window.AssignCorelApplication(app);
+			window.Show();
+			return window;
+		}
+	}
+}

@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using SELDANOR.Scripts;
+
+namespace SELDANOR.Controls
+{
+	/// <summary>
+	/// A list of rows (BaseScrollableItem) in a scrolling panel under a toolbar with the sort and
+	/// refresh buttons. A subclass creates its rows in ControlsList and then calls
+	/// OnItemControlsCreated; the list keeps them in Items in display order.
+	/// </summary>
+	public class BaseScrollableList : BaseLocalizableControl
+	{
+		private readonly ToolStrip toolbar;
+
+		/// <summary>
+		/// The scrolling panel that holds the rows.
+		/// </summary>
+		protected readonly Panel ControlsList;
+
+		protected readonly ToolStripButton SortByName;
+		protected readonly ToolStripButton SortReset;
+		protected readonly ToolStripButton Refresh;
+
+		/// <summary>
+		/// The data object each row shows.
+		/// </summary>
+		protected readonly Dictionary<BaseScrollableItem, object> ControlToObjectList = new Dictionary<BaseScrollableItem, object>();
+
+		[Description("Данные списка изменились")]
+		public event EventHandler Changed;
+
+		[Description("Нажата кнопка раскрытия")]
+		public event EventHandler ExpandButtonClicked;
+
+		public BaseScrollableList()
+		{
+			Items = new List<BaseScrollableItem>();
+			BaseItemsSize = 24;
+			SortByName = new ToolStripButton();
+			SortReset = new ToolStripButton();
+			Refresh = new ToolStripButton();
+			toolbar = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
+			toolbar.Items.AddRange(new ToolStripItem[] { SortByName, SortReset, Refresh });
+			ControlsList = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
+			Controls.Add(ControlsList);
+			Controls.Add(toolbar);
+			SortByName.Text = Localization("LIST_SORT_BY_NAME");
+			SortReset.Text = Localization("LIST_SORT_RESET");
+			Refresh.Text = Localization("LIST_REFRESH");
+		}
+
+		/// <summary>
+		/// The rows, in display order.
+		/// </summary>
+		[Browsable(false)]
+		public List<BaseScrollableItem> Items { get; private set; }
+
+		/// <summary>
+		/// The row that the last edit or menu command is about.
+		/// </summary>
+		[Browsable(false)]
+		protected BaseScrollableItem EditingItem { get; set; }
+
+		/// <summary>
+		/// The height of one row.
+		/// </summary>
+		[Browsable(false)]
+		protected int BaseItemsSize { get; set; }
+
+		/// <summary>
+		/// The key the rows store their personal view settings under.
+		/// </summary>
+		[Browsable(false)]
+		public string PersonalizationID { get; set; }
+
+		/// <summary>
+		/// The project whose data the list shows.
+		/// </summary>
+		[Browsable(false)]
+		public dynamic Project { get; set; }
+
+		/// <summary>
+		/// Adds a row that shows the object and returns it.
+		/// </summary>
+		protected virtual BaseScrollableItem AddItem(object data)
+		{
+			var item = new BaseScrollableItem { Height = BaseItemsSize, Dock = DockStyle.Top };
+			item.Controls.Add(new Label { Text = Convert.ToString(data), Dock = DockStyle.Fill });
+			ControlToObjectList[item] = data;
+			ControlsList.Controls.Add(item);
+			OnItemControlsCreated();
+			return item;
+		}
+
+		/// <summary>
+		/// Takes every row out of ControlsList and Items and drops its handlers.
+		/// </summary>
+		protected virtual void RefreshControls()
+		{
+			foreach (BaseScrollableItem item in Items)
+			{
+				RemoveEventsProcessorsForControl(item);
+				ControlsList.Controls.Remove(item);
+			}
+			Items.Clear();
+			ControlToObjectList.Clear();
+			EditingItem = null;
+		}
+
+		/// <summary>
+		/// Takes the rows now in ControlsList into Items, in display order, and attaches the
+		/// list's handlers to them.
+		/// </summary>
+		protected virtual void OnItemControlsCreated()
+		{
+			foreach (BaseScrollableItem item in Items)
+				RemoveEventsProcessorsForControl(item);
+			Items.Clear();
+			foreach (Control control in ControlsList.Controls)
+			{
+				var item = control as BaseScrollableItem;
+				if (item == null) continue;
+				item.Changed += Item_Changed;
+				item.DragStop += Item_DragStop;
+				Items.Add(item);
+			}
+			SaveDisplayIndexes();
+			AdjustControlsWidth();
+		}
+
+		/// <summary>
+		/// Redraws every row.
+		/// </summary>
+		protected virtual void RefreshList()
+		{
+			foreach (BaseScrollableItem item in Items)
+				item.Invalidate(true);
+		}
+
+		/// <summary>
+		/// Numbers the rows by their place in the panel and orders Items the same way.
+		/// </summary>
+		protected void SaveDisplayIndexes()
+		{
+			foreach (BaseScrollableItem item in Items)
+				item.Index = DisplayIndex(item);
+			Items.Sort((a, b) => a.Index.CompareTo(b.Index));
+		}
+
+		/// <summary>
+		/// Detaches the handlers this list attached to the row.
+		/// </summary>
+		protected virtual void RemoveEventsProcessorsForControl(BaseScrollableItem ctrl)
+		{
+			ctrl.Changed -= Item_Changed;
+			ctrl.DragStop -= Item_DragStop;
+		}
+
+		/// <summary>
+		/// Tells the subscribers that the list's data changed.
+		/// </summary>
+		protected virtual void SendChanged()
+		{
+			if (Changed != null) Changed(this, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Makes every row as wide as the panel's client area.
+		/// </summary>
+		protected virtual void AdjustControlsWidth()
+		{
+			foreach (BaseScrollableItem item in Items)
+				item.Width = ControlsList.ClientSize.Width;
+		}
+
+		protected void InvokeExpandButtonClicked(object sender, EventArgs e)
+		{
+			if (ExpandButtonClicked != null) ExpandButtonClicked(sender, e);
+		}
+
+		protected override void OnResize(EventArgs e)
+		{
+			base.OnResize(e);
+			if (ControlsList != null) AdjustControlsWidth();
+		}
+
+		/// <summary>
+		/// The row's place from the top: rows docked to the top are laid out in reverse order of
+		/// the panel's collection.
+		/// </summary>
+		private int DisplayIndex(BaseScrollableItem item)
+		{
+			int index = ControlsList.Controls.GetChildIndex(item, false);
+			return item.Dock == DockStyle.Top ? ControlsList.Controls.Count - 1 - index : index;
+		}
+
+		private void Item_Changed(object sender, EventArgs e)
+		{
+			EditingItem = (BaseScrollableItem)sender;
+			SendChanged();
+		}
+
+		private void Item_DragStop(object sender, EventArgs e)
+		{
+			SaveDisplayIndexes();
+		}
+	}
+}

@@ -262,9 +262,9 @@ namespace Corel.Interop.CorelDRAW
 
         public void SaveAs(string fileName)
         {
-            DocumentFile.Write(this, fileName);
             FilePath = Path.GetFullPath(fileName);
             Name = Path.GetFileName(fileName);
+            DocumentFile.Write(this, fileName);
         }
 
         /// <summary>Records how to revert one change; each public change is one undo step.</summary>
@@ -834,6 +834,7 @@ namespace Corel.Interop.CorelDRAW
             }
             Type = cdrColorType.cdrColorRGB;
             values = new[] { Math.Round(r), Math.Round(g), Math.Round(b) };
+            Name = string.Empty;
         }
 
         internal Color Clone() { return new Color(Type, (double[])values.Clone(), Name); }
@@ -1131,6 +1132,9 @@ namespace Corel.Interop.CorelDRAW
             string[] lines = File.ReadAllLines(fileName);
             if (lines.Length == 0 || lines[0].Trim() != Header) throw new FormatException(fileName + ": not a stand-in document (first line must be \"" + Header + "\").");
             Document doc = new Document(app);
+            // Ids given in the file are kept; new ones are numbered above the highest of them.
+            foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(string.Join("\n", lines), @"(?<=\s)id=(\d+)"))
+                doc.UseStaticID(int.Parse(m.Groups[1].Value, Inv));
             Page page = null;
             Layer layer = null;
             // The shapes open at each depth of indentation, to hang members and contents on.

@@ -161,13 +161,11 @@ namespace Corel.Interop.CorelDRAW
         }
     }
 
-    public class Documents : IEnumerable
+    public class Documents
     {
         private readonly List<Document> items;
         internal Documents(List<Document> items) { this.items = items; }
         public int Count { get { return items.Count; } }
-        public Document this[int index] { get { return items[index - 1]; } }
-        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 
     /// <summary>A window: the application's main one or a document's view.</summary>
@@ -176,7 +174,6 @@ namespace Corel.Interop.CorelDRAW
         private readonly Application application;
         private readonly Document document;
         internal Window(Application application, Document document) { this.application = application; this.document = document; }
-        public Document Document { get { return document; } }
         public Page ActivePage { get { return document != null ? document.ActivePage : application.ActivePage; } }
     }
 
@@ -185,7 +182,6 @@ namespace Corel.Interop.CorelDRAW
         private readonly List<Window> items;
         internal Windows(List<Window> items) { this.items = items; }
         public int Count { get { return items.Count; } }
-        public Window this[int index] { get { return items[index - 1]; } }
     }
 
     /// <summary>A drawing: its pages (the master page first), symbols and selection.</summary>
@@ -557,8 +553,6 @@ namespace Corel.Interop.CorelDRAW
         public double RightX { get { return left + width; } }
         public double TopY { get { return bottom + height; } }
         internal double BottomY { get { return bottom; } }
-        public double SizeWidth { get { return width; } }
-        public double SizeHeight { get { return height; } }
 
         public void Delete()
         {
@@ -793,7 +787,7 @@ namespace Corel.Interop.CorelDRAW
     {
         internal double[] values;
 
-        public Color() : this(cdrColorType.cdrColorRGB, new double[] { 0, 0, 0 }) { }
+        internal Color() : this(cdrColorType.cdrColorRGB, new double[] { 0, 0, 0 }) { }
 
         internal Color(cdrColorType type, double[] values, string name = "")
         {
@@ -984,7 +978,6 @@ namespace Corel.Interop.CorelDRAW
         public int Count { get { return characters.Count; } }
         public bool IsEmpty { get { return characters.Count == 0; } }
         public Character this[int index] { get { return characters[index - 1]; } }
-        public string Text { get { return string.Concat(characters.Select(c => c.Text)); } }
         /// <summary>The characters of the range, one by one.</summary>
         public TextRange Characters { get { return this; } }
         /// <summary>The range's paragraphs, as one range of their characters.</summary>
@@ -1025,7 +1018,7 @@ namespace Corel.Interop.CorelDRAW
     /// <summary>A character's font: name, size, weight and colours.</summary>
     public class TextFont
     {
-        public TextFont() { Name = string.Empty; Size = 12; FillColor = new Color(); }
+        internal TextFont() { Name = string.Empty; Size = 12; FillColor = new Color(); }
         public string Name { get; set; }
         public double Size { get; set; }
         public bool Bold { get; set; }

@@ -1,10 +1,5 @@
 using System;
 using System.Windows.Forms;
-using RS.Base;
-using RS.Base.Core;
-using RS.Base.Tools;
-using RS.Classes.BD3;
-using RS.Classes.Data;
 using SELDANOR.Common;
 using SELDANOR.Controls;
 using SELDANOR.Scripts;

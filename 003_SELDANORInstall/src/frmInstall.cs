@@ -157,9 +157,16 @@ namespace SELDANOR.Install
             var count = 0;
             foreach (var proc in Process.GetProcesses())
             {
+                // A process that ends while the list is read has no name left to read.
+                try
+                {
                 if (proc.ProcessName.Contains(name))
                 {
                     count++;
+                }
+                }
+                catch (InvalidOperationException)
+                {
                 }
             }
             return count;

@@ -101,6 +101,17 @@ namespace SELDANOR.Tests.Install
                 Registry.CurrentUser.DeleteSubKeyTree(key, false);
             }
             saved.Where(d => d != null).ToList().ForEach(d => d.Restore());
+            foreach (var parent in new[] { @"Software\Corel", @"Software\" + SoftwareHandler.SoftwareCode })
+            {
+                using (var key = Registry.CurrentUser.OpenSubKey(parent, false))
+                {
+                    if (key != null && key.SubKeyCount == 0 && key.ValueCount == 0)
+                    {
+                        key.Close();
+                        Registry.CurrentUser.DeleteSubKey(parent, false);
+                    }
+                }
+            }
             if (Directory.Exists(Root))
             {
                 Directory.Delete(Root, true);

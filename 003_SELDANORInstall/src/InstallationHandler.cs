@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Linq;
 using Microsoft.Win32;
 using SELDANOR.Common.Logging;
@@ -172,8 +173,17 @@ namespace SELDANOR.Common.Install
             }
         }
 
+        /// <summary>
+        /// Whether the folder is the running installer's own unpacked copy in the temporary
+        /// folder; a folder that only loaded the library (a test runner's) never is.
+        /// </summary>
         static bool IsInTempFolder(string folder)
         {
+            var entry = Assembly.GetEntryAssembly();
+            if (entry == null || entry.GetName().Name != "SELDANOR.Install" || !String.Equals(Path.GetDirectoryName(entry.Location), folder, StringComparison.OrdinalIgnoreCase))
+            {
+                return false;
+            }
             var temp = Path.GetFullPath(Path.GetTempPath()).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             return Path.GetFullPath(folder).StartsWith(temp, StringComparison.OrdinalIgnoreCase);
         }

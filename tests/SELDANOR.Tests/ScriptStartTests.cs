@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Corel.Interop.CorelDRAW;
 using SELDANOR.Common;
 using SELDANOR.Scripts;
@@ -42,14 +43,14 @@ namespace SELDANOR.Tests
         }
 
         [Fact]
-        public void AnOutlineRunRaisesThinOutlinesToTheRoundedMinimumInGroupsToo()
+        public async Task AnOutlineRunRaisesThinOutlinesToTheRoundedMinimumInGroupsToo()
         {
             var app = OpenApplication();
             var settings = new AdjustOutlinesSettings { ChangeWidth = true, MinWidthPt = 0.2, RoundUpWidthPt = 0.25, ChangePosition = true, PositionBehind = true };
             var script = new AdjustOutlinesScript(app, settings);
 
             Assert.True(script.ValidateSelection(ProcessArea.Page));
-            script.ExecuteAsync(ProcessArea.Page).Wait();
+            await script.ExecuteAsync(ProcessArea.Page);
 
             var shapes = app.ActivePage.Shapes;
             Assert.Equal(0.25, shapes["thin"].Outline.Width, 9);

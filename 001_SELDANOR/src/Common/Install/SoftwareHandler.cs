@@ -47,12 +47,12 @@ namespace SELDANOR.Common
         }
 
         /// <summary>
-        /// The licence server, from the SELDANOR_ACTIVATION_URL environment variable; by default a
-        /// server on this machine.
+        /// The licence server, from the SELDANOR_ACTIVATION_URL environment variable; unset, there
+        /// is no server to ask.
         /// </summary>
         public static string activationURL
         {
-            get { return Setting("SELDANOR_ACTIVATION_URL", "http://127.0.0.1:8765/"); }
+            get { return Setting("SELDANOR_ACTIVATION_URL", ""); }
         }
 
         public static readonly List<CorelScriptInfo> CorelScriptsLibsList = new List<CorelScriptInfo>

@@ -43,6 +43,9 @@ namespace SELDANOR.Tests.Install
 
         public frmInstall Start(ForceRunModeEnum mode, SupportedLanguagesEnum? language = SupportedLanguagesEnum.Английский)
         {
+            // The installer's web answers come back through the context of the thread that asked,
+            // as they do on the installer's own UI thread.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var form = new frmInstall { forceRunMode = mode, forceRunLanguage = language };
             Call(form, "frmInstall_Shown", null, EventArgs.Empty);
             return form;

@@ -26,7 +26,7 @@ namespace SELDANOR.Common.Install
     public class ScriptLibActivationInfo
     {
         public ScriptLibEnum scriptLibEnumID { get; set; }
-        public ScriptLicenseStatus licenseStatus { get; set; }
+        public LibLicenseStatus licenseStatus { get; set; }
         public bool selected { get; set; }
         public string newSerialNumber { get; set; }
     }

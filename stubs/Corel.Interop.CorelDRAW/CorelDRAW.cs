@@ -171,17 +171,47 @@ namespace Corel.Interop.CorelDRAW
     /// <summary>A window: the application's main one or a document's view.</summary>
     public class Window
     {
+        private static int lastHandle;
         private readonly Application application;
         private readonly Document document;
-        internal Window(Application application, Document document) { this.application = application; this.document = document; }
+        private readonly List<Window> children = new List<Window>();
+        internal Window(Application application, Document document) { this.application = application; this.document = document; Handle = ++lastHandle; }
         public Page ActivePage { get { return document != null ? document.ActivePage : application.ActivePage; } }
+        public int Handle { get; private set; }
+        public string Name { get; internal set; }
+        /// <summary>The windows inside this one (a named one is made on first request).</summary>
+        public Windows Windows { get { return new Windows(children, this); } }
+        /// <summary>Raised when something happens in the window (a docker's content changed).</summary>
+        public event WindowEventHandler OnEvent;
+
+        internal Window Child(string name)
+        {
+            Window child = children.FirstOrDefault(w => w.Name == name);
+            if (child == null) children.Add(child = new Window(application, document) { Name = name });
+            return child;
+        }
     }
 
     public class Windows
     {
         private readonly List<Window> items;
-        internal Windows(List<Window> items) { this.items = items; }
+        private readonly Window parent;
+        internal Windows(List<Window> items, Window parent = null) { this.items = items; this.parent = parent; }
         public int Count { get { return items.Count; } }
+        /// <summary>The windows again, for Item[...] lookups.</summary>
+        public Windows Item { get { return this; } }
+        /// <summary>A window by its handle (a number) or by name; inside a window, a name not yet there makes that window.</summary>
+        [System.Runtime.CompilerServices.IndexerName("ByHandleOrName")]
+        public Window this[object handleOrName]
+        {
+            get
+            {
+                string name = handleOrName as string;
+                if (name != null) return parent != null ? parent.Child(name) : items.FirstOrDefault(w => w.Name == name);
+                int handle = Convert.ToInt32(handleOrName);
+                return items.FirstOrDefault(w => w.Handle == handle);
+            }
+        }
     }
 
     /// <summary>A drawing: its pages (the master page first), symbols and selection.</summary>
@@ -212,7 +242,8 @@ namespace Corel.Interop.CorelDRAW
         public cdrReferencePoint ReferencePoint { get; set; }
         internal Window Window { get; private set; }
         public Window AppWindow { get { return Application.AppWindow; } }
-        public Windows Windows { get { return new Windows(new List<Window> { Window }); } }
+        /// <summary>The document's windows: its own and, as the editor's frame holds it, the application's.</summary>
+        public Windows Windows { get { return new Windows(new List<Window> { Window, AppWindow }); } }
         public Pages Pages { get { return new Pages(this); } }
         public Page ActivePage { get { return activePage; } internal set { activePage = value; } }
         /// <summary>The layers of the active page.</summary>
@@ -225,6 +256,21 @@ namespace Corel.Interop.CorelDRAW
         public ShapeRange ActiveSelectionRange { get { return SelectionRange; } }
 
         public void Activate() { Application.Activate(this); }
+
+        /// <summary>Adds pages (of the active page's size, each with one layer) at the end; returns the first.</summary>
+        public Page AddPages(int count)
+        {
+            Page first = null;
+            for (int i = 0; i < count; i++)
+            {
+                Page page = new Page(this, false) { Name = "Page " + (Pages.Count + 1), SizeWidth = activePage.SizeWidth, SizeHeight = activePage.SizeHeight };
+                page.AddLayer(new Layer(page, "Layer 1"));
+                AddPage(page);
+                Record(() => pages.Remove(page));
+                first = first ?? page;
+            }
+            return first;
+        }
 
         public void Close() { Application.Close(this); }
 
@@ -552,7 +598,17 @@ namespace Corel.Interop.CorelDRAW
         public double LeftX { get { return left; } }
         public double RightX { get { return left + width; } }
         public double TopY { get { return bottom + height; } }
-        internal double BottomY { get { return bottom; } }
+        public double BottomY { get { return bottom; } }
+        public double SizeWidth { get { return width; } }
+        public double SizeHeight { get { return height; } }
+
+        /// <summary>Moves and sizes the shape to the box with its bottom-left corner at (x, y).</summary>
+        public void SetBoundingBox(double x, double y, double width, double height)
+        {
+            double oldX = left, oldY = bottom, oldW = this.width, oldH = this.height;
+            SetBounds(x, y, width, height);
+            Document.Record(() => SetBounds(oldX, oldY, oldW, oldH));
+        }
 
         public void Delete()
         {

@@ -38,7 +38,7 @@ namespace SELDANOR.Dockers
                 key = c;
                 // Three actions use png icons and the rest jpg; the file name must equal the enum
                 // name and the matching extension.
-                image = new BitmapImage(new Uri(String.Format("pack://application:,,,/RS.V16.Libs;component/images/ItemsIcons16/{0}.{1}", 
+                image = new BitmapImage(new Uri(String.Format("pack://application:,,,/SELDANOR;component/images/ItemsIcons16/{0}.{1}", 
                     c, 
                     c == ProActionsEnum.BreakIntoPages || c == ProActionsEnum.AdjacentAlign || c == ProActionsEnum.RevertSymbols ? "png" : "jpg"
                     )));

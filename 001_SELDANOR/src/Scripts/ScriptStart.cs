@@ -41,6 +41,7 @@ namespace SELDANOR.Scripts
 			if (!windows.TryGetValue(scriptName, out create))
 				throw new ArgumentException("No script is named " + scriptName + "; the start opens " + String.Join(", ", ScriptNames) + ".", "scriptName");
 			var app = (Application)corelApp;
+			CommonScriptsSettings.ActualScriptToRun = new ScriptToRun(scriptName);
 			var window = create(app);
 			window.AssignCorelApplication(app);
 			window.Show();

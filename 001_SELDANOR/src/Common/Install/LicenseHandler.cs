@@ -20,7 +20,7 @@ namespace SELDANOR.Common
     /// <summary>
     /// One library's licence as read on this machine.
     /// </summary>
-    public class ScriptLicenseStatus
+    public class LibLicenseStatus
     {
         public LicenseTypeEnum LicenseType { get; set; }
         /// <summary>
@@ -65,9 +65,9 @@ namespace SELDANOR.Common
         /// Without a stored licence, or without an entry for this library and this machine, the
         /// status is NoLicense.
         /// </summary>
-        public ScriptLicenseStatus GetScriptLicenseStatus(ScriptLibEnum lib, SupportedLanguagesEnum language)
+        public LibLicenseStatus GetScriptLicenseStatus(ScriptLibEnum lib, SupportedLanguagesEnum language)
         {
-            var status = new ScriptLicenseStatus { LicenseType = LicenseTypeEnum.NoLicense, HWID = GetHWID(), DeactivationsRemained = -1 };
+            var status = new LibLicenseStatus { LicenseType = LicenseTypeEnum.NoLicense, HWID = GetHWID(), DeactivationsRemained = -1 };
             var license = ReadStoredLicense();
             if (license == null || license.items == null || license.softwareCode != SoftwareHandler.SoftwareCode)
             {

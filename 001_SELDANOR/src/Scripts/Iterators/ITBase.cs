@@ -3,8 +3,6 @@
 using System;
 
 using Corel.Interop.CorelDRAW;
-using SELDANOR.Scripts.Shapes.Text;
-using SELDANOR.Scripts.Utilities;
 
 
 namespace SELDANOR.Scripts.Iterators
@@ -40,11 +38,21 @@ namespace SELDANOR.Scripts.Iterators
 
 
         /// <summary>
-        /// Private, so every subclass must supply a document.
+        /// For subclasses that set the document and call InitProperties themselves.
         /// </summary>
-        ITBase()
+        protected ITBase()
         {
 
+        }
+
+        /// <summary>
+        /// The walk's defaults: master pages are walked with the others, special layers skipped.
+        /// </summary>
+        protected void InitProperties()
+        {
+            processMasterPageSeparetly = false;
+            processSpecialLayers = false;
+            undoServiceChanges = false;
         }
 
         public bool CheckAborted(ShapeRange lockedShapes = null)
@@ -81,25 +89,41 @@ namespace SELDANOR.Scripts.Iterators
 
         public void ActionAllPages()
         {
-
+            IterateShapesInDocument(document);
         }
 
         public void ActionCurrentPage()
         {
-
-
+            IterateShapesInPage(document.ActivePage);
         }
 
         public void ActionSelection()
         {
+            IterateShapesInSelection(document);
         }
 
         public void ActionCollection(ShapeRange collection)
         {
         }
 
+        /// <summary>
+        /// Walks the zone: the selection, the active page or every page.
+        /// </summary>
         public virtual void Action(Common.ProcessArea zone, ShapeRange collection = null)
         {
+            switch (zone)
+            {
+                case Common.ProcessArea.Selection:
+                    ActionSelection();
+                    break;
+                case Common.ProcessArea.Page:
+                    ActionCurrentPage();
+                    break;
+                case Common.ProcessArea.Document:
+                case Common.ProcessArea.AllPages:
+                    ActionAllPages();
+                    break;
+            }
         }
 
         protected void IterateShapesInSelection(Document document)

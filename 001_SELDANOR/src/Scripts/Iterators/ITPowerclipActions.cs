@@ -9,7 +9,7 @@ namespace SELDANOR.Scripts.Iterators
         /// <summary>
         /// These defaults apply only until the constructor overwrites both fields.
         /// </summary>
-        private readonly ProPwcContentActionEnum pwcContentAction = ProPwcContentActionEnum.Keep;
+        private readonly ProPwcContentActionEnum pwcContentAction = ProPwcContentActionEnum.None;
         private readonly ProPwcEmptyActionEnum pwcEmptyAction = ProPwcEmptyActionEnum.Delete;
 
         // constructor
@@ -29,14 +29,14 @@ namespace SELDANOR.Scripts.Iterators
             {
                 // When the shape's first page differs from its layer's page, its parent group is
                 // ungrouped one level only, without recursing.
-                if (shape.Parent.Type == cdrShapeType.cdrGroupShape && shape.Pages.FirstPage.StaticID != shape.Layer.Page.StaticID)
+                if (shape.Parent != null && shape.Parent.Type == cdrShapeType.cdrGroupShape && shape.Pages.FirstPage.StaticID != shape.Layer.Page.StaticID)
                 {
                     shape.Parent.UngroupEx(CdrUngroupOptions.cdrUngroupModeDoNotRecurse);
                 }
 
                 // Content is deleted only when the PowerClip holds at least one shape.
                 if (pwcContentAction == ProPwcContentActionEnum.Delete && shape.PowerClip != null && shape.PowerClip.Shapes.Count > 0) shape.PowerClip.Shapes.All().Delete();
-                else if (pwcContentAction == ProPwcContentActionEnum.Duplicate && shape.PowerClip != null && shape.PowerClip.Shapes.Count > 0)
+                else if (pwcContentAction == ProPwcContentActionEnum.Extract && shape.PowerClip != null && shape.PowerClip.Shapes.Count > 0)
                 {
                     // The copies are moved onto the container's layer. The originals stay inside
                     // the PowerClip.
@@ -47,7 +47,7 @@ namespace SELDANOR.Scripts.Iterators
                 
                 // Both empty actions require CanBreakApart. They run after the content action, so
                 // content deleted above no longer counts.
-                if (pwcEmptyAction == ProPwcEmptyActionEnum.Break && shape.CanBreakApart()) shape.BreakApart();
+                if (pwcEmptyAction == ProPwcEmptyActionEnum.RemoveFrame && shape.CanBreakApart()) shape.BreakApart();
                 else if (pwcEmptyAction == ProPwcEmptyActionEnum.Delete && shape.CanBreakApart()) shape.Delete();
             }
         }

@@ -1,6 +1,5 @@
 using Corel.Interop.CorelDRAW;
 using SELDANOR.Common;
-using SELDANOR.Scripts.Pwc;
 
 namespace SELDANOR.Scripts.Iterators
 {

@@ -14,6 +14,7 @@ namespace SELDANOR.Scripts.Pro
         DeleteGuides            = 3,
         PowerclipActions        = 4,
         RevertAllSymbolsToObjects = 5,
-        ShapeSplit              = 6
+        ShapeSplit              = 6,
+        RevertSymbols           = 7
     }
 }

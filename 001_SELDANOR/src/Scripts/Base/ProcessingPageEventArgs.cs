@@ -1,0 +1,11 @@
+using System;
+
+namespace SELDANOR.Scripts
+{
+	/// <summary>
+	/// A walker began a page.
+	/// </summary>
+	public class ProcessingPageEventArgs : EventArgs
+	{
+	}
+}

@@ -89,17 +89,32 @@ namespace SELDANOR.Scripts
 		/// <summary>
 		/// The colour of a message that tells of success.
 		/// </summary>
-		public UIColor successMsgColor { get; } = new UIColor(Colors.DarkGreen);
+		public UIColor successMsgColor { get; } = new UIColor(0x00, 0x64, 0x00);
 	}
 
+	/// <summary>
+	/// A colour of the interface; its brush is made when asked for, so that settings load where
+	/// WPF does not.
+	/// </summary>
 	public class UIColor
 	{
-		public UIColor(System.Windows.Media.Color color)
+		private readonly byte r, g, b;
+
+		public UIColor(byte r, byte g, byte b)
 		{
-			SolidColorBrush = new SolidColorBrush(color);
-			SolidColorBrush.Freeze();
+			this.r = r;
+			this.g = g;
+			this.b = b;
 		}
 
-		public SolidColorBrush SolidColorBrush { get; private set; }
+		public SolidColorBrush SolidColorBrush
+		{
+			get
+			{
+				var brush = new SolidColorBrush(System.Windows.Media.Color.FromRgb(r, g, b));
+				brush.Freeze();
+				return brush;
+			}
+		}
 	}
 }

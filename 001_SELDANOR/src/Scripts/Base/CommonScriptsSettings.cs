@@ -1,4 +1,6 @@
+using System.Windows.Media;
 using Corel.Interop.CorelDRAW;
+using SELDANOR.Common;
 
 namespace SELDANOR.Scripts
 {
@@ -14,7 +16,23 @@ namespace SELDANOR.Scripts
 			BDVox2OutlineSettings = new BDVox2OutlineSettings();
 		}
 
+		/// <summary>
+		/// Settings for a docker, which keeps its own with the data handler.
+		/// </summary>
+		public CommonScriptsSettings(DataHandler dataHandler)
+		{
+			ImportSettings = new ImportSettings();
+			BDVox2OutlineSettings = new BDVox2OutlineSettings();
+		}
+
+		/// <summary>
+		/// The script the start opened last; null until it opens one.
+		/// </summary>
+		public static ScriptToRun ActualScriptToRun { get; internal set; }
+
 		public Application CorelApp { get; private set; }
+
+		public ScriptUIOptions optionsScriptUI { get; } = new ScriptUIOptions();
 
 		/// <summary>
 		/// Where a script may take its data from.
@@ -46,5 +64,57 @@ namespace SELDANOR.Scripts
 		/// Whether the stamp editor opens after outlines are built.
 		/// </summary>
 		public bool OpenStampEditor { get; set; } = true;
+	}
+
+	public class ScriptToRun
+	{
+		public ScriptToRun(string name)
+		{
+			Info = new ScriptToRunInfo { Name = name };
+		}
+
+		public ScriptToRunInfo Info { get; private set; }
+	}
+
+	public class ScriptToRunInfo
+	{
+		public string Name { get; internal set; }
+	}
+
+	/// <summary>
+	/// How the scripts' windows and dockers show themselves.
+	/// </summary>
+	public class ScriptUIOptions
+	{
+		/// <summary>
+		/// The colour of a message that tells of success.
+		/// </summary>
+		public UIColor successMsgColor { get; } = new UIColor(0x00, 0x64, 0x00);
+	}
+
+	/// <summary>
+	/// A colour of the interface; its brush is made when asked for, so that settings load where
+	/// WPF does not.
+	/// </summary>
+	public class UIColor
+	{
+		private readonly byte r, g, b;
+
+		public UIColor(byte r, byte g, byte b)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+		}
+
+		public SolidColorBrush SolidColorBrush
+		{
+			get
+			{
+				var brush = new SolidColorBrush(System.Windows.Media.Color.FromRgb(r, g, b));
+				brush.Freeze();
+				return brush;
+			}
+		}
 	}
 }

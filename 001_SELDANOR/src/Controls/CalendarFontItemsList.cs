@@ -8,7 +8,6 @@ namespace SELDANOR.Controls
     using global::System.Windows.Forms.Design;
     using global::SELDANOR.Scripts.Fonts;
     using Scripts;
-    using Scripts.Working;
 
     /// <summary>
     /// Scrollable list with one font editor line per project font. Edits are written back to
@@ -24,6 +23,13 @@ namespace SELDANOR.Controls
         {
             public int No { get; set; }
         }
+
+        private IContainer components = null;
+
+        /// <summary>
+        /// The list's scrolling panel, which holds the font lines.
+        /// </summary>
+        private Panel miContainer { get { return ControlsList; } }
 
         #region Properties
         [Browsable(true), DefaultValue(100), Description("Максимальное количество шрифтов в списке")]

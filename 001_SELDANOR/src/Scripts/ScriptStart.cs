@@ -4,6 +4,8 @@ using System.Linq;
 using Corel.Interop.CorelDRAW;
 using SELDANOR.Common.Forms;
 using SELDANOR.Common.Forms.AdjustOutline;
+using SELDANOR.Common.Forms.Calendars;
+using SELDANOR.Scripts.Calendars;
 
 namespace SELDANOR.Scripts
 {
@@ -19,6 +21,12 @@ namespace SELDANOR.Scripts
 				{
 					var settings = new AdjustOutlinesSettings { CommonScriptsSettings = new CommonScriptsSettings(app) };
 					return new frmMainAdjustOutlines(new AdjustOutlinesScript(app, settings), settings);
+				}
+			},
+			{ "CalendarBlock", app =>
+				{
+					var settings = new CalendarSettings();
+					return new frmMainCalendarBlock(new CalendarBlockScript(app, settings), settings, new CommonScriptsSettings(app));
 				}
 			},
 		};

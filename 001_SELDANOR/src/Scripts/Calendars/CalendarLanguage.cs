@@ -19,6 +19,15 @@ namespace SELDANOR.Scripts.Calendars
 
         public SELDANOR.Common.FullShortVariant wordWeek { get { return _wordWeek; } set { _wordWeek = value; } }
 
+        public long id { get { return Id; } set { Id = value; } }
+
+        public bool active { get { return Active; } set { Active = value; } }
+
+        /// <summary>
+        /// The interface language this calendar language goes with.
+        /// </summary>
+        public SELDANOR.Common.SupportedLanguagesEnum ReferenceLanguage { get; set; }
+
         /// <summary>
         /// Adds abbreviations to the records from the first letters of their names.
         /// </summary>

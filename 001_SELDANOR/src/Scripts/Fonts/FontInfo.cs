@@ -2,10 +2,6 @@ using System;
 using System.Drawing;
 using System.Xml.Serialization;
 using SELDANOR.Common;
-using RS.Norrovex.Classes;
-using RS.Norrovex.Win;
-using RS.Norrovex.XMLIO;
-using RS.Norrovex.XMLIO.XmlIOAgents;
 
 namespace SELDANOR.Scripts.Fonts {
     [Serializable]
@@ -22,6 +18,11 @@ namespace SELDANOR.Scripts.Fonts {
         [XmlElement("italic")]
         public bool Italic { get; set; }
         public int FoundShapes { get; set; }
+        /// <summary>
+        /// The id of the font's file, by which a licence names the font.
+        /// </summary>
+        [XmlElement("fileId")]
+        public string FileId { get; set; }
 
         /// <summary>
         /// Raised with null event arguments; handlers must not rely on them.

@@ -1,19 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using RS.Base;
-using RS.Base.Core;
-using RS.Base.Tools;
-using RS.Classes.BD3;
-using RS.Classes.Base;
-using RS.Classes.Data;
 using SELDANOR.Common;
 using SELDANOR.Common.Forms.Calendars;
-using SELDANOR.Common.ProcAreas;
 using SELDANOR.Controls;
 using SELDANOR.Scripts;
 using SELDANOR.Scripts.Calendars;
-using RS.Windows.Forms;
 namespace SELDANOR.Common.Forms.Calendars
 {
 	public partial class frmMainCalendarBlock : frmBaseScriptMainForm

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Corel.Interop.CorelDRAW;
 using SELDANOR.Common;
+using SELDANOR.Common.Forms.Calendars;
 using SELDANOR.Scripts;
 using Xunit;
 
@@ -39,6 +40,18 @@ namespace SELDANOR.Tests
                 Assert.Same(app, window.CorelApp);
                 Assert.IsType<AdjustOutlinesScript>(window.Script);
                 Assert.Equal(ProcessArea.Page, window.CurrentProcessArea);
+            }
+        }
+
+        [Fact]
+        public void TheStartOpensTheBlockCalendarWindowHoldingTheEditorsApplication()
+        {
+            var app = OpenApplication();
+            using (var window = ScriptStart.Run(app, "CalendarBlock"))
+            {
+                Assert.IsType<frmMainCalendarBlock>(window);
+                Assert.True(window.Visible);
+                Assert.Same(app, window.CorelApp);
             }
         }
 

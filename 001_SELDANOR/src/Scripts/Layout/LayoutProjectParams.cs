@@ -7,12 +7,6 @@ using System.Windows;
 using System.Xml.Serialization;
 
 using SELDANOR.Common;
-using SELDANOR.Common.Data;
-using SELDANOR.Common.Extensions;
-using SELDANOR.Common.Helpers;
-using SELDANOR.Managers.Layout;
-using SELDANOR.Ribbon;
-using SELDANOR.Ribbon.Common;
 using SELDANOR.Scripts.Layout;
 
 using Corel.Interop.CorelDRAW;

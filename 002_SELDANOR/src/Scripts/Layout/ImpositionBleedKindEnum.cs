@@ -9,6 +9,7 @@ namespace SELDANOR.Scripts.Layout
         /// Station is 0, so per-station bleed is the default.
         /// </summary>
         Station = 0,    // станция
-        Sheet   = 1     // Лист печатного производства
+        Sheet   = 1,    // Лист печатного производства
+        EqualScale = 2  // один припуск на все стороны
     }
 }

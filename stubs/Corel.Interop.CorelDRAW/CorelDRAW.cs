@@ -535,6 +535,8 @@ namespace Corel.Interop.CorelDRAW
         public Text Text { get; private set; }
         /// <summary>A bitmap's image data; null for other shapes.</summary>
         public CorelBitmapX Bitmap { get; internal set; }
+        /// <summary>The file of the shape's preview image; the stand-in renders none, so null.</summary>
+        public PreviewBitmap PreviewBitmap { get; internal set; }
         /// <summary>The symbol instance; null unless the shape is a symbol.</summary>
         public Symbol Symbol { get; internal set; }
         /// <summary>The PowerClip container; null while the shape clips nothing.</summary>
@@ -764,6 +766,12 @@ namespace Corel.Interop.CorelDRAW
         internal CorelBitmapX(cdrImageType type, Color averageColor) { Type = type; AverageColor = averageColor; }
         public cdrImageType Type { get; internal set; }
         internal Color AverageColor { get; set; }
+    }
+
+    /// <summary>A preview image of a shape, written to a file.</summary>
+    public class PreviewBitmap
+    {
+        public string Filename { get; internal set; }
     }
 
     public class Symbol

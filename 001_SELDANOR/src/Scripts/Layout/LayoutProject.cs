@@ -1,19 +1,9 @@
 using Corel.Interop.CorelDRAW;
 using CorelDRAW = Corel.Interop.CorelDRAW;
 using System.Xml.Serialization;
-using SELDANOR.Base;
 using SELDANOR.Common;
-using SELDANOR.Common.Corel;
-using SELDANOR.Common.Extensions;
 using SELDANOR.Common.Logging;
-using SELDANOR.Common.Collections.Xml;
 using SELDANOR.Classes;
-using SELDANOR.Common.Collections;
-using SELDANOR.Common.Linq;
-using SELDANOR.Common.Managed;
-using SELDANOR.Scripts.RipSetup.HotFolder;
-using SELDANOR.Classes.ColorSeparation;
-using SELDANOR.Common.Extensions;
 using System.Linq;
 
 namespace SELDANOR.Scripts.Layout

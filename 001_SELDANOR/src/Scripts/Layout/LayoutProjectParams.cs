@@ -186,6 +186,20 @@ namespace SELDANOR.Scripts.Layout
 
 		#region Properties
 
+        /// <summary>
+        /// The kind of project these parameters belong to; its first letter prefixes the file name.
+        /// </summary>
+        [XmlIgnore]
+        public string ProjectType
+        {
+            get { return "Layout"; }
+        }
+
+        /// <summary>
+        /// The folder layout projects are saved in.
+        /// </summary>
+        public string Folder { get; set; } = System.IO.Path.Combine(AppGlobal.CustomDataFolder, "Layouts");
+
         #region Imposition Type
 
         /// <summary>

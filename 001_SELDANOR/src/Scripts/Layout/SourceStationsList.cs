@@ -187,6 +187,24 @@ namespace SELDANOR.Scripts.Layout
 
             }
         }
+
+        /// <summary>
+        /// The stations, for callers that replace the whole list.
+        /// </summary>
+        [XmlIgnore]
+        public List<SourceStation> GetList
+        {
+            get { return items; }
+            set { items = value; }
+        }
+
+        /// <summary>
+        /// Starts an empty list.
+        /// </summary>
+        public void Clear()
+        {
+            items = new List<SourceStation>();
+        }
         #endregion
         #region Check station errors
         private void CheckStationErrors(SourceStation c)

@@ -1,0 +1,10 @@
+namespace SELDANOR.Common.Helpers
+{
+	public static class StringExtensions
+	{
+		public static bool IsNullOrWhiteSpace(this string value)
+		{
+			return string.IsNullOrWhiteSpace(value);
+		}
+	}
+}

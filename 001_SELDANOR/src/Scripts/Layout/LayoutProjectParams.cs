@@ -7,12 +7,6 @@ using System.Windows;
 using System.Xml.Serialization;
 
 using SELDANOR.Common;
-using SELDANOR.Common.Data;
-using SELDANOR.Common.Extensions;
-using SELDANOR.Common.Helpers;
-using SELDANOR.Managers.Layout;
-using SELDANOR.Ribbon;
-using SELDANOR.Ribbon.Common;
 using SELDANOR.Scripts.Layout;
 
 using Corel.Interop.CorelDRAW;
@@ -191,6 +185,20 @@ namespace SELDANOR.Scripts.Layout
 		#endregion
 
 		#region Properties
+
+        /// <summary>
+        /// The kind of project these parameters belong to; its first letter prefixes the file name.
+        /// </summary>
+        [XmlIgnore]
+        public string ProjectType
+        {
+            get { return "Layout"; }
+        }
+
+        /// <summary>
+        /// The folder layout projects are saved in.
+        /// </summary>
+        public string Folder { get; set; } = System.IO.Path.Combine(AppGlobal.CustomDataFolder, "Layouts");
 
         #region Imposition Type
 

@@ -43,10 +43,12 @@ namespace SELDANOR.Tests.Install
 
         public frmInstall Start(ForceRunModeEnum mode, SupportedLanguagesEnum? language = SupportedLanguagesEnum.Английский)
         {
-            // The installer's web answers come back through the context of the thread that asked,
-            // as they do on the installer's own UI thread.
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var form = new frmInstall { forceRunMode = mode, forceRunLanguage = language };
+            // The installer's web answers come back to the form's own thread, as they do when it is
+            // the program's one UI thread; Mono's own context sends them to the thread that made
+            // the process's first control, which another test may have made.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(new FormContext(form));
             Call(form, "frmInstall_Shown", null, EventArgs.Empty);
             return form;
         }
@@ -86,6 +88,23 @@ namespace SELDANOR.Tests.Install
         /// <summary>
         /// Pumps the message loop until the condition holds or ten seconds pass.
         /// </summary>
+        sealed class FormContext : SynchronizationContext
+        {
+            readonly Form form;
+
+            public FormContext(Form form)
+            {
+                this.form = form;
+                // BeginInvoke needs the form's window, which an unshown form makes on first asking.
+                GC.KeepAlive(form.Handle);
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                form.BeginInvoke(d, state);
+            }
+        }
+
         public static bool WaitFor(Func<bool> condition)
         {
             var watch = Stopwatch.StartNew();

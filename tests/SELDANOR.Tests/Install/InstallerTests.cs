@@ -145,7 +145,7 @@ namespace SELDANOR.Tests.Install
                 Assert.EndsWith("Prepress > SELP12345678ABCD", Shown<CheckBox>(form).Single(d => d.Checked).Text);
                 Call(form, "btnNext_Click", null, EventArgs.Empty);
 
-                Assert.True(WaitFor(() => Text(form).Contains("this licence server issues no licences")), Text(form));
+                Assert.True(WaitFor(() => Text(form).Contains("this licence server issues no licences")));
                 Assert.Equal(licenseBefore, LicenseValue());
                 Assert.Equal(LicenseTypeEnum.NoLicense, new LicenseHandler().GetScriptLicenseStatus(ScriptLibEnum.Prepress, SupportedLanguagesEnum.NONE).LicenseType);
             }

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SELDANOR.Common.Calendars;
-using SELDANOR.Common.Calendars.Checking;
 using SELDANOR.Scripts.Calendars;
 
 namespace SELDANOR.Common.Forms

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Corel.Interop.CorelDRAW;
 using SELDANOR.Classes;
-using SELDANOR.Common.Attributes;
 using SELDANOR.Common.Logging;
 using SELDANOR.Common.UI;
 using SELDANOR.Controls;

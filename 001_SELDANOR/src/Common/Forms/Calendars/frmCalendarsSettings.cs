@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using RS.Base;
-using RS.Base.Tools;
 using SELDANOR.Common;
 using SELDANOR.Controls;
 using SELDANOR.Scripts;

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using SELDANOR.Scripts.Nesting;
-using RS.Classes;
-using RS.ExtensionMethods;
-using RS.Classes.Actions;
 using System.ComponentModel;
 
 namespace SELDANOR.Controls

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 using SELDANOR.Common.Forms;
 using SELDANOR.Common.Forms.Calendars;
@@ -27,6 +28,23 @@ namespace SELDANOR.Tests
 
                 done.PerformClick();
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void FontDialogAcceptsOnlyAChosenFontAndReturnsIt()
+        {
+            using (var dialog = new frmGetFont())
+            {
+                var list = Find<ListBox>(dialog, "FontList");
+                var done = Find<Button>(dialog, "btnDone");
+                Assert.False(done.Enabled);
+                Assert.Null(dialog.GetFont());
+
+                list.SelectedIndex = 0;
+
+                Assert.True(done.Enabled);
+                Assert.Equal(((FontFamily)list.Items[0]).Name, dialog.GetFont().Name);
             }
         }
 

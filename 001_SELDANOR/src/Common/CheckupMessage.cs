@@ -14,5 +14,13 @@ namespace SELDANOR.Common
 		{
 			Text = null;
 		}
+
+		/// <summary>
+		/// Takes over another check's message; clears it when there is none.
+		/// </summary>
+		public void Reset(CheckupMessage message)
+		{
+			Text = message == null ? null : message.Text;
+		}
 	}
 }

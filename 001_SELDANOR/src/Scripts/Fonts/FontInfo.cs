@@ -2,10 +2,6 @@ using System;
 using System.Drawing;
 using System.Xml.Serialization;
 using SELDANOR.Common;
-using RS.Norrovex.Classes;
-using RS.Norrovex.Win;
-using RS.Norrovex.XMLIO;
-using RS.Norrovex.XMLIO.XmlIOAgents;
 
 namespace SELDANOR.Scripts.Fonts {
     [Serializable]
@@ -32,6 +28,13 @@ namespace SELDANOR.Scripts.Fonts {
 
         public FontInfo() {
             
+        }
+
+        /// <summary>
+        /// A font of the family, by its name alone.
+        /// </summary>
+        public FontInfo(FontFamily family) {
+            Name = family.Name;
         }
 
         public FontInfo(string fname, float fsize, bool fbold, bool fitalic) {

@@ -35,6 +35,13 @@ namespace SELDANOR.Scripts.Fonts {
             
         }
 
+        /// <summary>
+        /// A font of the family, by its name alone.
+        /// </summary>
+        public FontInfo(FontFamily family) {
+            Name = family.Name;
+        }
+
         public FontInfo(string fname, float fsize, bool fbold, bool fitalic) {
             Name = fname;
             Size = fsize;

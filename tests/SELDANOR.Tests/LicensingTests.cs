@@ -1,28 +1,13 @@
 using System;
 using System.ComponentModel;
 using SELDANOR.Common;
+using SELDANOR.Scripts.Layout;
 using Xunit;
 
 namespace SELDANOR.Tests
 {
     public class LicensingTests
     {
-        /// <summary>
-        /// Gated as the add-in's controls are: its static constructor validates its licence.
-        /// </summary>
-        [LicenseProvider(typeof(ScriptsLicenseProvider))]
-        private class Gated
-        {
-            static Gated()
-            {
-                LicenseManager.Validate(typeof(Gated));
-            }
-
-            public static void Touch()
-            {
-            }
-        }
-
         [LicenseProvider(typeof(ScriptsLicenseProvider))]
         private class Attributed
         {
@@ -37,7 +22,7 @@ namespace SELDANOR.Tests
         [Fact]
         public void AGatedTypeFailsToInitialise()
         {
-            var error = Assert.Throws<TypeInitializationException>(() => Gated.Touch());
+            var error = Assert.Throws<TypeInitializationException>(() => new CrossPosition());
             Assert.IsType<LicenseException>(error.InnerException);
         }
     }

@@ -1,6 +1,4 @@
 using SELDANOR.Common;
-using SELDANOR.Scripts.Entities;
-using SELDANOR.Scripts.Extensions;
 using System.ComponentModel;
 
 namespace SELDANOR.Scripts.Layout

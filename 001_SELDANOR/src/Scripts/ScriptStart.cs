@@ -4,8 +4,11 @@ using System.Linq;
 using Corel.Interop.CorelDRAW;
 using SELDANOR.Common.Forms;
 using SELDANOR.Common.Forms.AdjustOutline;
+using SELDANOR.Common.Forms.BrochureMaker;
 using SELDANOR.Common.Forms.Calendars;
+using SELDANOR.Common.Forms.CtpImpose;
 using SELDANOR.Scripts.Calendars;
+using SELDANOR.Scripts.Layout;
 
 namespace SELDANOR.Scripts
 {
@@ -27,6 +30,18 @@ namespace SELDANOR.Scripts
 				{
 					var settings = new CalendarSettings();
 					return new frmMainCalendarBlock(new CalendarBlockScript(app, settings), settings, new CommonScriptsSettings(app));
+				}
+			},
+			{ "CtpImpose", app =>
+				{
+					var settings = new CtpImposeSettings { CommonScriptsSettings = new CommonScriptsSettings(app) };
+					return new frmMainCtpImpose(new RS.CtpImpose.CtpImpose(app, settings), settings.CommonScriptsSettings, new LayoutSettings());
+				}
+			},
+			{ "BrochureMaker", app =>
+				{
+					var settings = new BrochureMakerSettings { CommonScriptsSettings = new CommonScriptsSettings(app) };
+					return new frmMainBrochureMaker(new RS.CtpImpose.BrochureMaker(app, settings), settings.CommonScriptsSettings, new LayoutSettings(), settings);
 				}
 			},
 		};

@@ -11,7 +11,7 @@ namespace SELDANOR.Scripts.Layout
 	/// <summary>
 	/// Описывает проект раскладки
 	/// </summary>
-	public class LayoutProject : BaseProject, IProjectTemplatable
+	public partial class LayoutProject : BaseProject, IProjectTemplatable
 	{
 		private SourceStationsList sourceStationsList = new SourceStationsList();	//Список источников
 		private LayoutProjectParams projectParams = new LayoutProjectParams();	//Параметры формирований скачек

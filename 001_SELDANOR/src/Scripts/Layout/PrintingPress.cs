@@ -49,6 +49,11 @@ namespace SELDANOR.Scripts.Layout
 
         private PrintingMarks _marks;
 
+        /// <summary>
+        /// The press's id unique among all presses.
+        /// </summary>
+        public long UId { get; set; }
+
         public bool usePlates
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -15,6 +15,7 @@ namespace SELDANOR.Common.Forms.BrochureMaker
 			SELDANOR.Scripts.Layout.LayoutSettings layoutSettings,
 			SELDANOR.Scripts.Layout.BrochureMakerSettings brochureMakerSettings ) : base( script, commonSettings, layoutSettings )
 		{
+			InitializeComponent();
 			// Null when the settings are not BrochureMakerSettings; the coating and setup handlers
 			// check for that before writing.
 			scriptSpecificSettings = this.script.ScriptSpecificSettings as BrochureMakerSettings;

@@ -15,6 +15,7 @@ namespace SELDANOR.Common.Forms.CtpImpose
 			SELDANOR.Scripts.CommonScriptsSettings commonSettings,
 			SELDANOR.Scripts.Layout.LayoutSettings layoutSettings ) : base( script, commonSettings, layoutSettings )
 		{
+			InitializeComponent();
 			// Null when the script's settings are not CtpImposeSettings; the coating handlers
 			// check for that before writing.
 			scriptSpecificSettings = this.script.ScriptSpecificSettings as CtpImposeSettings;

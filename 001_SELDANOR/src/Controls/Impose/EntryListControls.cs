@@ -1,0 +1,76 @@
+using System;
+using System.Windows.Forms;
+using SELDANOR.Common;
+using SELDANOR.Scripts.Layout;
+
+namespace SELDANOR.Controls
+{
+	/// <summary>
+	/// Shows a list of presses or papers; Remove takes the selected entry out of it.
+	/// </summary>
+	public class EntryListControl<T> : UserControl where T : BaseIdNameActiveClass
+	{
+		protected readonly ListBox listBox = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+		private EntryList<T> entries;
+
+		public EntryListControl()
+		{
+			var remove = new Button { Text = "Remove", Dock = DockStyle.Bottom };
+			remove.Click += (sender, e) =>
+			{
+				var entry = listBox.SelectedItem as T;
+				if (entry != null)
+					entry.Dispose();
+			};
+			Controls.Add(listBox);
+			Controls.Add(remove);
+			Entries = new EntryList<T>();
+		}
+
+		protected EntryList<T> Entries
+		{
+			get { return entries; }
+			set
+			{
+				entries = value;
+				listBox.DataSource = value;
+			}
+		}
+	}
+
+	/// <summary>
+	/// The papers the job can be printed on; the selected one is the job's paper.
+	/// </summary>
+	public class AvailablePressesControl : EntryListControl<PressPaper>
+	{
+		public EntryList<PressPaper> PressPapersList { get { return Entries; } set { Entries = value; } }
+
+		/// <summary>
+		/// The selected paper's place; a place past the list's end selects nothing new.
+		/// </summary>
+		public int SelectedIndex
+		{
+			get { return listBox.SelectedIndex; }
+			set
+			{
+				if (value < listBox.Items.Count)
+					listBox.SelectedIndex = value;
+			}
+		}
+	}
+
+	public class StandardPressPapersControl : EntryListControl<PressPaper>
+	{
+		public EntryList<PressPaper> PressPapersList { get { return Entries; } set { Entries = value; } }
+	}
+
+	public class StandardPrintingPressesControl : EntryListControl<PrintingPress>
+	{
+		public EntryList<PrintingPress> PrintingPressList { get { return Entries; } set { Entries = value; } }
+	}
+
+	public class StandardPressesControl : EntryListControl<PrintingPress>
+	{
+		public EntryList<PrintingPress> PressList { get { return Entries; } set { Entries = value; } }
+	}
+}

@@ -1,0 +1,74 @@
+using Corel.Interop.CorelDRAW;
+using SELDANOR.Common;
+using SELDANOR.Scripts;
+using SELDANOR.Scripts.Layout;
+
+namespace RS.CtpImpose
+{
+	/// <summary>
+	/// The imposition script: imposes the job in the file Input, with the imposition settings as
+	/// its own settings. The script made last is the one AbortImpose stops.
+	/// </summary>
+	public class CtpImpose : BaseScript
+	{
+		private static CtpImpose current;
+
+		public CtpImpose(Application corelApp, CtpImposeSettings settings)
+			: base(corelApp)
+		{
+			ScriptSpecificSettings = settings;
+			current = this;
+		}
+
+		/// <summary>
+		/// The job file the run imposes.
+		/// </summary>
+		public string Input { get; set; }
+
+		public static void AbortImpose()
+		{
+			var script = current;
+			if (script != null)
+				script.AbortProcessAsync();
+		}
+
+		/// <summary>
+		/// A run changes nothing in the document: the imposition handlers that lay a job's sheets
+		/// out (ImpositionHandlerSignatureBase, Imposition) are not in the build yet.
+		/// </summary>
+		protected override void Execute(ProcessArea area)
+		{
+		}
+	}
+
+	/// <summary>
+	/// The brochure script, with the brochure settings as its own settings. The script made last
+	/// is the one AbortImposition stops.
+	/// </summary>
+	public class BrochureMaker : BaseScript
+	{
+		private static BrochureMaker current;
+
+		public BrochureMaker(Application corelApp, BrochureMakerSettings settings)
+			: base(corelApp)
+		{
+			ScriptSpecificSettings = settings;
+			current = this;
+		}
+
+		public static void AbortImposition()
+		{
+			var script = current;
+			if (script != null)
+				script.AbortProcessAsync();
+		}
+
+		/// <summary>
+		/// A run changes nothing in the document: the brochure project and its imposition
+		/// (BrochureMakerProject, ImpositionSignature) are not in the build yet.
+		/// </summary>
+		protected override void Execute(ProcessArea area)
+		{
+		}
+	}
+}

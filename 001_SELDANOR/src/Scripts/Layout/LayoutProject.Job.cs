@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace SELDANOR.Scripts.Layout
+{
+	/// <summary>
+	/// The job a layout project is: its file, its options, its sheets and image areas. A change of
+	/// an option raises ProjectChanged; SaveIfChanged writes the file when the job differs from it.
+	/// </summary>
+	public partial class LayoutProject
+	{
+		private string savedXml;
+		private bool automaticPaperSelection;
+		private bool autoCreateNewQuarterSheet;
+		private bool uvOverprint;
+		private bool varnishExtend;
+		private bool useBrochureMaker;
+		private bool generateAllImpositionSizes;
+		private int blockSize;
+
+		/// <summary>
+		/// A job with no file yet.
+		/// </summary>
+		public LayoutProject()
+		{
+			Reset();
+		}
+
+		/// <summary>
+		/// The job in the file; a file that does not exist yet is written by the first save.
+		/// </summary>
+		public LayoutProject(string path)
+			: this()
+		{
+			FilePath = path;
+			if (File.Exists(path))
+			{
+				Load(XElement.Load(path));
+				savedXml = ToXml().ToString();
+			}
+		}
+
+		public event EventHandler ProjectChanged;
+
+		public string FilePath { get; private set; }
+
+		public bool AutomaticPaperSelection { get { return automaticPaperSelection; } set { Set(ref automaticPaperSelection, value); } }
+
+		public bool AutoCreateNewQuarterSheet { get { return autoCreateNewQuarterSheet; } set { Set(ref autoCreateNewQuarterSheet, value); } }
+
+		public bool UVOverprint { get { return uvOverprint; } set { Set(ref uvOverprint, value); } }
+
+		public bool VarnishExtend { get { return varnishExtend; } set { Set(ref varnishExtend, value); } }
+
+		public bool UseBrochureMaker { get { return useBrochureMaker; } set { Set(ref useBrochureMaker, value); } }
+
+		public bool GenerateAllImpositionSizes { get { return generateAllImpositionSizes; } set { Set(ref generateAllImpositionSizes, value); } }
+
+		public int BlockSize { get { return blockSize; } set { Set(ref blockSize, value); } }
+
+		public List<ImpositionSheet> ImpositionSheets { get; } = new List<ImpositionSheet>();
+
+		public List<ImageArea> GetImageAreas { get; } = new List<ImageArea>();
+
+		/// <summary>
+		/// A job can be imposed once one of its sheets holds a product part.
+		/// </summary>
+		public bool ReadyToImposeCheck()
+		{
+			return ImpositionSheets.Any(s => s.FrontProductPartPositions.Count + s.BackProductPartPositions.Count > 0);
+		}
+
+		/// <summary>
+		/// With checkImageAreas, every image area must have its fit (resize or crop) chosen.
+		/// </summary>
+		public bool ReadyToImposeAndContainsImageAreasCheck(bool checkImageAreas)
+		{
+			return !checkImageAreas || GetImageAreas.All(a => a.Fit != ImageAreaFitEnum.None);
+		}
+
+		/// <summary>
+		/// Writes the job's file when the job (its options, sheets or image areas) differs from what
+		/// was read or last written; a job with no file is not written.
+		/// </summary>
+		public void SaveIfChanged()
+		{
+			if (FilePath == null)
+				return;
+			var xml = ToXml();
+			if (xml.ToString() == savedXml)
+				return;
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(FilePath)));
+			xml.Save(FilePath);
+			savedXml = xml.ToString();
+		}
+
+		public override string ToString()
+		{
+			return FilePath == null ? "" : Path.GetFileNameWithoutExtension(FilePath);
+		}
+
+		private void Set<T>(ref T field, T value)
+		{
+			if (EqualityComparer<T>.Default.Equals(field, value))
+				return;
+			field = value;
+			var handler = ProjectChanged;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
+		}
+
+		private XElement ToXml()
+		{
+			return new XElement("LayoutProject",
+				new XAttribute("AutomaticPaperSelection", automaticPaperSelection),
+				new XAttribute("AutoCreateNewQuarterSheet", autoCreateNewQuarterSheet),
+				new XAttribute("UVOverprint", uvOverprint),
+				new XAttribute("VarnishExtend", varnishExtend),
+				new XAttribute("UseBrochureMaker", useBrochureMaker),
+				new XAttribute("GenerateAllImpositionSizes", generateAllImpositionSizes),
+				new XAttribute("BlockSize", blockSize),
+				ImpositionSheets.Select(s => new XElement("Sheet",
+					s.FrontProductPartPositions.Select(p => PositionXml("Front", p)),
+					s.BackProductPartPositions.Select(p => PositionXml("Back", p)))),
+				GetImageAreas.Select(a => new XElement("ImageArea", new XAttribute("Fit", a.Fit))));
+		}
+
+		private static XElement PositionXml(string side, ProductPartPosition p)
+		{
+			return new XElement(side, new XAttribute("Position", p.Position), new XAttribute("Of", p.PositionCount), new XAttribute("Rotation", p.Rotation));
+		}
+
+		private void Load(XElement root)
+		{
+			automaticPaperSelection = (bool?)root.Attribute("AutomaticPaperSelection") ?? false;
+			autoCreateNewQuarterSheet = (bool?)root.Attribute("AutoCreateNewQuarterSheet") ?? false;
+			uvOverprint = (bool?)root.Attribute("UVOverprint") ?? false;
+			varnishExtend = (bool?)root.Attribute("VarnishExtend") ?? false;
+			useBrochureMaker = (bool?)root.Attribute("UseBrochureMaker") ?? false;
+			generateAllImpositionSizes = (bool?)root.Attribute("GenerateAllImpositionSizes") ?? false;
+			blockSize = (int?)root.Attribute("BlockSize") ?? 0;
+			foreach (var sheetXml in root.Elements("Sheet"))
+			{
+				var sheet = new ImpositionSheet();
+				sheet.FrontProductPartPositions.AddRange(sheetXml.Elements("Front").Select(ReadPosition));
+				sheet.BackProductPartPositions.AddRange(sheetXml.Elements("Back").Select(ReadPosition));
+				ImpositionSheets.Add(sheet);
+			}
+			foreach (var area in root.Elements("ImageArea"))
+			{
+				ImageAreaFitEnum fit;
+				Enum.TryParse((string)area.Attribute("Fit"), out fit);
+				GetImageAreas.Add(new ImageArea { Fit = fit });
+			}
+		}
+
+		private static ProductPartPosition ReadPosition(XElement x)
+		{
+			return new ProductPartPosition((int?)x.Attribute("Position") ?? 0, (int?)x.Attribute("Of") ?? 1, (int?)x.Attribute("Rotation") ?? 0);
+		}
+	}
+}

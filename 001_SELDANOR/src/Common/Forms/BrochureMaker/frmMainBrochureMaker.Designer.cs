@@ -129,6 +129,7 @@ namespace SELDANOR.Common.Forms.BrochureMaker
 			this.mainTabControl.BringToFront();
 			this.mainTabControl.ResumeLayout(false);
 			this.ResumeLayout(false);
+			EnableControls();
 		}
 
 		/// <summary>

@@ -245,6 +245,8 @@ namespace Corel.Interop.CorelDRAW
         /// <summary>The document's windows: its own and, as the editor's frame holds it, the application's.</summary>
         public Windows Windows { get { return new Windows(new List<Window> { Window, AppWindow }); } }
         public Pages Pages { get { return new Pages(this); } }
+        /// <summary>The document's palette: the uniform fill colours its shapes use.</summary>
+        public Palette Palette { get { return new Palette(pages.SelectMany(p => p.layers).SelectMany(l => l.shapes).SelectMany(s => s.SelfAndMembers())); } }
         public Page ActivePage { get { return activePage; } internal set { activePage = value; } }
         /// <summary>The layers of the active page.</summary>
         public Layers Layers { get { return activePage.Layers; } }
@@ -324,6 +326,24 @@ namespace Corel.Interop.CorelDRAW
         }
 
         internal SymbolDefinition FindSymbol(int id) { return symbols.FirstOrDefault(s => s.StaticID == id); }
+    }
+
+    public class Palette
+    {
+        private readonly IEnumerable<Shape> shapes;
+        internal Palette(IEnumerable<Shape> shapes) { this.shapes = shapes; }
+
+        /// <summary>Each colour once, in the order the shapes use them.</summary>
+        public Color[] Colors
+        {
+            get
+            {
+                List<Color> colors = new List<Color>();
+                foreach (Color c in shapes.Where(s => !s.IsDeleted).Select(s => s.Fill.UniformColor).Where(c => c != null))
+                    if (!colors.Any(k => k.Type == c.Type && k.Name == c.Name && k.values.SequenceEqual(c.values))) colors.Add(c);
+                return colors.ToArray();
+            }
+        }
     }
 
     public class Statistics

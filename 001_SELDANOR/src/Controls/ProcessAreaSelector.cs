@@ -26,6 +26,11 @@ namespace SELDANOR.Controls
 
 		public event EventHandler<ProcessAreaSelectorEventArgs> ProcessAreaChanged;
 
+		/// <summary>
+		/// The areas offered were laid out anew.
+		/// </summary>
+		public event EventHandler ProcessAreaListChanged;
+
 		public ProcessAreaSelector()
 		{
 			AutoSize = true;
@@ -44,8 +49,7 @@ namespace SELDANOR.Controls
 				var button = new RadioButton
 				{
 					AutoSize = true,
-					Tag = area,
-					Text = Localization.GetString("PROCESS_AREA_" + area.ToString().ToUpperInvariant(), Localization.GetCultureOfApplication())
+					Tag = area
 				};
 				button.CheckedChanged += Button_CheckedChanged;
 				buttons.Add(button);
@@ -54,6 +58,31 @@ namespace SELDANOR.Controls
 			var chosen = buttons.FirstOrDefault(b => defaultArea.HasValue && (ProcessArea)b.Tag == defaultArea.Value) ?? buttons.FirstOrDefault();
 			if (chosen != null)
 				chosen.Checked = true;
+			RefreshPanel();
+		}
+
+		/// <summary>
+		/// Names the areas offered in the interface language and reports the list, so the window
+		/// follows the area chosen.
+		/// </summary>
+		public void RefreshPanel()
+		{
+			foreach (var button in buttons)
+				button.Text = Localization.GetString("PROCESS_AREA_" + button.Tag.ToString().ToUpperInvariant(), Localization.GetCultureOfApplication());
+			if (ProcessAreaListChanged != null)
+				ProcessAreaListChanged(this, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// The area chosen; null while nothing is offered.
+		/// </summary>
+		public ProcessArea? CurrentProcessArea
+		{
+			get
+			{
+				var chosen = buttons.FirstOrDefault(b => b.Checked);
+				return chosen == null ? (ProcessArea?)null : (ProcessArea)chosen.Tag;
+			}
 		}
 
 		/// <summary>
@@ -61,11 +90,7 @@ namespace SELDANOR.Controls
 		/// </summary>
 		public ProcessArea Area
 		{
-			get
-			{
-				var chosen = buttons.FirstOrDefault(b => b.Checked);
-				return chosen == null ? ProcessArea.None : (ProcessArea)chosen.Tag;
-			}
+			get { return CurrentProcessArea ?? ProcessArea.None; }
 			set
 			{
 				var button = buttons.FirstOrDefault(b => (ProcessArea)b.Tag == value);

@@ -5,7 +5,9 @@ using Corel.Interop.CorelDRAW;
 using SELDANOR.Common.Forms;
 using SELDANOR.Common.Forms.AdjustOutline;
 using SELDANOR.Common.Forms.Calendars;
+using SELDANOR.Common.Forms.ExportToJpeg;
 using SELDANOR.Scripts.Calendars;
+using SELDANOR.Scripts.ExportToJpeg;
 
 namespace SELDANOR.Scripts
 {
@@ -27,6 +29,12 @@ namespace SELDANOR.Scripts
 				{
 					var settings = new CalendarSettings();
 					return new frmMainCalendarBlock(new CalendarBlockScript(app, settings), settings, new CommonScriptsSettings(app));
+				}
+			},
+			{ "ExportToJpeg", app =>
+				{
+					var settings = new ExportToJpegSettings { CommonScriptsSettings = new CommonScriptsSettings(app) };
+					return new frmMainExportToJpeg(new ExportToJpegScript(app, settings), settings.CommonScriptsSettings, settings);
 				}
 			},
 		};

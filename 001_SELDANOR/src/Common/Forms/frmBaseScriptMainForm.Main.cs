@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.IO;
@@ -36,9 +37,11 @@ namespace SELDANOR.Common.Forms
 			SelectionChangeCheckInterval = 100;
 			ShowSetupButton = true;
 			CheckProgressOnClosing = true;
+			IsLoading = true;
 			InitializeBaseComponent();
 			log = Logger.Create(Path.Combine(Logger.LOGEXCHANGEDIR, GetType().Name + ".log"), true);
 			Shown += BaseScriptMainForm_Shown;
+			Shown += (sender, e) => IsLoading = false;
 			FormClosing += frmBaseScriptMainForm_FormClosing;
 			FormClosed += frmMain_FormClosed;
 			Load += (sender, e) => ReadSettings();
@@ -66,6 +69,88 @@ namespace SELDANOR.Common.Forms
 		/// The part of the document a command works on, as the selection now gives it.
 		/// </summary>
 		public ProcessArea CurrentProcessArea { get; private set; }
+
+		/// <summary>
+		/// True from the window's creation until it has been shown: changes made then come from
+		/// the code, not from the user.
+		/// </summary>
+		protected bool IsLoading { get; private set; }
+
+		/// <summary>
+		/// The settings all scripts share, whether the window was given them or its script's own
+		/// settings that carry them.
+		/// </summary>
+		protected CommonScriptsSettings CommonSettings
+		{
+			get
+			{
+				object settings = Settings;
+				var scriptSettings = settings as BaseScriptSettings;
+				return scriptSettings != null ? scriptSettings.CommonScriptsSettings : settings as CommonScriptsSettings;
+			}
+		}
+
+		/// <summary>
+		/// The editor's application; null until the window is given one.
+		/// </summary>
+		protected Corel.Interop.CorelDRAW.Application AppAgent
+		{
+			get { return scriptCorel == null ? null : scriptCorel.Application; }
+		}
+
+		/// <summary>
+		/// The panel that offers the process areas and reports the one chosen.
+		/// </summary>
+		protected ProcessAreaSelector CorePanel
+		{
+			get { return procaSelectorArea; }
+		}
+
+		/// <summary>
+		/// The process areas the panel offers; null until the window sets them.
+		/// </summary>
+		protected List<ProcessArea> VisibleProcessAreas { get; set; }
+
+		/// <summary>
+		/// True once the pages to work on have to be chosen as a range: the page area is not
+		/// offered then.
+		/// </summary>
+		protected bool NeedsPageRangeSelection { get; private set; }
+
+		protected void SetNeedsPageRangeSelection()
+		{
+			NeedsPageRangeSelection = true;
+			if (VisibleProcessAreas != null && VisibleProcessAreas.Remove(ProcessArea.Page))
+				CorePanelProcessAreasVisibilityChanged();
+		}
+
+		/// <summary>
+		/// Leaves out the page area while the options choose several pages and none is in their
+		/// range yet.
+		/// </summary>
+		protected void SetCorePanelSafeSettings(ExportOptions options)
+		{
+			if (options != null && options.Type == ExportType.MultiPage && options.Amount == 0)
+				SetNeedsPageRangeSelection();
+		}
+
+		/// <summary>
+		/// Chooses the panel's area for the kind of pages an export takes, where the panel offers
+		/// it: the document for all pages, the objects for the selection, else the page.
+		/// </summary>
+		protected void SetCorePanelSafeSettings(ExportType type)
+		{
+			CorePanel.Area = type == ExportType.AllPages ? ProcessArea.Document : type == ExportType.Selection ? ProcessArea.Object : ProcessArea.Page;
+		}
+
+		/// <summary>
+		/// Offers the areas of VisibleProcessAreas in the panel, keeping the one chosen where it is
+		/// still offered.
+		/// </summary>
+		protected void CorePanelProcessAreasVisibilityChanged()
+		{
+			CorePanel.SetAreas(VisibleProcessAreas ?? new List<ProcessArea>(), CorePanel.CurrentProcessArea);
+		}
 
 		/// <summary>
 		/// Whether the window works on the objects selected when the document or selection
@@ -96,9 +181,7 @@ namespace SELDANOR.Common.Forms
 			ShowUpdateLink = barSettings.ShowUpdateLink;
 			lnkSetup.Visible = ShowSetupButton;
 			Text = metadata.Title;
-			procaSelectorArea = new ProcessAreaSelector { Dock = DockStyle.Top };
 			procaSelectorArea.SetAreas(areas, defaultArea);
-			Controls.Add(procaSelectorArea);
 			procaSelectorArea.BringToFront();
 		}
 
@@ -242,12 +325,14 @@ namespace SELDANOR.Common.Forms
 			tbLog = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Bottom, Height = 80, Visible = false };
 			lnkLog = new LinkLabel { Dock = DockStyle.Bottom, Height = 18, Visible = false, Text = "Log" };
 			lnkSetup = new LinkLabel { Dock = DockStyle.Top, Height = 18, Text = "..." };
+			procaSelectorArea = new ProcessAreaSelector { Dock = DockStyle.Top };
 			actTimer = new Timer(components);
 			lnkLog.LinkClicked += lnkLog_LinkClicked;
 			lnkSetup.LinkClicked += lnkSetup_LinkClicked;
 			Controls.Add(tbLog);
 			Controls.Add(lnkLog);
 			Controls.Add(lnkSetup);
+			Controls.Add(procaSelectorArea);
 			Controls.Add(barMain);
 		}
 	}

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Media;
 using Corel.Interop.CorelDRAW;
 using SELDANOR.Common;
@@ -9,6 +10,21 @@ namespace SELDANOR.Scripts
 	/// </summary>
 	public class CommonScriptsSettings
 	{
+		/// <summary>
+		/// Another preset of settings was chosen.
+		/// </summary>
+		public event EventHandler PresetChanged;
+
+		/// <summary>
+		/// The user changed settings.
+		/// </summary>
+		public event EventHandler<SettingsChangedByUserEventArgs> SettingsChangedByUser;
+
+		/// <summary>
+		/// The code changed settings; the arguments name each one with its new value.
+		/// </summary>
+		public event EventHandler<SettingsChangedBySoftwareEventArgs> SettingsChangedBySoftware;
+
 		public CommonScriptsSettings(Application corelApp)
 		{
 			CorelApp = corelApp;

@@ -16,6 +16,33 @@ namespace SELDANOR.Scripts.ConvertToCurves {
         private bool _saveToFile = true;
         private string _lastUsedFolder = "";
         private long _lastUsedId = -1;
+        private SelectableSavingOptions _exportOptions = new SelectableSavingOptions();
+        private ProcessArea _processArea = ProcessArea.Document;
+
+        /// <summary>
+        /// The pages the conversion takes.
+        /// </summary>
+        public SelectableSavingOptions ExportOptions {
+            get { return _exportOptions; }
+            set { _exportOptions = value; }
+        }
+
+        public ProcessArea ProcessArea {
+            get { return _processArea; }
+            set { _processArea = value; }
+        }
+
+        /// <summary>
+        /// The colours of the active document's palette.
+        /// </summary>
+        [XmlIgnore]
+        public Corel.Interop.CorelDRAW.Color[] DocumentColorPalette { get; set; }
+
+        /// <summary>
+        /// True while the settings are being replaced as a whole, as by a preset.
+        /// </summary>
+        [XmlIgnore]
+        public bool IsUpdating { get; set; }
 
         public SelectableSavingOptions InteractiveParams {
             get { return _interactiveParams; }

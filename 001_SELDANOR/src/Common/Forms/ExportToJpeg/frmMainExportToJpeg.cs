@@ -6,9 +6,7 @@ using Corel.Interop.CorelDRAW;
 using SELDANOR.Controls;
 using SELDANOR.Scripts;
 using SELDANOR.Scripts.ExportToJpeg;
-using RS.Contracts;
 using SELDANOR.Common.Forms.Controls;
-using RS.Controls_Contracts;
 using RS.Localization;
 
 namespace SELDANOR.Common.Forms.ExportToJpeg

@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Serialization;
+using Corel.Interop.CorelDRAW;
+using SELDANOR.Common;
+
+namespace SELDANOR.Scripts
+{
+	/// <summary>
+	/// The pages an export takes: the kind of choice, the range typed for several pages and the
+	/// number of pages it comes to.
+	/// </summary>
+	[Serializable]
+	public class ExportOptions
+	{
+		public ExportOptions()
+		{
+			CustomRange = string.Empty;
+			SelectableObjectTypes = new List<cdrShapeType>();
+			IsRadioButtonCheckEnabled = true;
+		}
+
+		public ExportType Type { get; set; }
+
+		/// <summary>
+		/// The number of pages the choice comes to, as last counted.
+		/// </summary>
+		[XmlIgnore]
+		public int Amount { get; set; }
+
+		/// <summary>
+		/// The pages of a MultiPage choice (see PagesRangeParser).
+		/// </summary>
+		public string CustomRange { get; set; }
+
+		/// <summary>
+		/// Whether hidden shapes bring no page into a Selection choice.
+		/// </summary>
+		public bool IgnoreHiddenObjects { get; set; }
+
+		/// <summary>
+		/// The kinds of shape whose pages a Selection choice takes; empty takes every kind.
+		/// </summary>
+		public List<cdrShapeType> SelectableObjectTypes { get; set; }
+
+		/// <summary>
+		/// Whether the window offers this choice.
+		/// </summary>
+		public bool IsRadioButtonCheckEnabled { get; set; }
+
+		/// <summary>
+		/// The number of the document's pages the choice takes: every page, the active one, the
+		/// pages of the range, or the pages the selected shapes lie on (each page once).
+		/// </summary>
+		public int GetPagesAmount(Document document)
+		{
+			if (document == null)
+				return 0;
+			switch (Type)
+			{
+				case ExportType.AllPages:
+					return document.Pages.Count;
+				case ExportType.CurrentPage:
+					return document.ActivePage == null ? 0 : 1;
+				case ExportType.MultiPage:
+					return new PagesRangeParser(CustomRange, document.Pages.Count).Parse().Length;
+				default:
+					return document.Selection.Cast<Shape>()
+						.Where(s => !IgnoreHiddenObjects || !s.Hidden)
+						.SelectMany(s => s.EnumPages(SelectableObjectTypes))
+						.Select(p => p.Index).Distinct().Count();
+			}
+		}
+	}
+}

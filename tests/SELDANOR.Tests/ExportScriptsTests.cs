@@ -1,8 +1,11 @@
 using System.IO;
+using System.Threading.Tasks;
 using Corel.Interop.CorelDRAW;
 using SELDANOR.Common;
+using SELDANOR.Common.Forms.ConvertToCurves;
 using SELDANOR.Common.Forms.ExportToJpeg;
 using SELDANOR.Scripts;
+using SELDANOR.Scripts.ConvertToCurves;
 using SELDANOR.Scripts.ExportToJpeg;
 using Xunit;
 
@@ -47,6 +50,33 @@ namespace SELDANOR.Tests
                 Assert.Equal(ExportType.AllPages, settings.ExportOptions.Type);
                 Assert.Equal(3, settings.ExportOptions.Amount);
             }
+        }
+
+        [Fact]
+        public void TheStartOpensTheCurvesWindowHoldingTheEditorsApplication()
+        {
+            var app = OpenApplication();
+            using (var window = ScriptStart.Run(app, "ConvertToCurves"))
+            {
+                Assert.IsType<frmMainConvertToCurves>(window);
+                Assert.True(window.Visible);
+                Assert.Same(app, window.CorelApp);
+                object scriptSettings = window.Script.ScriptSpecificSettings;
+                Assert.Equal(3, Assert.IsType<ConvertToCurvesSettings>(scriptSettings).ExportOptions.Amount);
+            }
+        }
+
+        [Fact]
+        public async Task ACurvesRunConvertsTheShapesOfTheActivePageOnly()
+        {
+            var app = OpenApplication();
+            var script = new ConvertToCurvesScript(app, new ConvertToCurvesSettings());
+
+            await script.ExecuteAsync(ProcessArea.Page);
+
+            Assert.Equal(cdrShapeType.cdrCurveShape, app.ActiveDocument.Pages[1].Shapes[1].Type);
+            Assert.Equal(cdrShapeType.cdrTextShape, app.ActiveDocument.Pages[2].Shapes["t2"].Type);
+            Assert.Equal(ExecState.Finished, script.AreaState(ProcessArea.Page));
         }
 
         [Fact]

@@ -5,8 +5,10 @@ using Corel.Interop.CorelDRAW;
 using SELDANOR.Common.Forms;
 using SELDANOR.Common.Forms.AdjustOutline;
 using SELDANOR.Common.Forms.Calendars;
+using SELDANOR.Common.Forms.ConvertToCurves;
 using SELDANOR.Common.Forms.ExportToJpeg;
 using SELDANOR.Scripts.Calendars;
+using SELDANOR.Scripts.ConvertToCurves;
 using SELDANOR.Scripts.ExportToJpeg;
 
 namespace SELDANOR.Scripts
@@ -29,6 +31,12 @@ namespace SELDANOR.Scripts
 				{
 					var settings = new CalendarSettings();
 					return new frmMainCalendarBlock(new CalendarBlockScript(app, settings), settings, new CommonScriptsSettings(app));
+				}
+			},
+			{ "ConvertToCurves", app =>
+				{
+					var settings = new ConvertToCurvesSettings { CommonScriptsSettings = new CommonScriptsSettings(app) };
+					return new frmMainConvertToCurves(new ConvertToCurvesScript(app, settings), settings.CommonScriptsSettings, settings);
 				}
 			},
 			{ "ExportToJpeg", app =>

@@ -3,20 +3,10 @@ using System.Linq;
 using Corel.Interop.CorelDRAW;
 using System.Windows.Forms;
 
-using Contracts.BCL;
-using Contracts.RS;
-using Base.BCL;
-using Base.RS;
-using RS.Base.Forms;
 using SELDANOR.Scripts;
 using SELDANOR.Scripts.ConvertToCurves;
-using RS.Contracts;
-using RS.Providers.Base;
 using SELDANOR.Controls;
-using RS.Providers.Local;
 using SELDANOR.Common.Forms.Controls;
-using RS.Forms;
-using Licensing.RS;
 using System.Collections.Generic;
 
 
@@ -28,6 +18,7 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
             : base(script, commonSettings)
         {
 
+            InitializeComponent();
         }
 
         /// <summary>

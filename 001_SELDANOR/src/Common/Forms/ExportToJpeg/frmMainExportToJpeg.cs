@@ -15,6 +15,7 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
     {
         public frmMainExportToJpeg(BaseScript script,CommonScriptsSettings commonSettings, ExportToJpegSettings settings) : base(script,commonSettings)
         {
+            InitializeComponent();
         }
 
         /// <summary>

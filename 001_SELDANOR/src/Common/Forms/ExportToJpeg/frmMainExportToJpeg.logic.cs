@@ -29,15 +29,13 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
         }
 
         /// <summary>
-        /// Counts the pages the chosen export takes in the active document anew.
+        /// Counts the pages of each kind anew in the active document and sets the buttons by the
+        /// counts.
         /// </summary>
         private void _setupScript()
         {
-            Document document = ActiveDocument;
-            if (document != null)
-            {
-                ClearBlendSettings.ExportOptions.Amount = ClearBlendSettings.ExportOptions.GetPagesAmount(document);
-            }
+            GetSelectionAmounts();
+            SetupButtons();
         }
 
         /// <summary>

@@ -21,8 +21,8 @@ namespace SELDANOR.Scripts.ExportToJpeg
 		public ProcessArea ProcessArea { get; set; }
 
 		/// <summary>
-		/// Whether pages are marked by the even-odd rule, so a page marked twice counts as not
-		/// marked.
+		/// The even-odd rule of the export; the window's page panel shows the pages taken as
+		/// cleared while it is off.
 		/// </summary>
 		public bool EvenOddRule { get; set; }
 

@@ -6,8 +6,12 @@ using SELDANOR.Common.Forms;
 using SELDANOR.Common.Forms.AdjustOutline;
 using SELDANOR.Common.Forms.BrochureMaker;
 using SELDANOR.Common.Forms.Calendars;
+using SELDANOR.Common.Forms.ConvertToCurves;
 using SELDANOR.Common.Forms.CtpImpose;
+using SELDANOR.Common.Forms.ExportToJpeg;
 using SELDANOR.Scripts.Calendars;
+using SELDANOR.Scripts.ConvertToCurves;
+using SELDANOR.Scripts.ExportToJpeg;
 using SELDANOR.Scripts.Layout;
 
 namespace SELDANOR.Scripts
@@ -42,6 +46,18 @@ namespace SELDANOR.Scripts
 				{
 					var settings = new BrochureMakerSettings { CommonScriptsSettings = new CommonScriptsSettings(app) };
 					return new frmMainBrochureMaker(new RS.CtpImpose.BrochureMaker(app, settings), settings.CommonScriptsSettings, new LayoutSettings(), settings);
+				}
+			},
+			{ "ConvertToCurves", app =>
+				{
+					var settings = new ConvertToCurvesSettings { CommonScriptsSettings = new CommonScriptsSettings(app) };
+					return new frmMainConvertToCurves(new ConvertToCurvesScript(app, settings), settings.CommonScriptsSettings, settings);
+				}
+			},
+			{ "ExportToJpeg", app =>
+				{
+					var settings = new ExportToJpegSettings { CommonScriptsSettings = new CommonScriptsSettings(app) };
+					return new frmMainExportToJpeg(new ExportToJpegScript(app, settings), settings.CommonScriptsSettings, settings);
 				}
 			},
 		};

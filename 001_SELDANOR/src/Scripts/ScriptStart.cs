@@ -7,8 +7,10 @@ using SELDANOR.Common.Forms.AdjustOutline;
 using SELDANOR.Common.Forms.BrochureMaker;
 using SELDANOR.Common.Forms.Calendars;
 using SELDANOR.Common.Forms.CtpImpose;
+using SELDANOR.Common.Forms.VDP;
 using SELDANOR.Scripts.Calendars;
 using SELDANOR.Scripts.Layout;
+using SELDANOR.Scripts.VDP;
 
 namespace SELDANOR.Scripts
 {
@@ -36,6 +38,12 @@ namespace SELDANOR.Scripts
 				{
 					var settings = new CtpImposeSettings { CommonScriptsSettings = new CommonScriptsSettings(app) };
 					return new frmMainCtpImpose(new RS.CtpImpose.CtpImpose(app, settings), settings.CommonScriptsSettings, new LayoutSettings());
+				}
+			},
+			{ "VDP", app =>
+				{
+					var settings = new VDPSettings { CommonScriptsSettings = new CommonScriptsSettings(app) };
+					return new frmMainVDP(new VDPScript(app, settings), settings, settings.CommonScriptsSettings);
 				}
 			},
 			{ "BrochureMaker", app =>

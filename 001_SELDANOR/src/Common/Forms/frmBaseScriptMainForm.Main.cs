@@ -8,6 +8,7 @@ using SELDANOR.Common.Logging;
 using SELDANOR.Common.UI;
 using SELDANOR.Controls;
 using SELDANOR.Scripts;
+using SELDANOR.Scripts.VDP;
 
 namespace SELDANOR.Common.Forms
 {
@@ -48,6 +49,15 @@ namespace SELDANOR.Common.Forms
 			: this()
 		{
 			Script = script;
+			Settings = settings;
+		}
+
+		/// <summary>
+		/// A variable-data-print window: its settings are the VDP settings.
+		/// </summary>
+		public frmBaseScriptMainForm(BaseScript script, VDPSettings settings, CommonScriptsSettings commonSettings)
+			: this(script, commonSettings)
+		{
 			Settings = settings;
 		}
 

@@ -2,18 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SELDANOR.Controls;
-using SELDANOR.Layouts;
-using SELDANOR.Tickets;
 using SELDANOR.Scripts.VDP;
-using SELDANOR.Scripts.VDP.VenueDrawing;
-using SELDANOR.Common.Forms.Forms;
-using SELDANOR.Common.Forms.Localization;
 using SELDANOR.Scripts;
-using SELDANOR.Settings.VdpColumns;
-using SELDANOR.Scripts.Fields;
 using System.Xml.Serialization;
 using System.IO;
-using SELDANOR.Scripts.Common.FieldDefinitions;
 
 namespace SELDANOR.Common.Forms.VDP
 {

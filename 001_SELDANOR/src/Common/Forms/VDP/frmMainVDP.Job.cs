@@ -1,0 +1,130 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using SELDANOR.Scripts;
+using SELDANOR.Scripts.VDP;
+
+namespace SELDANOR.Common.Forms.VDP
+{
+    /// <summary>
+    /// The job of the variable-data-print window: the project it works on, the state of its run,
+    /// the monitoring of the area it works on while a job is prepared, and the window's choices
+    /// that are stored when it closes.
+    /// </summary>
+    partial class frmMainVDP
+    {
+        private enum ProcessState
+        {
+            Idle,
+            Preparing,
+            Rendering,
+            Aborting
+        }
+
+        private ProcessState mProcess = ProcessState.Idle;
+        private VdpProject projectOne = new VdpProject();
+        private VdpProgressWindow progress;
+        private string endPreparingErrors = "";
+        private readonly VdpPrinterDevice PrinterDevice = new VdpPrinterDevice();
+        private Timer monitor;
+
+        /// <summary>
+        /// Asks the queued work of the job to stop.
+        /// </summary>
+        private event EventHandler abortWorkQueue;
+
+        /// <summary>
+        /// Stores the window's choices (report name, hidden constants, what the output saves);
+        /// withProject also writes the project to its file.
+        /// </summary>
+        private void SaveAllSettings(bool withProject = false)
+        {
+            var store = new DataHandler();
+            store.Save(this, textBoxReportName.Text, "VDP", "Window", "ReportName");
+            store.Save(this, checkBoxHideConstant.Checked, "VDP", "Window", "HideConstant");
+            store.Save(this, cbPropertySaveTickets.Checked, "VDP", "Window", "SaveTickets");
+            store.Save(this, cdPropertySaveFrontImage.Checked, "VDP", "Window", "SaveFrontImage");
+            store.Save(this, cbPropertySaveReverseImage.Checked, "VDP", "Window", "SaveReverseImage");
+            if (withProject)
+                projectOne.Save();
+        }
+
+        /// <summary>
+        /// The area the job works on may have changed: it is taken anew.
+        /// </summary>
+        private void GroupArea_GroupChanged(object sender, EventArgs e)
+        {
+            SetProcessArea();
+            UpdateControls();
+        }
+
+        /// <summary>
+        /// Follows the area the job works on every second until StopMonitorProcess.
+        /// </summary>
+        private void StartMonitorProcess_Groups()
+        {
+            if (monitor == null)
+            {
+                monitor = new Timer(components) { Interval = 1000 };
+                monitor.Tick += GroupArea_GroupChanged;
+            }
+            monitor.Start();
+        }
+
+        private void StopMonitorProcess()
+        {
+            if (monitor != null)
+                monitor.Stop();
+        }
+
+        /// <summary>
+        /// The title names the project's file.
+        /// </summary>
+        private void UpdateProjectTitle()
+        {
+            string title = Localization.GetString("VDP_TITLE", Localization.GetCultureOfApplication());
+            Text = String.IsNullOrEmpty(projectOne.ProjectFileName) ? title : title + " - " + Path.GetFileName(projectOne.ProjectFileName);
+        }
+
+        /// <summary>
+        /// Lists the names of the visible fields in the log box.
+        /// </summary>
+        private void WriteFieldList()
+        {
+            loggerBox.Lines = projectOne.Template.TicketFields.Where(IsFieldVisible).Select(f => f.DisplayName).ToArray();
+        }
+
+        /// <summary>
+        /// Shows the values of the record being made, "name = value" a line.
+        /// </summary>
+        private void FillPreviewBox()
+        {
+            lbPreview.Items.Clear();
+            foreach (var value in projectOne.Context)
+                lbPreview.Items.Add(value.Key + " = " + value.Value);
+        }
+
+        /// <summary>
+        /// Starts the project's values anew with the bare name of its file.
+        /// </summary>
+        private void InitContext(VdpProject project)
+        {
+            project.Context.Clear();
+            project.Context["__ProjectFileName"] = Path.GetFileNameWithoutExtension(project.ProjectFileName ?? "");
+        }
+
+        /// <summary>
+        /// Each field that takes part in the job gives the values a name, empty until a record
+        /// fills it.
+        /// </summary>
+        private void LookupPossilbleFields(System.Collections.Generic.IEnumerable<VdpFieldTicket> fields)
+        {
+            foreach (var field in fields.Where(f => f.Enabled && !String.IsNullOrEmpty(f.DisplayName)))
+            {
+                if (!projectOne.Context.ContainsKey(field.DisplayName))
+                    projectOne.Context[field.DisplayName] = "";
+            }
+        }
+    }
+}

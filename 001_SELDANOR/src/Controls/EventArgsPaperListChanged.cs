@@ -1,0 +1,11 @@
+using System;
+
+namespace SELDANOR.Controls
+{
+	/// <summary>
+	/// The list of papers offered changed.
+	/// </summary>
+	public class EventArgsPaperListChanged : EventArgs
+	{
+	}
+}

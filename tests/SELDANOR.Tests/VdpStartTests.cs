@@ -89,5 +89,16 @@ namespace SELDANOR.Tests
                 Assert.True(dialog.SaveReverseImage.Checked);
             }
         }
+
+        [Fact]
+        public void APpmlDocumentReadsThePagesOfItsOwnNamespaceAndKeepsThePageCountAsText()
+        {
+            const string ppml = "<DOCUMENT xmlns='urn://www.podi.org/ppml/ppml3' PageCount='two'><PAGE/><PAGE/><PAGE xmlns='urn:other'/></DOCUMENT>";
+
+            var document = (DOCUMENT)new XmlSerializer(typeof(DOCUMENT)).Deserialize(new StringReader(ppml));
+
+            Assert.Equal(2, document.PAGES.Count);
+            Assert.Equal("two", document.PageCount);
+        }
     }
 }

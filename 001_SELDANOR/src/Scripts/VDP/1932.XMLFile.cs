@@ -2,21 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-using RS.Base.Configuration;
-using RS.Base.Jobs;
-using RS.Base.Scripting;
-using RS.Base.Scripting.RS.Scripting;
 using System.Xml;
 
-using RS.Classes.Base;
-using RS.Base.Scripting.Commands;
 
-using RS.Base;
-using RS.Base.Forms;
 
-using RS.Base.Page;
 
-using RS.Base.Tools;
 
 namespace SELDANOR.Scripts.VDP {
 	/// <summary>

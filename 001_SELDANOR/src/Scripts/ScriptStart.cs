@@ -9,10 +9,12 @@ using SELDANOR.Common.Forms.Calendars;
 using SELDANOR.Common.Forms.ConvertToCurves;
 using SELDANOR.Common.Forms.CtpImpose;
 using SELDANOR.Common.Forms.ExportToJpeg;
+using SELDANOR.Common.Forms.VDP;
 using SELDANOR.Scripts.Calendars;
 using SELDANOR.Scripts.ConvertToCurves;
 using SELDANOR.Scripts.ExportToJpeg;
 using SELDANOR.Scripts.Layout;
+using SELDANOR.Scripts.VDP;
 
 namespace SELDANOR.Scripts
 {
@@ -40,6 +42,12 @@ namespace SELDANOR.Scripts
 				{
 					var settings = new CtpImposeSettings { CommonScriptsSettings = new CommonScriptsSettings(app) };
 					return new frmMainCtpImpose(new RS.CtpImpose.CtpImpose(app, settings), settings.CommonScriptsSettings, new LayoutSettings());
+				}
+			},
+			{ "VDP", app =>
+				{
+					var settings = new VDPSettings { CommonScriptsSettings = new CommonScriptsSettings(app) };
+					return new frmMainVDP(new VDPScript(app, settings), settings, settings.CommonScriptsSettings);
 				}
 			},
 			{ "BrochureMaker", app =>

@@ -166,6 +166,7 @@ namespace Corel.Interop.CorelDRAW
         private readonly List<Document> items;
         internal Documents(List<Document> items) { this.items = items; }
         public int Count { get { return items.Count; } }
+        public Document this[int index] { get { return items[index - 1]; } }
     }
 
     /// <summary>A window: the application's main one or a document's view.</summary>

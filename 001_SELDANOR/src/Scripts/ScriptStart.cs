@@ -5,7 +5,9 @@ using Corel.Interop.CorelDRAW;
 using SELDANOR.Common.Forms;
 using SELDANOR.Common.Forms.AdjustOutline;
 using SELDANOR.Common.Forms.Calendars;
+using SELDANOR.Common.Forms.Preflight;
 using SELDANOR.Scripts.Calendars;
+using SELDANOR.Scripts.Preflight;
 
 namespace SELDANOR.Scripts
 {
@@ -27,6 +29,12 @@ namespace SELDANOR.Scripts
 				{
 					var settings = new CalendarSettings();
 					return new frmMainCalendarBlock(new CalendarBlockScript(app, settings), settings, new CommonScriptsSettings(app));
+				}
+			},
+			{ "Preflight", app =>
+				{
+					var settings = new PreflightSettings(app) { CommonScriptsSettings = new CommonScriptsSettings(app) };
+					return new frmMainPreflight(new PreflightScript(app, settings), settings);
 				}
 			},
 		};

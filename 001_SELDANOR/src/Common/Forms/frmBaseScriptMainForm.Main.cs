@@ -1,8 +1,12 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using SELDANOR.Classes;
 using SELDANOR.Common.Logging;
 using SELDANOR.Common.UI;
@@ -170,6 +174,81 @@ namespace SELDANOR.Common.Forms
 				if (control != barMain && control != tbLog && control != lnkLog)
 					control.Enabled = !IsEmptyDocument && !IsActionInProgress;
 			}
+		}
+
+		/// <summary>
+		/// The script the window works for, under the name some windows give it.
+		/// </summary>
+		protected BaseScript mScript
+		{
+			get { return Script; }
+			set { Script = value; }
+		}
+
+		/// <summary>
+		/// Runs the action on the window's thread: at once when called there, posted when called
+		/// from another thread, and held until the window's handle exists when it arrives before
+		/// that; dropped once the window is disposed.
+		/// </summary>
+		protected void SafeInvoke(Action action)
+		{
+			if (IsDisposed)
+				return;
+			if (!IsHandleCreated)
+			{
+				EventHandler whenCreated = null;
+				whenCreated = (sender, e) =>
+				{
+					HandleCreated -= whenCreated;
+					BeginInvoke(action);
+				};
+				HandleCreated += whenCreated;
+				return;
+			}
+			if (InvokeRequired)
+				BeginInvoke(action);
+			else
+				action();
+		}
+
+		/// <summary>
+		/// The add-in's icon file, beside the add-in's library.
+		/// </summary>
+		protected string ToolkitIconPath()
+		{
+			return Path.Combine(ToolkitFolder, "SELDANOR.ico");
+		}
+
+		/// <summary>
+		/// Shows the icon file as the window's icon; the window keeps its icon when the file is
+		/// missing.
+		/// </summary>
+		protected void SetFormIcon(string iconPath)
+		{
+			if (File.Exists(iconPath))
+				Icon = new Icon(iconPath);
+		}
+
+		/// <summary>
+		/// A value of the add-in's configuration file (SELDANOR.config beside the library):
+		/// the value of the &lt;add key="..." value="..."/&gt; entry under the section's element;
+		/// the type's default when the file, the section or the key is missing.
+		/// </summary>
+		protected T ReadToolkitConfigValue<T>(string section, string key)
+		{
+			string file = Path.Combine(ToolkitFolder, "SELDANOR.config");
+			if (!File.Exists(file))
+				return default(T);
+			XElement sectionElement = XDocument.Load(file).Root.Element(section);
+			XElement entry = sectionElement == null ? null : sectionElement.Elements("add").FirstOrDefault(e => (string)e.Attribute("key") == key);
+			if (entry == null || entry.Attribute("value") == null)
+				return default(T);
+			return (T)Convert.ChangeType((string)entry.Attribute("value"), typeof(T), CultureInfo.InvariantCulture);
+		}
+
+		private static string ToolkitFolder
+		{
+			get { return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location); }
 		}
 
 		/// <summary>

@@ -1,4 +1,3 @@
-using SELDANOR.Base.CopyFiles;
 using SELDANOR.Common.Controls;
 using SELDANOR.Scripts;
 using SELDANOR.Scripts.Preflight;
@@ -253,7 +252,7 @@ namespace SELDANOR.Common.Forms.Preflight
 			ProcessStartInfo tmpProcessStartInfo = new ProcessStartInfo();
 			tmpProcessStartInfo.FileName = this.ReadToolkitConfigValue<string>("SELDANOR.Toolkit", "OnlineHelp");
 			tmpProcessStartInfo.UseShellExecute = true;
-			Process.Start(tmpProcessStartInfo);
+			System.Diagnostics.Process.Start(tmpProcessStartInfo);
 		}
 
 		public override void AbortAction()

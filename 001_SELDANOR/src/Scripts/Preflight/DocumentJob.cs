@@ -1,0 +1,30 @@
+using Corel.Interop.CorelDRAW;
+
+namespace SELDANOR.Scripts.Preflight
+{
+	/// <summary>
+	/// A document open in the editor as a preflight job; shown by the document's name.
+	/// </summary>
+	public class DocumentJob : IJob
+	{
+		private readonly Document document;
+
+		public DocumentJob(Document document)
+		{
+			this.document = document;
+			JobVisible = true;
+			JobSelected = true;
+		}
+
+		public bool JobVisible { get; set; }
+
+		public bool JobSelected { get; set; }
+
+		public JobActionTypes Action { get; set; }
+
+		public override string ToString()
+		{
+			return document.Name;
+		}
+	}
+}

@@ -49,7 +49,7 @@ namespace SELDANOR.Common.Controls
 		}
 
 		/// <summary>
-		/// Lists the options by name, in place of the options listed before.
+		/// Lists the options by name ahead of the elements, in place of the options listed before.
 		/// </summary>
 		public void SetElementValueForProperty(List<PreflightOption> options)
 		{
@@ -58,8 +58,11 @@ namespace SELDANOR.Common.Controls
 				elements.Controls.Remove(old);
 				old.Dispose();
 			}
-			foreach (PreflightOption option in options)
-				elements.Controls.Add(new Label { Tag = OptionRowTag, Width = 290, Height = 18, BackColor = Color.Transparent, Text = "\u2713 " + option.Name });
+			for (int i = 0; i < options.Count; i++)
+			{
+				elements.Controls.Add(new Label { Tag = OptionRowTag, Width = 290, Height = 18, BackColor = Color.Transparent, Text = "\u2713 " + options[i].Name });
+				elements.Controls.SetChildIndex(elements.Controls[elements.Controls.Count - 1], i);
+			}
 		}
 
 		protected override void OnPaintBackground(PaintEventArgs e)

@@ -58,7 +58,7 @@ namespace SELDANOR.Common.Forms.Preflight
 			this.repHeader.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
 			this.repHeader.Location = new System.Drawing.Point(12, 54);
 			this.repHeader.Name = "repHeader";
-			this.repHeader.Size = new System.Drawing.Size(616, 170);
+			this.repHeader.Size = new System.Drawing.Size(616, 204);
 			this.repHeader.TabIndex = 2;
 			// 
 			// sLBoxItems
@@ -66,9 +66,9 @@ namespace SELDANOR.Common.Forms.Preflight
 			this.sLBoxItems.AllowMultipleSelection = true;
 			this.sLBoxItems.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
 			this.sLBoxItems.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.sLBoxItems.Location = new System.Drawing.Point(12, 230);
+			this.sLBoxItems.Location = new System.Drawing.Point(12, 264);
 			this.sLBoxItems.Name = "sLBoxItems";
-			this.sLBoxItems.Size = new System.Drawing.Size(616, 168);
+			this.sLBoxItems.Size = new System.Drawing.Size(616, 134);
 			this.sLBoxItems.TabIndex = 3;
 			// 
 			// SelectCollapse

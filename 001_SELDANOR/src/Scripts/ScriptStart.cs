@@ -9,11 +9,13 @@ using SELDANOR.Common.Forms.Calendars;
 using SELDANOR.Common.Forms.ConvertToCurves;
 using SELDANOR.Common.Forms.CtpImpose;
 using SELDANOR.Common.Forms.ExportToJpeg;
+using SELDANOR.Common.Forms.Preflight;
 using SELDANOR.Common.Forms.VDP;
 using SELDANOR.Scripts.Calendars;
 using SELDANOR.Scripts.ConvertToCurves;
 using SELDANOR.Scripts.ExportToJpeg;
 using SELDANOR.Scripts.Layout;
+using SELDANOR.Scripts.Preflight;
 using SELDANOR.Scripts.VDP;
 
 namespace SELDANOR.Scripts
@@ -66,6 +68,12 @@ namespace SELDANOR.Scripts
 				{
 					var settings = new ExportToJpegSettings { CommonScriptsSettings = new CommonScriptsSettings(app) };
 					return new frmMainExportToJpeg(new ExportToJpegScript(app, settings), settings.CommonScriptsSettings, settings);
+				}
+			},
+			{ "Preflight", app =>
+				{
+					var settings = new PreflightSettings(app) { CommonScriptsSettings = new CommonScriptsSettings(app) };
+					return new frmMainPreflight(new PreflightScript(app, settings), settings);
 				}
 			},
 		};

@@ -19,16 +19,6 @@ namespace SELDANOR.Tests
             "    shape id=6 type=cdrRectangleShape name=\"frame\" x=20 y=20 w=30 h=30\n" +
             "      clip id=7 type=cdrEllipseShape name=\"content\" x=25 y=25 w=5 h=5\n";
 
-        private static Corel.Interop.CorelDRAW.Application OpenApplication()
-        {
-            var path = Path.GetTempFileName();
-            File.WriteAllText(path, Document);
-            var app = new Corel.Interop.CorelDRAW.Application();
-            app.OpenDocument(path);
-            File.Delete(path);
-            return app;
-        }
-
         [Fact]
         public void TheDockersVerdictFromAScriptNameIsNotValidWithoutAStoredLicence()
         {
@@ -40,7 +30,7 @@ namespace SELDANOR.Tests
         [Fact]
         public void DeletingTheGuidesOfThePageRemovesGuidelinesInGroupsTooAndKeepsTheShapes()
         {
-            var app = OpenApplication();
+            var app = StandIn.Open(Document);
             new GuidesManager(app).DeleteGuides(Tools.EnumWithDesc("Page", GuidesZones.Selected));
 
             var shapes = app.ActivePage.Shapes;
@@ -53,7 +43,7 @@ namespace SELDANOR.Tests
         [Fact]
         public void PowerclipDeleteContentEmptiesTheContainer()
         {
-            var app = OpenApplication();
+            var app = StandIn.Open(Document);
             var actions = new PowerclipActions(app);
             actions.Run(GuidesZones.CurrentPage, new byte[] { 2, 3 });
 
@@ -64,7 +54,7 @@ namespace SELDANOR.Tests
         [Fact]
         public void ASelectionActionWithNothingSelectedOnlyTellsSo()
         {
-            var app = OpenApplication();
+            var app = StandIn.Open(Document);
             var split = new ShapeSplit(app, new ProSettings(new DataHandler()));
             split.Run(new byte[] { 0, 2, 2 });
 

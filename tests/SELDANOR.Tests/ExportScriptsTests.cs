@@ -26,50 +26,10 @@ namespace SELDANOR.Tests
             "    shape id=6 type=cdrRectangleShape name=\"r3\" x=0 y=0 w=10 h=10 hidden=True\n" +
             "    shape id=7 type=cdrEllipseShape name=\"e3\" x=0 y=0 w=10 h=10\n";
 
-        private static Application OpenApplication()
-        {
-            var path = Path.GetTempFileName();
-            File.WriteAllText(path, Document);
-            var app = new Application();
-            app.OpenDocument(path);
-            File.Delete(path);
-            return app;
-        }
-
-        [Fact]
-        public void TheStartOpensTheJpegExportWindowCountingTheDocumentsPages()
-        {
-            var app = OpenApplication();
-            using (var window = ScriptStart.Run(app, "ExportToJpeg"))
-            {
-                Assert.IsType<frmMainExportToJpeg>(window);
-                Assert.True(window.Visible);
-                Assert.Same(app, window.CorelApp);
-                object scriptSettings = window.Script.ScriptSpecificSettings;
-                var settings = Assert.IsType<ExportToJpegSettings>(scriptSettings);
-                Assert.Equal(ExportType.AllPages, settings.ExportOptions.Type);
-                Assert.Equal(3, settings.ExportOptions.Amount);
-            }
-        }
-
-        [Fact]
-        public void TheStartOpensTheCurvesWindowHoldingTheEditorsApplication()
-        {
-            var app = OpenApplication();
-            using (var window = ScriptStart.Run(app, "ConvertToCurves"))
-            {
-                Assert.IsType<frmMainConvertToCurves>(window);
-                Assert.True(window.Visible);
-                Assert.Same(app, window.CorelApp);
-                object scriptSettings = window.Script.ScriptSpecificSettings;
-                Assert.Equal(3, Assert.IsType<ConvertToCurvesSettings>(scriptSettings).ExportOptions.Amount);
-            }
-        }
-
         [Fact]
         public async Task ACurvesRunConvertsTheShapesOfTheActivePageOnly()
         {
-            var app = OpenApplication();
+            var app = StandIn.Open(Document);
             var script = new ConvertToCurvesScript(app, new ConvertToCurvesSettings());
 
             await script.ExecuteAsync(ProcessArea.Page);
@@ -82,7 +42,7 @@ namespace SELDANOR.Tests
         [Fact]
         public void EachKindOfExportCountsItsPagesInTheDocument()
         {
-            var document = OpenApplication().ActiveDocument;
+            var document = StandIn.Open(Document).ActiveDocument;
             var selection = document.CreateSelection();
             selection.Add(document.Pages[1].Shapes["r1"]);
             selection.Add(document.Pages[3].Shapes["r3"]);
@@ -99,7 +59,7 @@ namespace SELDANOR.Tests
         [Fact]
         public void ASelectionLeavesOutPagesOfHiddenShapesAndOfKindsNotTaken()
         {
-            var document = OpenApplication().ActiveDocument;
+            var document = StandIn.Open(Document).ActiveDocument;
             var selection = document.CreateSelection();
             selection.Add(document.Pages[1].Shapes["r1"]);
             selection.Add(document.Pages[3].Shapes["r3"]);

@@ -10,46 +10,11 @@ namespace SELDANOR.Tests
 {
     public class ImposeStartTests
     {
-        private static Corel.Interop.CorelDRAW.Application OpenApplication()
-        {
-            var path = Path.GetTempFileName();
-            File.WriteAllText(path, "seldanor-document 1\npage id=1 name=\"P1\" width=210 height=297\n  layer name=\"L1\"\n");
-            var app = new Corel.Interop.CorelDRAW.Application();
-            app.OpenDocument(path);
-            File.Delete(path);
-            return app;
-        }
-
-        [Fact]
-        public void TheStartOpensTheImpositionWindowHoldingTheEditorsApplication()
-        {
-            var app = OpenApplication();
-            using (var window = ScriptStart.Run(app, "CtpImpose"))
-            {
-                Assert.IsType<frmMainCtpImpose>(window);
-                Assert.IsType<RS.CtpImpose.CtpImpose>(window.Script);
-                Assert.True(window.Visible);
-                Assert.Same(app, window.CorelApp);
-            }
-        }
-
-        [Fact]
-        public void TheStartOpensTheBrochureWindowHoldingTheEditorsApplication()
-        {
-            var app = OpenApplication();
-            using (var window = ScriptStart.Run(app, "BrochureMaker"))
-            {
-                Assert.IsType<frmMainBrochureMaker>(window);
-                Assert.IsType<RS.CtpImpose.BrochureMaker>(window.Script);
-                Assert.True(window.Visible);
-                Assert.Same(app, window.CorelApp);
-            }
-        }
 
         [Fact]
         public void ClosingTheWindowDisposesThePapersOfferedAndTheyLeaveTheirList()
         {
-            var app = OpenApplication();
+            var app = StandIn.Open(StandIn.OnePage);
             var settings = new CtpImposeSettings();
             var layoutSettings = new LayoutSettings();
             layoutSettings.PressPapers.Add(new PressPaper { Id = 1, WidthMM = 488m, HeightMM = 330m });

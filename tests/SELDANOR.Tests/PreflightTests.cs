@@ -18,17 +18,6 @@ namespace SELDANOR.Tests
             "  layer name=\"L1\"\n" +
             "    shape id=2 type=cdrRectangleShape name=\"box\" x=0 y=0 w=10 h=10\n";
 
-        private static Corel.Interop.CorelDRAW.Application OpenApplication(int documents = 1)
-        {
-            var path = Path.GetTempFileName();
-            File.WriteAllText(path, Document);
-            var app = new Corel.Interop.CorelDRAW.Application();
-            for (int i = 0; i < documents; i++)
-                app.OpenDocument(path);
-            File.Delete(path);
-            return app;
-        }
-
         private static T Get<T>(object form, string field)
         {
             return (T)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
@@ -40,22 +29,9 @@ namespace SELDANOR.Tests
         }
 
         [Fact]
-        public void TheStartOpensThePreflightWindowHoldingTheEditorsApplication()
-        {
-            var app = OpenApplication();
-            using (var window = ScriptStart.Run(app, "Preflight"))
-            {
-                Assert.IsType<frmMainPreflight>(window);
-                Assert.True(window.Visible);
-                Assert.Same(app, window.CorelApp);
-                Assert.IsType<PreflightScript>(window.Script);
-            }
-        }
-
-        [Fact]
         public void TheWindowListsAJobForEachOpenDocumentAndCountsTheCheckedOptions()
         {
-            using (var window = (frmMainPreflight)ScriptStart.Run(OpenApplication(2), "Preflight"))
+            using (var window = (frmMainPreflight)ScriptStart.Run(StandIn.Open(Document, 2), "Preflight"))
             {
                 Assert.Equal(2, Get<ScrollableListBox>(window, "sLBoxItems").ClientArea.Controls.Count);
                 Assert.Equal("4", Header(window, "SelectedOptions"));
@@ -68,7 +44,7 @@ namespace SELDANOR.Tests
         [Fact]
         public void TakingBackTheExecutingMarkKeepsFinishedResultsAndRefreshesTheHeader()
         {
-            var app = OpenApplication(2);
+            var app = StandIn.Open(Document, 2);
             var settings = new PreflightSettings(app);
             using (var window = new frmMainPreflight(new PreflightScript(app, settings), settings))
             {
@@ -90,7 +66,7 @@ namespace SELDANOR.Tests
         [Fact]
         public void AnAbortShowsItsStatusAndLeavesTheWindowOpen()
         {
-            using (var window = (frmMainPreflight)ScriptStart.Run(OpenApplication(), "Preflight"))
+            using (var window = (frmMainPreflight)ScriptStart.Run(StandIn.Open(Document), "Preflight"))
             {
                 window.GetType().GetMethod("btnAbort_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { window, System.EventArgs.Empty });
 
@@ -102,7 +78,7 @@ namespace SELDANOR.Tests
         [Fact]
         public void TheIndacollBoxTurnsOnOnlyWhenTheStandardProfileChecksIndacollLayouts()
         {
-            var app = OpenApplication();
+            var app = StandIn.Open(Document);
             var settings = new PreflightSettings(app);
             using (var window = new frmMainPreflight(new PreflightScript(app, settings), settings))
                 Assert.False(Get<CheckBox>(window, "cbIndacoll").Enabled);
@@ -118,7 +94,7 @@ namespace SELDANOR.Tests
         [Fact]
         public void MarkingJobsExecutingTakesOnlyTheSelectedOnes()
         {
-            var settings = new PreflightSettings(OpenApplication(2));
+            var settings = new PreflightSettings(StandIn.Open(Document, 2));
             settings.Jobs[1].JobSelected = false;
             settings.MarkJobsExecuteid(true);
             Assert.Equal(JobActionTypes.Executing, settings.Jobs[0].Action);
@@ -128,7 +104,7 @@ namespace SELDANOR.Tests
         [Fact]
         public void TheProgressStaysWithinTheProgressBarsRange()
         {
-            var settings = new PreflightSettings(OpenApplication());
+            var settings = new PreflightSettings(StandIn.Open(Document));
             settings.PercentComplete = 150;
             Assert.Equal(100, settings.PercentComplete);
             settings.PercentComplete = -5;

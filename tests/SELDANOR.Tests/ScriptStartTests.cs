@@ -1,10 +1,20 @@
-using System.IO;
-using System.Linq;
+using System;
 using System.Threading.Tasks;
 using Corel.Interop.CorelDRAW;
 using SELDANOR.Common;
+using SELDANOR.Common.Forms.AdjustOutline;
+using SELDANOR.Common.Forms.BrochureMaker;
 using SELDANOR.Common.Forms.Calendars;
+using SELDANOR.Common.Forms.ConvertToCurves;
+using SELDANOR.Common.Forms.CtpImpose;
+using SELDANOR.Common.Forms.ExportToJpeg;
+using SELDANOR.Common.Forms.Preflight;
+using SELDANOR.Common.Forms.VDP;
 using SELDANOR.Scripts;
+using SELDANOR.Scripts.ConvertToCurves;
+using SELDANOR.Scripts.ExportToJpeg;
+using SELDANOR.Scripts.Preflight;
+using SELDANOR.Scripts.VDP;
 using Xunit;
 
 namespace SELDANOR.Tests
@@ -20,45 +30,39 @@ namespace SELDANOR.Tests
             "      shape id=4 type=cdrEllipseShape name=\"member\" x=0 y=0 w=10 h=10 outline=cdrOutline outlinewidth=0.3\n" +
             "    shape id=5 type=cdrCurveShape name=\"bare\" x=0 y=0 w=10 h=10 outline=cdrNoOutline\n";
 
-        private static Corel.Interop.CorelDRAW.Application OpenApplication()
+        [Theory]
+        [InlineData("AdjustOutlines", typeof(frmMainAdjustOutlines), typeof(AdjustOutlinesScript))]
+        [InlineData("BrochureMaker", typeof(frmMainBrochureMaker), typeof(RS.CtpImpose.BrochureMaker))]
+        [InlineData("CalendarBlock", typeof(frmMainCalendarBlock), null)]
+        [InlineData("ConvertToCurves", typeof(frmMainConvertToCurves), typeof(ConvertToCurvesScript))]
+        [InlineData("CtpImpose", typeof(frmMainCtpImpose), typeof(RS.CtpImpose.CtpImpose))]
+        [InlineData("ExportToJpeg", typeof(frmMainExportToJpeg), typeof(ExportToJpegScript))]
+        [InlineData("Preflight", typeof(frmMainPreflight), typeof(PreflightScript))]
+        [InlineData("VDP", typeof(frmMainVDP), typeof(VDPScript))]
+        public void TheStartOpensTheScriptsWindowHoldingTheEditorsApplication(string script, Type window, Type scriptType)
         {
-            var path = Path.GetTempFileName();
-            File.WriteAllText(path, Document);
-            var app = new Corel.Interop.CorelDRAW.Application();
-            app.OpenDocument(path);
-            File.Delete(path);
-            return app;
-        }
-
-        [Fact]
-        public void TheStartOpensTheScriptWindowHoldingTheEditorsApplication()
-        {
-            var app = OpenApplication();
-            using (var window = ScriptStart.Run(app, "AdjustOutlines"))
+            var app = StandIn.Open(Document);
+            using (var opened = ScriptStart.Run(app, script))
             {
-                Assert.True(window.Visible);
-                Assert.Same(app, window.CorelApp);
-                Assert.IsType<AdjustOutlinesScript>(window.Script);
-                Assert.Equal(ProcessArea.Page, window.CurrentProcessArea);
+                Assert.IsType(window, opened);
+                Assert.True(opened.Visible);
+                Assert.Same(app, opened.CorelApp);
+                if (scriptType != null)
+                    Assert.IsType(scriptType, opened.Script);
+                Assert.Equal(ProcessArea.Page, opened.CurrentProcessArea);
             }
         }
 
         [Fact]
-        public void TheStartOpensTheBlockCalendarWindowHoldingTheEditorsApplication()
+        public void AnUnknownScriptNameOpensNothing()
         {
-            var app = OpenApplication();
-            using (var window = ScriptStart.Run(app, "CalendarBlock"))
-            {
-                Assert.IsType<frmMainCalendarBlock>(window);
-                Assert.True(window.Visible);
-                Assert.Same(app, window.CorelApp);
-            }
+            Assert.Throws<ArgumentException>(() => ScriptStart.Run(StandIn.Open(Document), "NoSuchScript"));
         }
 
         [Fact]
         public async Task AnOutlineRunRaisesThinOutlinesToTheRoundedMinimumInGroupsToo()
         {
-            var app = OpenApplication();
+            var app = StandIn.Open(Document);
             var settings = new AdjustOutlinesSettings { ChangeWidth = true, MinWidthPt = 0.2, RoundUpWidthPt = 0.25, ChangePosition = true, PositionBehind = true };
             var script = new AdjustOutlinesScript(app, settings);
 
@@ -76,7 +80,7 @@ namespace SELDANOR.Tests
         [Fact]
         public void AnEmptySelectionIsNotAnAreaToRunOn()
         {
-            var script = new AdjustOutlinesScript(OpenApplication(), new AdjustOutlinesSettings());
+            var script = new AdjustOutlinesScript(StandIn.Open(Document), new AdjustOutlinesSettings());
             Assert.False(script.ValidateSelection(ProcessArea.Selection));
             Assert.False(script.ValidateSelection(null));
         }

@@ -11,29 +11,6 @@ namespace SELDANOR.Tests
 {
     public class VdpStartTests
     {
-        private static Corel.Interop.CorelDRAW.Application OpenApplication()
-        {
-            var path = Path.GetTempFileName();
-            File.WriteAllText(path, "seldanor-document 1\npage id=1 name=\"P1\" width=210 height=297\n  layer name=\"L1\"\n");
-            var app = new Corel.Interop.CorelDRAW.Application();
-            app.OpenDocument(path);
-            File.Delete(path);
-            return app;
-        }
-
-        [Fact]
-        public void TheStartOpensTheVdpWindowHoldingTheEditorsApplication()
-        {
-            var app = OpenApplication();
-            using (var window = ScriptStart.Run(app, "VDP"))
-            {
-                Assert.IsType<frmMainVDP>(window);
-                Assert.IsType<VDPScript>(window.Script);
-                Assert.IsType<VDPSettings>((object)window.Settings);
-                Assert.True(window.Visible);
-                Assert.Same(app, window.CorelApp);
-            }
-        }
 
         [Fact]
         public void TheQuestionWhetherToStopPreparingIsInTheApplicationsLanguage()

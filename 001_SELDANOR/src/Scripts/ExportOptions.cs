@@ -53,6 +53,20 @@ namespace SELDANOR.Scripts
 		/// The number of the document's pages the choice takes: every page, the active one, the
 		/// pages of the range, or the pages the selected shapes lie on (each page once).
 		/// </summary>
+		/// <summary>
+		/// These options for another kind of export, with the same range and object rules.
+		/// </summary>
+		public T WithType<T>(ExportType type) where T : ExportOptions, new()
+		{
+			return new T
+			{
+				Type = type,
+				CustomRange = CustomRange,
+				IgnoreHiddenObjects = IgnoreHiddenObjects,
+				SelectableObjectTypes = SelectableObjectTypes
+			};
+		}
+
 		public int GetPagesAmount(Document document)
 		{
 			if (document == null)

@@ -45,13 +45,7 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
             SelectableSavingOptions chosen = ConvertToCurvesSettings.ExportOptions;
             foreach (ExportType type in new[] { ExportType.AllPages, ExportType.CurrentPage, ExportType.MultiPage, ExportType.Selection })
             {
-                SelectableSavingOptions options = type == chosen.Type ? chosen : new SelectableSavingOptions
-                {
-                    Type = type,
-                    CustomRange = chosen.CustomRange,
-                    IgnoreHiddenObjects = chosen.IgnoreHiddenObjects,
-                    SelectableObjectTypes = chosen.SelectableObjectTypes
-                };
+                SelectableSavingOptions options = type == chosen.Type ? chosen : chosen.WithType<SelectableSavingOptions>(type);
                 options.Amount = options.GetPagesAmount(document);
                 OnAmountOfPagesChanged(document.Pages.Count, options, false);
             }

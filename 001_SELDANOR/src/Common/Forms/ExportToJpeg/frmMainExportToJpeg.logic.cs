@@ -53,13 +53,7 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
             ExportOptions chosen = ClearBlendSettings.ExportOptions;
             foreach (ExportType type in new[] { ExportType.AllPages, ExportType.CurrentPage, ExportType.MultiPage, ExportType.Selection })
             {
-                ExportOptions options = type == chosen.Type ? chosen : new ExportOptions
-                {
-                    Type = type,
-                    CustomRange = chosen.CustomRange,
-                    IgnoreHiddenObjects = chosen.IgnoreHiddenObjects,
-                    SelectableObjectTypes = chosen.SelectableObjectTypes
-                };
+                ExportOptions options = type == chosen.Type ? chosen : chosen.WithType<ExportOptions>(type);
                 options.Amount = options.GetPagesAmount(document);
                 OnAmountOfPagesChanged(document.Pages.Count, options, false);
             }

@@ -8,8 +8,6 @@ namespace SELDANOR.Controls
     /// <summary>
     /// Сконтролл выбора атрибутов линии с двумя текстбоксами
     /// </summary>
-    [System.ComponentModel.LicenseProvider(typeof(LicenseProviderRs))]
-    [System.ComponentModel.ToolboxItem(true)]
     public partial class LineWidthSelector : BaseLocalizableControl
     {
         /// <summary>
@@ -36,12 +34,6 @@ namespace SELDANOR.Controls
         [System.ComponentModel.Browsable(false)]
         [System.ComponentModel.Description("Редактируемые параметры линии")]
         public BaseOutlineInfo ElementLine { get; set; }
-
-        static LineWidthSelector()
-        {
-            // Validated once per type, before any selector is built.
-            System.ComponentModel.LicenseManager.Validate(typeof(LineWidthSelector));
-        }
 
         /// <summary>
         /// Создание контролла
@@ -116,15 +108,6 @@ namespace SELDANOR.Controls
         {
             // This is the only place in this control where units is taken from unitChanged.
             units = unitChanged.Units;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

@@ -12,44 +12,6 @@ namespace SELDANOR.Controls
     [ToolboxItem(true), LicenseProvider(typeof(ControlsLicenseProvider))]
     public partial class LineWidthSelector : SELDANOR.BaseLocalizableControl
     {
-        /// <summary>
-        /// Browsable(false) keeps the edited outline parameters out of the designer property grid.
-        /// </summary>
-        [Browsable(false), Description("Редактируемые параметры линии")]
-        public SELDANOR.Scripts.BaseOutlineInfo ElementLine { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
-
-        /// <summary>
-        /// Browsable(false) keeps the units out of the designer property grid.
-        /// </summary>
-        [Browsable(false)]
-        public SELDANOR.Common.UnitsEnum units
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get
-            {
-                return default(SELDANOR.Common.UnitsEnum);
-            }
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
-        }
-
-        /// <summary>
-        /// Raised for edits of the line values. A change of measuring units is reported separately
-        /// through ChangedUnits.
-        /// </summary>
-        [Description("Значение было отредактировано")]
-        public event EventHandler Changed;
-
-        [Description("Изменились единицы измерения")]
-        public event EventHandler ChangedUnits;
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public LineWidthSelector()
-        {
-        }
-
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadNames()
         {

@@ -13,7 +13,7 @@ namespace SELDANOR.Scripts
         /// </summary>
         public void Load(IOverridableElement source)
         {
-            WidthPt = source.WidthPt;
+            WidthPt = ((BaseOutlineInfo)source).WidthPt;
         }
 
         public bool isNull { get; set; }
@@ -27,5 +27,11 @@ namespace SELDANOR.Scripts
         }
 
         public double SourceWidth { get; set; }
+
+        /// <summary>
+        /// The editor's outline these parameters are shown for; its width is in millimetres.
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public Corel.Interop.CorelDRAW.Outline Outline { get; set; }
     }
 }

@@ -916,6 +916,18 @@ namespace Corel.Interop.CorelDRAW
             Name = string.Empty;
         }
 
+        /// <summary>The red, green and blue (0 to 255) of the colour's RGB equivalent; a Lab colour gives its own values, kept in range.</summary>
+        public int RGBRed { get { return RgbPart(0); } }
+        public int RGBGreen { get { return RgbPart(1); } }
+        public int RGBBlue { get { return RgbPart(2); } }
+
+        private int RgbPart(int index)
+        {
+            Color rgb = Clone();
+            rgb.ConvertToDeviceIndependentColor();
+            return (int)Math.Max(0, Math.Min(255, Math.Round(rgb.values[index])));
+        }
+
         internal Color Clone() { return new Color(Type, (double[])values.Clone(), Name); }
 
         internal bool IsSpot { get { return Type == cdrColorType.cdrColorPantone; } }

@@ -2,7 +2,6 @@ using Corel.Interop.CorelDRAW;
 using SELDANOR.Common;
 using SELDANOR.CorelColorSelector;
 using SELDANOR.Scripts;
-using SELDANOR.Scripts.CorelApp;
 using System;
 using System.Windows.Forms;
 
@@ -11,8 +10,6 @@ namespace SELDANOR.Controls
     /// <summary>
     /// Сконтролл выбор с цветом
     /// </summary>
-    [System.ComponentModel.LicenseProvider(typeof(LicenseProviderRs))]
-    [System.ComponentModel.ToolboxItem(true)]
     public partial class ColorSelector : BaseLocalizableControl
     {
         BaseColorString ElementColor;
@@ -53,11 +50,6 @@ namespace SELDANOR.Controls
             }
         }
 
-        static ColorSelector()
-        {
-            System.ComponentModel.LicenseManager.Validate(typeof(ColorSelector));
-        }
-
         /// <summary>
         /// инициализация компонента
         /// </summary>
@@ -83,15 +75,6 @@ namespace SELDANOR.Controls
             if (ElementColor == null) return;
             colorBox.BackColor = ElementColor.Color;
             if (Changed != null) Changed(this, null);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

@@ -13,27 +13,11 @@ namespace SELDANOR.Controls
     public partial class ColorSelector : SELDANOR.BaseLocalizableControl
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ColorSelector()
-        {
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static ColorSelector()
         {
             // Per-type license check. It throws when no license is granted.
             LicenseManager.Validate(typeof(ColorSelector));
         }
-
-        public SELDANOR.Scripts.BaseColorString Color { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
-
-        [Description("Значение изменилось"), Browsable(true)]
-        public event EventHandler Changed;
-
-        /// <summary>
-        /// Browsable(false) keeps the Corel application out of the designer property grid.
-        /// </summary>
-        [Browsable(false)]
-        public Application CorelApp { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SelectColor()

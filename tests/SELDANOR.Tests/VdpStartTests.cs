@@ -91,9 +91,10 @@ namespace SELDANOR.Tests
 
         /// <summary>
         /// Exports the project that links the layout's text to the data file's "name" column
-        /// through the start, and waits until the run ends.
+        /// through the start, and waits until the run ends; with a print controller, Print runs it
+        /// through that controller.
         /// </summary>
-        private static string Export(string folder, VDPOutputFormatEnum format, bool tickets, DialogResult? answer = null, VDPOutuputCorelTemplatePlacementEnum placement = VDPOutuputCorelTemplatePlacementEnum.MasterTemplate, System.Action<VdpProject> configure = null)
+        private static string Export(string folder, VDPOutputFormatEnum format, bool tickets, DialogResult? answer = null, VDPOutuputCorelTemplatePlacementEnum placement = VDPOutuputCorelTemplatePlacementEnum.MasterTemplate, System.Action<VdpProject> configure = null, System.Drawing.Printing.PrintController printer = null)
         {
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "people.csv"), People);
@@ -113,7 +114,8 @@ namespace SELDANOR.Tests
             {
                 window.GetType().GetMethod("OpenProject", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { project.ProjectFileName });
                 Get<CheckBox>(window, "cbPropertySaveTickets").Checked = tickets;
-                Run(window, "btnExport", answer);
+                Get<VdpPrinterDevice>(window, "PrinterDevice").PrintController = printer;
+                Run(window, printer == null ? "btnExport" : "btnPrint", answer);
                 return Get<TextBox>(window, "loggerBox").Text;
             }
         }
@@ -222,12 +224,28 @@ namespace SELDANOR.Tests
             Assert.Equal(placed, string.Join("|", texts.OrderBy(t => t.Text.Story.Text).Select(t => t.Text.Story.Text + " " + t.LeftX + " " + t.BottomY)));
         }
 
+        /// <summary>
+        /// Counts the pages printed, by the name of the document each one is in.
+        /// </summary>
+        private class CountingPrintController : System.Drawing.Printing.PrintController
+        {
+            public readonly System.Collections.Generic.List<string> Pages = new System.Collections.Generic.List<string>();
+            private readonly System.Drawing.Bitmap sheet = new System.Drawing.Bitmap(100, 100);
+
+            public override System.Drawing.Graphics OnStartPage(System.Drawing.Printing.PrintDocument document, System.Drawing.Printing.PrintPageEventArgs e)
+            {
+                Pages.Add(document.DocumentName);
+                return System.Drawing.Graphics.FromImage(sheet);
+            }
+        }
+
         [Fact]
-        public void ARecordWithoutValuesMakesNoPage()
+        public void PrintPrintsTheRecordsPagesAndARecordWithoutValuesMakesNoPage()
         {
             var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            var printer = new CountingPrintController();
             string log = Export(folder, VDPOutputFormatEnum.CorelDraw, false, null, VDPOutuputCorelTemplatePlacementEnum.SkipTemplate,
-                project => File.WriteAllText(Path.Combine(folder, "people.csv"), "name,city\nAnna,Oslo\n,\n,Bergen\n"));
+                project => File.WriteAllText(Path.Combine(folder, "people.csv"), "name,city\nAnna,Oslo\n,\n,Bergen\n"), printer);
 
             var saved = new Corel.Interop.CorelDRAW.Application();
             saved.OpenDocument(Path.Combine(folder, "job.cdr"));
@@ -236,6 +254,7 @@ namespace SELDANOR.Tests
 
             Assert.Contains("Record 3", log);
             Assert.Equal(new[] { "Anna", "" }, Enumerable.Range(1, pages.Count).Select(i => pages[i].Shapes["who"].Text.Story.Text));
+            Assert.Equal(new[] { "job_1", "job_3" }, printer.Pages);
         }
 
         [Fact]

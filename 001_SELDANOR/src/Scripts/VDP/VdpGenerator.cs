@@ -65,6 +65,12 @@ namespace SELDANOR.Scripts.VDP
 		public int RecordsCount { get; private set; }
 
 		/// <summary>
+		/// True when each record's page is saved as an image too, named in the record's context
+		/// under __PageImage: a print run prints it. Each record then takes a sheet of its own.
+		/// </summary>
+		public bool PageImages { get; set; }
+
+		/// <summary>
 		/// True once the queue was stopped before its end.
 		/// </summary>
 		public bool IsAborted { get; private set; }
@@ -120,7 +126,9 @@ namespace SELDANOR.Scripts.VDP
 			if (project.FillContext(record))
 			{
 				data.Contex = new Dictionary<string, string>(project.Context);
-				MakePage(record);
+				string image = MakePage(record);
+				if (image != null)
+					data.Contex["__PageImage"] = image;
 			}
 			if (Progress != null) Progress(this, new EventArgsGeneratorProgress<VdpProgressData>(record, data));
 			return true;
@@ -202,14 +210,15 @@ namespace SELDANOR.Scripts.VDP
 
 		/// <summary>
 		/// A copy of the layout's page with the record's values in the objects' shapes; for a
-		/// PPML document, the page's image, after which the page goes.
+		/// PPML document, the page's image, after which the page goes. Returns the path of the
+		/// page's image, null when none is saved.
 		/// </summary>
-		private void MakePage(int record)
+		private string MakePage(int record)
 		{
 			Directory.CreateDirectory(OutputFolder);
 			// A new sheet when the last is full; the cells fill rows first (LeftToRight) or
 			// columns first, from the top left.
-			if (sheet == null || cell == CellsAcross * CellsDown)
+			if (sheet == null || cell == CellsAcross * CellsDown || PageImages)
 			{
 				sheet = document.AddPages(1);
 				sheet.SizeWidth = SheetWidth;
@@ -251,12 +260,16 @@ namespace SELDANOR.Scripts.VDP
 			string baseName = OutputName + "_" + (record + 1);
 			if (project.Parameters.SaveTickets)
 				File.WriteAllLines(Path.Combine(OutputFolder, baseName + ".txt"), project.Context.Where(v => !v.Key.StartsWith("__")).Select(v => v.Key + ": " + v.Value));
+			if (project.Parameters.OutputFormat != VDPOutputFormatEnum.PPML && !PageImages)
+				return null;
+			string image = Path.Combine(OutputFolder, baseName + ".png");
+			document.ExportPage(page, image, project.Parameters.Resolution);
 			if (project.Parameters.OutputFormat == VDPOutputFormatEnum.PPML)
 			{
-				document.ExportPage(page, Path.Combine(OutputFolder, baseName + ".png"), project.Parameters.Resolution);
 				pageFiles.Add(baseName + ".png");
 				page.Delete();
 			}
+			return image;
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 
 namespace SELDANOR.Scripts.VDP
 {
@@ -20,25 +21,20 @@ namespace SELDANOR.Scripts.VDP
 		public PrintController PrintController { get; set; }
 
 		/// <summary>
-		/// Prints one page for the record: a line "name: value" for each of its values.
+		/// Prints the record's page: the image its context names under __PageImage, at its size,
+		/// from the top left of the margins. A record without a page image prints nothing.
 		/// </summary>
 		public void SendToPrinter(Dictionary<string, string> context)
 		{
 			// Records go to the printer only during a print run.
-			if (!Printing)
+			string file;
+			if (!Printing || !context.TryGetValue("__PageImage", out file))
 				return;
+			using (var image = Image.FromFile(file))
 			using (var document = new PrintDocument())
-			using (var font = new Font(FontFamily.GenericSansSerif, 10))
 			{
-				document.PrintPage += (sender, e) =>
-				{
-					float y = e.MarginBounds.Top;
-					foreach (var value in context)
-					{
-						e.Graphics.DrawString(value.Key + ": " + value.Value, font, Brushes.Black, e.MarginBounds.Left, y);
-						y += font.GetHeight(e.Graphics);
-					}
-				};
+				document.DocumentName = Path.GetFileNameWithoutExtension(file);
+				document.PrintPage += (sender, e) => e.Graphics.DrawImage(image, e.MarginBounds.Location);
 				if (PrintController != null)
 					document.PrintController = PrintController;
 				document.Print();

@@ -106,6 +106,7 @@ namespace SELDANOR.Common.Forms.VDP
         {
             UpdateFieldsList();
             generator = new VdpGenerator(AppAgent.ActiveDocument, projectOne);
+            generator.PageImages = PrinterDevice.Printing;
             generator.RecordStart += generator_RecordStart;
             generator.Progress += generator_Progress;
             abortWorkQueue = (sender, e) =>

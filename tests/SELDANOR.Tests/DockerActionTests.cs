@@ -66,6 +66,22 @@ namespace SELDANOR.Tests
             Assert.Null(app.ActivePage.Shapes["frame"]);
         }
 
+        [Theory]
+        [InlineData(3, true)]
+        [InlineData(2, false)]
+        public void PowerclipExtractPutsTheContentsOnTheLayerAndLeavesTheFrameEmpty(byte emptyAction, bool frameStays)
+        {
+            var app = StandIn.Open(Document + "      clip id=8 type=cdrRectangleShape name=\"second\" x=30 y=30 w=5 h=5\n");
+            new PowerclipActions(app).Run(GuidesZones.CurrentPage, new byte[] { 1, emptyAction });
+
+            var layer = app.ActivePage.Layers["L1"];
+            Assert.NotNull(layer.Shapes["content"]);
+            Assert.NotNull(layer.Shapes["second"]);
+            Assert.Equal(frameStays, layer.Shapes["frame"] != null);
+            if (frameStays)
+                Assert.Equal(0, layer.Shapes["frame"].PowerClip.Shapes.Count);
+        }
+
         private const string Containers =
             "seldanor-document 1\n" +
             "page id=1 name=\"P1\" width=210 height=297\n" +
@@ -112,7 +128,8 @@ namespace SELDANOR.Tests
         public void BreakIntoPagesMovesTheSecondLayerToANewPage()
         {
             var app = StandIn.Open(StandIn.OnePage + "    shape id=2 type=cdrRectangleShape name=\"a\" x=0 y=0 w=10 h=10\n" +
-                "  layer name=\"L2\"\n    shape id=3 type=cdrRectangleShape name=\"b\" x=0 y=0 w=10 h=10\n");
+                "  layer name=\"L2\"\n    shape id=3 type=cdrRectangleShape name=\"b\" x=0 y=0 w=10 h=10\n" +
+                "    shape id=4 type=cdrEllipseShape name=\"back\" x=0 y=0 w=10 h=10\n");
             new BreakIntoPagesByLayers(app).Run();
 
             var doc = app.ActiveDocument;
@@ -121,6 +138,7 @@ namespace SELDANOR.Tests
             Assert.Null(doc.Pages[1].Shapes["b"]);
             Assert.NotNull(doc.Pages[2].Shapes["b"]);
             Assert.Equal("L2", doc.Pages[2].Shapes["b"].Layer.Name);
+            Assert.Equal(new[] { "b", "back" }, doc.Pages[2].Shapes.All().Select(s => s.Name));
         }
 
         [Fact]
@@ -152,15 +170,25 @@ namespace SELDANOR.Tests
         [Theory]
         [InlineData("2.5", 150)]
         [InlineData(null, 0)]
-        public void TheAreaDockerMeasuresTheSelectedRectangleAndPricesItsPerimeter(string pricePerimeter, double price)
+        public void TheAreaDockerMeasuresTheSelectedRectangleAndPricesItsPerimeterByTheDocumentsData(string pricePerimeter, double price)
         {
             var app = StandIn.Open(StandIn.OnePage + "    shape id=2 type=cdrRectangleShape name=\"r\" x=5 y=5 w=10 h=20\n" +
                 "    shape id=3 type=cdrRectangleShape name=\"other\" x=50 y=5 w=10 h=10\n");
             app.ActivePage.Shapes["r"].CreateSelection();
+            var stored = new DataHandler();
+            if (pricePerimeter != null)
+                stored.CurrentData["PricePerimeter"] = pricePerimeter;
+            stored.Write(app.ActiveDocument);
+            new DataHandler().Write(app.ActiveDocument);
             var walker = new ITCountShapesAndGetInfo(app.ActiveDocument);
             walker.Action(ProcessArea.Selection);
+            // As the docker's InitUI reads the data and prices the selection.
+            var data = new SELDANOR.ObjectData.DataHandler { CdrFileName = DataHandler.DocumentFileName(app.ActiveDocument) };
+            data.ReadData();
+            string read;
+            data.CurrentData.TryGetValue("PricePerimeter", out read);
             var info = new AreaPerimeterInfo(app);
-            info.Run(pricePerimeter);
+            info.Run(read);
 
             var item = Assert.Single(walker.Info);
             Assert.Equal("r", item.Name);

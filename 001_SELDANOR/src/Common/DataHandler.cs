@@ -77,7 +77,8 @@ namespace SELDANOR.Common
 
 		/// <summary>
 		/// Stores CurrentData as the data of the document (of CdrFileName when it is set, else of
-		/// the document's own file name), replacing what was stored for it.
+		/// the document's own file name): each item replaces the one stored under its name, the
+		/// others stay.
 		/// </summary>
 		public void Write(object document)
 		{
@@ -87,14 +88,20 @@ namespace SELDANOR.Common
 				string file = DocumentsFile();
 				XElement root = ReadFile(file);
 				XElement element = Find(root, fileName, null, null, true);
-				element.RemoveNodes();
 				foreach (var pair in CurrentData)
+				{
+					element.Elements("item").Where(i => (string)i.Attribute("name") == pair.Key).Remove();
 					element.Add(new XElement("item", new XAttribute("name", pair.Key), pair.Value ?? ""));
+				}
 				WriteFile(file, root);
 			}
 		}
 
-		private static string DocumentFileName(object document)
+		/// <summary>
+		/// The name the document's data is stored under: its file name, or its name and ".cdr"
+		/// when it has no file yet.
+		/// </summary>
+		public static string DocumentFileName(object document)
 		{
 			dynamic doc = document;
 			string path = doc.FilePath;

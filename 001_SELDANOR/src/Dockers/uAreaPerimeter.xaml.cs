@@ -132,6 +132,7 @@ namespace SELDANOR.Dockers
                 || (this.scriptLicStatus != ScriptLicenseStatus.Valid && this.scriptLicStatus != ScriptLicenseStatus.None))
                 return;
 
+            this.fieldDataHandler.CdrFileName = DataHandler.DocumentFileName(this.corelApp.ActiveDocument);
             this.fieldDataHandler.ReadData();
             string pricePerimeter = Settings.GetSettingValue("PricePerimeter", fieldDataHandler.CurrentData);
             AreaPerimeterInfo info = new AreaPerimeterInfo(this.corelApp);

@@ -38,11 +38,9 @@ namespace SELDANOR.Scripts.Iterators
                 if (pwcContentAction == ProPwcContentActionEnum.Delete && shape.PowerClip != null && shape.PowerClip.Shapes.Count > 0) shape.PowerClip.Shapes.All().Delete();
                 else if (pwcContentAction == ProPwcContentActionEnum.Extract && shape.PowerClip != null && shape.PowerClip.Shapes.Count > 0)
                 {
-                    // The copies are moved onto the container's layer. The originals stay inside
-                    // the PowerClip.
-                    ShapeRange tmp = shape.PowerClip.Shapes.All().Duplicate();
-                    
-                    foreach (Shape tmpShape in tmp) tmpShape.MoveToLayer(shape.Layer);
+                    // The contents come out in front of the frame, onto its layer; the emptied frame
+                    // is left to the empty action below.
+                    shape.PowerClip.ExtractShapes();
                 }
                 else if (pwcContentAction == ProPwcContentActionEnum.ToGroup && shape.PowerClip != null && shape.PowerClip.Shapes.Count > 0)
                 {

@@ -38,7 +38,8 @@ namespace SELDANOR.Scripts.Pro
 			{
 				Layer target = Document.AddPages(1).ActiveLayer;
 				target.Name = layer.Name;
-				foreach (Shape shape in layer.Shapes.All().ToList())
+				// Back to front, each onto the top, so that they keep their stacking order.
+				foreach (Shape shape in layer.Shapes.All().Reverse().ToList())
 					shape.MoveToLayer(target);
 			}
 		}

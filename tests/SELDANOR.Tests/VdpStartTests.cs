@@ -38,12 +38,16 @@ namespace SELDANOR.Tests
         }
 
         [Fact]
-        public void PreviewListsTheFirstRecordOfTheDataFileBesideTheDocumentWhereTheObjectsListsAreRefused()
+        public void PreviewListsTheFirstRecordOfTheDataFileChosenBesideTheDocumentWhereTheObjectsListsAreRefused()
         {
             var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "staff.csv"), "id;dept;site\n1;Sales;HQ\n2;Print;HQ\n");
             using (var window = OpenBesideCsv(folder))
             {
                 var preview = Get<ListBox>(window, "lbPreview");
+                var files = (ComboBox)window.Controls.Find("filesComboBox", true)[0];
+                files.SelectedItem = files.Items.OfType<DSFile>().Single(f => f.Name == "people.csv");
                 preview.Items.Clear();
 
                 Get<Button>(window, "btnPreview").PerformClick();
@@ -52,7 +56,12 @@ namespace SELDANOR.Tests
                 var refused = Get<TabPage>(window, "tabObjects").Controls.Cast<Control>().Where(c => c.Name.EndsWith("NotLicensed")).OrderBy(c => c.Name).ToList();
                 Assert.Equal(new[] { "objectsListNotLicensed", "ticketElementsListNotLicensed" }, refused.Select(c => c.Name));
                 Assert.All(refused, c => Assert.Equal(Localization.GetString("PRO_SCRIPT_NOT_LICENSED", Localization.GetCultureOfApplication()), c.Text));
-                Assert.Equal(new[] { "name = Anna", "city = Oslo", "code = 7" }, preview.Items.Cast<string>().Skip(1));
+                Assert.Equal(new[] { "name = Anna", "city = Oslo", "code = 7" }, preview.Items.Cast<string>());
+
+                files.SelectedItem = files.Items.OfType<DSFile>().Single(f => f.Name == "staff.csv");
+                Get<Button>(window, "btnPreview").PerformClick();
+                Assert.Equal(new[] { "id", "dept", "site" }, Get<VDPFieldItemsList>(window, "fieldsList").Objects.Select(o => o.ToString()));
+                Assert.Equal(new[] { "id = 1", "dept = Sales", "site = HQ" }, preview.Items.Cast<string>());
             }
             Directory.Delete(folder, true);
         }
@@ -68,6 +77,9 @@ namespace SELDANOR.Tests
 
                 Get<CheckBox>(window, "checkBoxHideConstant").Checked = true;
                 Assert.Equal(new[] { "name", "code" }, fields.Objects.Select(o => o.ToString()));
+                Get<CheckBox>(window, "checkBoxHideConstant").Checked = false;
+                Assert.Equal(new[] { "name", "city", "code" }, fields.Objects.Select(o => o.ToString()));
+                Get<CheckBox>(window, "checkBoxHideConstant").Checked = true;
 
                 var project = Get<VdpProject>(window, "projectOne");
                 project.ProjectFileName = Path.Combine(folder, "job.vdp");
@@ -94,7 +106,7 @@ namespace SELDANOR.Tests
         /// through the start, and waits until the run ends; with a print controller, Print runs it
         /// through that controller.
         /// </summary>
-        private static string Export(string folder, VDPOutputFormatEnum format, bool tickets, DialogResult? answer = null, VDPOutuputCorelTemplatePlacementEnum placement = VDPOutuputCorelTemplatePlacementEnum.MasterTemplate, System.Action<VdpProject> configure = null, System.Drawing.Printing.PrintController printer = null)
+        private static string Export(string folder, VDPOutputFormatEnum format, bool tickets, DialogResult? answer = null, VDPOutuputCorelTemplatePlacementEnum placement = VDPOutuputCorelTemplatePlacementEnum.MasterTemplate, System.Action<VdpProject> configure = null, System.Drawing.Printing.PrintController printer = null, Corel.Interop.CorelDRAW.Application app = null)
         {
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "people.csv"), People);
@@ -108,7 +120,7 @@ namespace SELDANOR.Tests
             if (configure != null)
                 configure(project);
             project.Save();
-            var app = new Corel.Interop.CorelDRAW.Application();
+            app = app ?? new Corel.Interop.CorelDRAW.Application();
             app.OpenDocument(Path.Combine(folder, "doc.sdoc"));
             using (var window = (frmMainVDP)ScriptStart.Run(app, "VDP"))
             {
@@ -122,7 +134,7 @@ namespace SELDANOR.Tests
 
         /// <summary>
         /// Clicks a button of the Run tab and waits until the run ends; with an answer, Abort is
-        /// pressed as the run starts and its question answered so.
+        /// pressed once the first record is made and its question answered so.
         /// </summary>
         private static void Run(frmMainVDP window, string button, DialogResult? answer = null)
         {
@@ -132,6 +144,11 @@ namespace SELDANOR.Tests
             start.PerformClick();
             if (answer != null)
             {
+                for (int i = 0; i < 1000 && !Get<TextBox>(window, "loggerBox").Text.Contains("Record 1"); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(1);
+                }
                 var answering = new System.Windows.Forms.Timer { Interval = 50 };
                 answering.Tick += (sender, e) =>
                 {
@@ -296,17 +313,19 @@ namespace SELDANOR.Tests
         }
 
         [Theory]
-        [InlineData(DialogResult.No, true)]
-        [InlineData(DialogResult.Yes, false)]
-        public void AbortAsksAndYesStopsTheRunWithoutOutputWhileNoLetsItEnd(DialogResult answer, bool saved)
+        [InlineData(DialogResult.No, true, 4)]
+        [InlineData(DialogResult.Yes, false, 1)]
+        public void AbortAsksAndYesStopsTheRunWithoutOutputOrItsPagesWhileNoLetsItEnd(DialogResult answer, bool saved, int pages)
         {
             var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            string log = Export(folder, VDPOutputFormatEnum.CorelDraw, false, answer);
+            var app = new Corel.Interop.CorelDRAW.Application();
+            string log = Export(folder, VDPOutputFormatEnum.CorelDraw, false, answer, app: app);
             bool cdr = File.Exists(Path.Combine(folder, "job.cdr"));
             Directory.Delete(folder, true);
 
             Assert.Equal(saved, cdr);
             Assert.Equal(!saved, log.Contains("nothing was saved"));
+            Assert.Equal(pages, app.ActiveDocument.Pages.Count);
         }
 
         [Theory]

@@ -188,7 +188,8 @@ namespace SELDANOR.Controls
             if (field == null)
                 return;
 
-            EditDialogManager.GetInstance().Edit(field);
+            if (EditDialogManager.GetInstance().Edit(field))
+                ((ObjectListItem)sender).UpdateData();
         }
         
         public override void LoadLocalizedNames() {

@@ -22,6 +22,7 @@ namespace SELDANOR.Scripts.VDP
 		private readonly Page layout;
 		private readonly Queue<int> workQueue;
 		private readonly List<string> pageFiles = new List<string>();
+		private readonly List<Page> sheets = new List<Page>();
 		private Page sheet;
 		private int cell;
 
@@ -103,12 +104,13 @@ namespace SELDANOR.Scripts.VDP
 		}
 
 		/// <summary>
-		/// Stops the queue: the records not made yet are left out.
+		/// Stops the queue: the records not made yet are left out, and the pages the run added go.
 		/// </summary>
 		public void Abort()
 		{
 			IsAborted = true;
 			workQueue.Clear();
+			sheets.ForEach(p => p.Delete());
 		}
 
 		/// <summary>
@@ -221,6 +223,7 @@ namespace SELDANOR.Scripts.VDP
 			if (sheet == null || cell == CellsAcross * CellsDown || PageImages)
 			{
 				sheet = document.AddPages(1);
+				sheets.Add(sheet);
 				sheet.SizeWidth = SheetWidth;
 				sheet.SizeHeight = SheetHeight;
 				sheet.Name = OutputName + " " + (record + 1);
@@ -268,6 +271,7 @@ namespace SELDANOR.Scripts.VDP
 			{
 				pageFiles.Add(baseName + ".png");
 				page.Delete();
+				sheets.Remove(page);
 			}
 			return image;
 		}

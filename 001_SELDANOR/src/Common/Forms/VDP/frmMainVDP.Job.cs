@@ -161,6 +161,11 @@ namespace SELDANOR.Common.Forms.VDP
         /// </summary>
         private System.Collections.Generic.List<SELDANOR.Common.PressPaper> offeredPapers = new System.Collections.Generic.List<SELDANOR.Common.PressPaper>();
 
+        /// <summary>
+        /// Whether Hide constant was checked when the field list was last shown.
+        /// </summary>
+        private bool listHidesConstant;
+
         private VDPObjectItemsList objectsList;
         private VDPFieldTicketElementItemsList ticketElementsList;
 
@@ -259,13 +264,17 @@ namespace SELDANOR.Common.Forms.VDP
         }
 
         /// <summary>
-        /// Another data file was chosen: the fields are read from it.
+        /// Another data file was chosen: the list fields of the former file's columns go, and the
+        /// fields are read from the new one.
         /// </summary>
         private void csvFileSelector_Changed(object sender, EventArgs e)
         {
             var file = csvFileSelector.CurrentFile;
             if (file == null || file.Id == projectOne.CurrentFileId)
                 return;
+            DSFile former;
+            if (projectOne.FileDictionary.TryGetValue(projectOne.CurrentFileId, out former))
+                projectOne.Template.Fields.RemoveAll(f => f is VdpFieldList && former.Columns.Contains(f.DisplayName));
             projectOne.CurrentFileId = file.Id;
             ReadReportTable(projectOne);
             RefreshFieldsView();
@@ -301,12 +310,13 @@ namespace SELDANOR.Common.Forms.VDP
         }
 
         /// <summary>
-        /// Shows the values of the record being made, "name = value" a line.
+        /// Shows the values of the record being made, "name = value" a line, without the
+        /// project's own values (named from "__").
         /// </summary>
         private void FillPreviewBox()
         {
             lbPreview.Items.Clear();
-            foreach (var value in projectOne.Context)
+            foreach (var value in projectOne.Context.Where(v => !v.Key.StartsWith("__")))
                 lbPreview.Items.Add(value.Key + " = " + value.Value);
         }
 

@@ -166,6 +166,7 @@ namespace SELDANOR.Common.Forms.VDP
 
         private void RefreshFieldsView()
         {
+            listHidesConstant = checkBoxHideConstant.Checked;
             fieldsList.LoadObjects(projectOne.AllFields.Where(IsFieldVisible));
             UpdateControls();
         }
@@ -972,9 +973,10 @@ namespace SELDANOR.Common.Forms.VDP
 
         private bool IsFieldVisible(VdpFieldBase field)
         {
-            // With Hide constant checked, a field with the same value in every record is hidden.
+            // With Hide constant checked, a field with the same value in every record is hidden;
+            // the box counts as the list was shown, so a toggle reads the list by its former state.
             int records = projectOne.RecordsCount;
-            if (!checkBoxHideConstant.Checked || records < 2 || field.RecordsCount == 0)
+            if (!listHidesConstant || records < 2 || field.RecordsCount == 0)
                 return true;
             return Enumerable.Range(0, records).Select(field.GetValue).Distinct().Count() > 1;
         }

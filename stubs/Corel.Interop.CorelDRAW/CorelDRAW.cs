@@ -22,7 +22,8 @@
 // outline (a cdrOutlineType name), outlinewidth, outlinecolor, outlinescale, behindfill,
 // corners and cornertype (a rectangle's corner radii "ul,ur,lr,ll" and its cdrCornerType name),
 // fill (a cdrFillType name), fillcolor, image, imagecolor and resolution (a bitmap's cdrImageType,
-// average colour and dpi, 300 unless given). Colours are "MODEL:v1,v2,...[:name]" with MODEL one of
+// average colour and dpi, 300 unless given), selected (True: the shape is in the document's
+// selection, SelectionRange). Colours are "MODEL:v1,v2,...[:name]" with MODEL one of
 // RGB, CMYK, Gray, Lab, Pantone (a spot: its CMYK values and name). A "run" line is a stretch of
 // text characters that share one font (font, size, bold, fill colour, outline colour).
 using System;
@@ -1526,13 +1527,16 @@ namespace Corel.Interop.CorelDRAW
             shape.Document.Record(() => Type = oldType);
         }
 
-        /// <summary>Fills the shape with the colour (a copy of it).</summary>
+        /// <summary>Fills the shape with the colour (a copy of it); a text shape's characters take it too.</summary>
         public void ApplyUniformFill(Color color)
         {
             cdrFillType oldType = Type;
             Color oldColor = uniformColor;
             SetUniform(color.Clone());
-            shape.Document.Record(() => { Type = oldType; uniformColor = oldColor; });
+            List<TextFont> fonts = shape.Text == null ? new List<TextFont>() : shape.Text.Story.characters.Select(c => c.Font).ToList();
+            List<Color> oldFills = fonts.Select(f => f.FillColor).ToList();
+            foreach (TextFont f in fonts) f.FillColor = color.Clone();
+            shape.Document.Record(() => { Type = oldType; uniformColor = oldColor; for (int i = 0; i < fonts.Count; i++) fonts[i].FillColor = oldFills[i]; });
         }
 
         internal void SetUniform(Color color)
@@ -1694,6 +1698,7 @@ namespace Corel.Interop.CorelDRAW
             if (s.clipFrame) kv.AddRange(new[] { "powerclip", "True" });
             if (s.points.Count > 0) kv.AddRange(new[] { "points", Q(string.Join(" ", s.points.Select(p => N(p[0]) + "," + N(p[1])))) });
             if (s.Bitmap != null) kv.AddRange(new[] { "image", s.Bitmap.Type.ToString(), "imagecolor", Q(s.Bitmap.AverageColor.Format()), "resolution", N(s.Bitmap.ResolutionX) });
+            if (s.Document.selection.Contains(s)) kv.AddRange(new[] { "selected", "True" });
             sb.AppendLine(new string(' ', indent) + Line(keyword, kv.ToArray()));
             if (s.Text != null)
             {
@@ -1835,6 +1840,7 @@ namespace Corel.Interop.CorelDRAW
             if (kv.ContainsKey("image"))
                 s.Bitmap = new CorelBitmapX((cdrImageType)Enum.Parse(typeof(cdrImageType), kv["image"]), Color.Parse(Get(kv, "imagecolor", "RGB:128,128,128")),
                     int.Parse(Get(kv, "resolution", "300"), Inv));
+            if (bool.Parse(Get(kv, "selected", "False"))) doc.selection.Add(s);
             return s;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using RS.CtpImpose;
 using SELDANOR.Controls;
@@ -22,30 +23,63 @@ namespace SELDANOR.Tests
             return String.Join("|", BrochureMakerHandler.BuildSignatures(values).Select(s => String.Join(",", s.Items.Select(i => i.DesignN))));
         }
 
-        [Fact]
-        public void ANewJobTakesTheBlockSizeAndIsReadyAndItsRunStopsAtTheBrochureParamsLicenceCheck()
+        /// <summary>
+        /// The brochure window on an eight-page A5 document, in a custom data folder whose
+        /// settings give new jobs a block size of 8.
+        /// </summary>
+        private static void InWindow(Action<string, Corel.Interop.CorelDRAW.Application, SELDANOR.Common.Forms.frmBaseScriptMainForm> test)
         {
             ImposeRunTests.WithCustomData(folder =>
             {
                 File.WriteAllText(Path.Combine(folder, "Settings.ini"), "AutomaticBrochureMakerWithForceNewSettingsWhenNoImpoFileApplied_BlockSize_IfSheetCanHoldMore=8\n");
-                var document = "seldanor-document 1\n" + String.Concat(Enumerable.Range(1, 8).Select(i => "page id=" + i + " name=\"P" + i + "\" width=148 height=210\n  layer name=\"L1\"\n"));
-                var app = StandIn.Open(document);
+                var app = StandIn.Open("seldanor-document 1\n" + String.Concat(Enumerable.Range(1, 8).Select(i => "page id=" + i + " name=\"P" + i + "\" width=148 height=210\n  layer name=\"L1\"\n")));
                 using (var window = ScriptStart.Run(app, "BrochureMaker"))
-                {
-                    var path = ImposeRunTests.NewJob(window);
-
-                    Assert.Equal(8, new LayoutProject(path).BlockSize);
-                    Assert.True(ImposeRunTests.Get<Button>(window, "nextButton").Enabled);
-                    var action = ImposeRunTests.Get<ControlButton>(window, "controlButtonAction");
-                    Assert.True(action.Enabled);
-
-                    ImposeRunTests.RunToFailure(window, action);
-
-                    Assert.Contains(typeof(BrochureMakerProjectParams).FullName, ImposeRunTests.Get<SELDANOR.Common.UI.ScriptStatusBar>(window, "barMain").Message);
-                    Assert.False(action.Checked);
-                    Assert.Equal(8, app.ActiveDocument.Pages.Count);
-                }
+                    test(folder, app, window);
                 return 0;
+            });
+        }
+
+        [Fact]
+        public void ANewJobTakesTheBlockSizeAndIsReadyAndItsRunStopsAtTheBrochureParamsLicenceCheck()
+        {
+            InWindow((folder, app, window) =>
+            {
+                var path = ImposeRunTests.NewJob(window);
+
+                Assert.Equal(8, new LayoutProject(path).BlockSize);
+                Assert.True(ImposeRunTests.Get<Button>(window, "nextButton").Enabled);
+                var action = ImposeRunTests.Get<ControlButton>(window, "controlButtonAction");
+                Assert.True(action.Enabled);
+
+                ImposeRunTests.RunToFailure(window, action);
+
+                Assert.Contains(typeof(BrochureMakerProjectParams).FullName, ImposeRunTests.Get<SELDANOR.Common.UI.ScriptStatusBar>(window, "barMain").Message);
+                Assert.False(action.Checked);
+                Assert.Equal(8, app.ActiveDocument.Pages.Count);
+            });
+        }
+
+        [Fact]
+        public void EachListedJobKeepsItsDesignsBlockSizeAndThePaperPickedForItAndShowsIt()
+        {
+            InWindow((folder, app, window) =>
+            {
+                var jobs = ImposeRunTests.Get<LayoutProductsControl>(window, "productsControl");
+                var a = ImposeRunTests.NewJob(window);
+                var b = Path.Combine(folder, "B" + LayoutProject.ProjectsExtension);
+                File.Copy(a, b);
+                typeof(LayoutProductsControl).GetMethod("AddJob", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(jobs, new object[] { b });
+                ImposeRunTests.PickPaper(window, 4);
+                jobs.SelectedIndex = 0;
+                ImposeRunTests.PickPaper(window, 6);
+                var c = ImposeRunTests.NewJob(window);
+
+                var jobA = new LayoutProject(a);
+                Assert.Equal(new[] { 8, 7, 8 }, new[] { jobA.Stations.Items.Count, (int)jobA.Params.PaperID, jobA.BlockSize });
+                Assert.Equal(7, new LayoutProject(c).Params.PaperID);
+                jobs.SelectedIndex = 1;
+                Assert.Equal(5, ImposeRunTests.Get<AvailablePressesControl>(window, "availablePressesControl").SelectedPaper.Id);
+                Assert.Equal(5, new LayoutProject(b).Params.PaperID);
             });
         }
 

@@ -48,6 +48,14 @@ namespace SELDANOR.Tests
         }
 
         /// <summary>
+        /// Picks the paper at the place in the window's papers list, as a click on it does.
+        /// </summary>
+        internal static void PickPaper(frmBaseScriptMainForm window, int index)
+        {
+            Get<ListBox>(Get<AvailablePressesControl>(window, "availablePressesControl"), "listBox").SelectedIndex = index;
+        }
+
+        /// <summary>
         /// Clicks the window's action button and pumps the messages until the status line tells
         /// why the run failed; the click goes on through the window's messages, so it has ended then.
         /// </summary>
@@ -93,7 +101,7 @@ namespace SELDANOR.Tests
                 using (var window = ScriptStart.Run(app, "CtpImpose"))
                 {
                     var path = NewJob(window);
-                    Get<AvailablePressesControl>(window, "availablePressesControl").SelectedIndex = 2;
+                    PickPaper(window, 2);
 
                     var job = new LayoutProject(path);
                     Assert.Equal(PressPaperItemsList.DefaultPapers[2].Id, job.Params.PaperID);
@@ -146,6 +154,25 @@ namespace SELDANOR.Tests
             Assert.Equal(new[] { rows, cols }, new[] { grid.Rows, grid.Cols });
             Assert.Equal(new[] { 0, bleed, bleed, 0 }, new[] { grid.RowBleedTop(0), grid.RowBleedTop(1), grid.RowBleedBottom(0), grid.RowBleedBottom(rows - 1) });
             Assert.Equal(new[] { 0, bleed, bleed, 0 }, new[] { grid.ColumnBleedLeft(0), grid.ColumnBleedLeft(1), grid.ColumnBleedRight(0), grid.ColumnBleedRight(cols - 1) });
+        }
+
+        [Fact]
+        public void EachDesignTakesOnePlaceOfTheGridOfTheLargestAndKeepsItsOwnSizeCentredOnIt()
+        {
+            var designs = new List<SourceStation>
+            {
+                new SourceStation { Width = 60, Height = 30 },
+                new SourceStation { Width = 100, Height = 50 },
+                new SourceStation { Width = 100, Height = 50 }
+            };
+
+            var sheets = RS.CtpImpose.CtpImposeHandler.BuildSignatures(new LayoutProjectParams(), designs, 210m, 110m);
+
+            var items = Assert.Single(sheets).Items;
+            Assert.Equal(new[] { 1, 2, 3, 0 }, items.Select(i => i.DesignN));
+            Assert.Equal(new[] { 20m, 80m, 90m, 60m }, new[] { items[0].Left, items[0].Right, items[0].Top, items[0].Bottom });
+            Assert.Equal(new[] { 100m, 200m, 100m, 50m }, new[] { items[1].Left, items[1].Right, items[1].Top, items[1].Bottom });
+            Assert.Equal(new[] { 5m, 5m }, new[] { sheets[0].LeftX, sheets[0].BottomY });
         }
 
         [Fact]

@@ -16,6 +16,10 @@ namespace SELDANOR.Common.Forms
 		protected LayoutScriptSettings scriptSpecificSettings;
 		protected LayoutSettings layoutSettings;
 		protected LayoutProject activeProject;
+		/// <summary>
+		/// The papers offered: the user's pick is the active job's paper; a job made active shows its own.
+		/// </summary>
+		protected AvailablePressesControl availablePressesControl;
 		protected bool activeProjectReadyToImpose;
 		protected bool finishedProcessing;
 
@@ -57,6 +61,8 @@ namespace SELDANOR.Common.Forms
 			if (scriptSpecificSettings != null)
 				scriptSpecificSettings.Project = project;
 			script.CurrentProject = project;
+			if (project != null && availablePressesControl != null)
+				availablePressesControl.ShowPaper(project.PaperID);
 			EnableControls();
 		}
 

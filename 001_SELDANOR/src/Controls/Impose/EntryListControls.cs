@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using SELDANOR.Common;
 using SELDANOR.Scripts.Layout;
@@ -39,14 +40,21 @@ namespace SELDANOR.Controls
 	}
 
 	/// <summary>
-	/// The papers the job can be printed on; the selected one is the job's paper.
+	/// The papers the job can be printed on; the one the user picks is the job's paper. The
+	/// window's own settings of the list (SelectedIndex, ShowPaper) pick nothing.
 	/// </summary>
 	public class AvailablePressesControl : EntryListControl<PressPaper>
 	{
+		private bool showing;
+		private PressPaper chosen;
+
 		public AvailablePressesControl()
 		{
 			listBox.SelectedIndexChanged += (sender, e) =>
 			{
+				if (showing)
+					return;
+				chosen = SelectedPaper;
 				var handler = SelectedIndexChanged;
 				if (handler != null)
 					handler(this, EventArgs.Empty);
@@ -54,9 +62,32 @@ namespace SELDANOR.Controls
 		}
 
 		/// <summary>
-		/// Another paper was selected.
+		/// The user picked another paper.
 		/// </summary>
 		public event EventHandler SelectedIndexChanged;
+
+		/// <summary>
+		/// Shows a job's paper; for a job with none, the paper picked or shown for a job last.
+		/// </summary>
+		public void ShowPaper(long id)
+		{
+			chosen = Entries.FirstOrDefault(p => p.Id == id) ?? chosen;
+			if (chosen != null)
+				Show(() => listBox.SelectedItem = chosen);
+		}
+
+		private void Show(Action show)
+		{
+			showing = true;
+			try
+			{
+				show();
+			}
+			finally
+			{
+				showing = false;
+			}
+		}
 
 		public EntryList<PressPaper> PressPapersList { get { return Entries; } set { Entries = value; } }
 
@@ -77,7 +108,7 @@ namespace SELDANOR.Controls
 			set
 			{
 				if (value < listBox.Items.Count)
-					listBox.SelectedIndex = value;
+					Show(() => listBox.SelectedIndex = value);
 			}
 		}
 	}

@@ -69,7 +69,7 @@ namespace SELDANOR.Controls
 		private void CreateJob()
 		{
 			var job = new LayoutProject();
-			var path = Path.Combine(job.ProjectFolderParent, job.ProjectKindPrefix + DateTime.Now.ToString("yyyyMMdd-HHmmss") + LayoutProject.ProjectsExtension);
+			var path = Path.Combine(job.ProjectFolderParent, job.ProjectKindPrefix + DateTime.Now.ToString("yyyyMMdd-HHmmss-fff") + LayoutProject.ProjectsExtension);
 			new LayoutProject(path).SaveIfChanged();
 			AddJob(path);
 			var handler = ProjectCreated;

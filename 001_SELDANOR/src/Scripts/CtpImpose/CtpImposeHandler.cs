@@ -43,8 +43,8 @@ namespace RS.CtpImpose
 	}
 
 	/// <summary>
-	/// Imposes a layout job: each of the job's designs (the pages of the active document) is
-	/// stepped and repeated over the grid that fits the job's paper; each sheet is a signature.
+	/// Imposes a layout job: each of the job's designs (the pages of the active document) takes
+	/// one place of the grid that fits the job's paper, at its own size; each sheet is a signature.
 	/// </summary>
 	public class CtpImposeHandler : DocumentImpositionHandler
 	{
@@ -71,10 +71,7 @@ namespace RS.CtpImpose
 			var imposition = new Imposition();
 			if (paper == null)
 				throw new InvalidOperationException("The job has no paper.");
-			SourceStation station = project.Stations.Items[0];
-			// The grid counts its rows down the paper's height and its columns across its width.
-			var grid = new LayoutGrid(project.Params, (decimal)station.Height, (decimal)station.Width, paper.HeightMM, paper.WidthMM);
-			imposition.Signatures = BuildSignatures(grid, project.Stations.Items.Count, paper.WidthMM, paper.HeightMM);
+			imposition.Signatures = BuildSignatures(project.Params, project.Stations.Items, paper.WidthMM, paper.HeightMM);
 			imposition.SheetSizeX = (double)paper.WidthMM;
 			imposition.SheetSizeY = (double)paper.HeightMM;
 			imposition.Stocks.Add(new StockSheetItem { StockSheet = paper, Sheets = imposition.Signatures.Count });
@@ -83,19 +80,22 @@ namespace RS.CtpImpose
 		}
 
 		/// <summary>
-		/// The sheets of the designs 1 to designs, each filling the grid's places row by row,
-		/// centred on the paper: a place takes the grid's bleed on each side that borders another.
-		/// The last sheet's places past the last design stay blank (design 0).
+		/// The sheets of the designs, each design once, filling the places of the grid that fits the
+		/// paper row by row, centred on the paper: the places take the tallest and the widest design,
+		/// and the grid's bleed on each side that borders another; each design keeps its own size,
+		/// centred on its place. The last sheet's places past the last design stay blank (design 0).
 		/// </summary>
-		public static List<ImpositionSignature> BuildSignatures(LayoutGrid grid, int designs, decimal paperWidth, decimal paperHeight)
+		public static List<ImpositionSignature> BuildSignatures(ILayoutGridData layoutParams, IList<SourceStation> designs, decimal paperWidth, decimal paperHeight)
 		{
+			// The grid counts its rows down the paper's height and its columns across its width.
+			var grid = new LayoutGrid(layoutParams, (decimal)designs.Max(d => d.Height), (decimal)designs.Max(d => d.Width), paperHeight, paperWidth);
 			var signatures = new List<ImpositionSignature>();
 			int places = grid.Rows * grid.Cols;
 			if (places == 0)
 				return signatures;
 			decimal stationWidth = grid.Height;
 			decimal stationHeight = grid.Width;
-			for (int first = 0; first < designs; first += places)
+			for (int first = 0; first < designs.Count; first += places)
 			{
 				var signature = new ImpositionSignature { Name = "Sheet " + (signatures.Count + 1), Items = new List<ImpositionSignatureItem>(), Grid = grid };
 				decimal top = 0;
@@ -107,13 +107,18 @@ namespace RS.CtpImpose
 					{
 						left += (decimal)grid.ColumnBleedLeft(col);
 						int design = first + row * grid.Cols + col + 1;
+						bool blank = design > designs.Count;
+						decimal width = blank ? stationWidth : (decimal)designs[design - 1].Width;
+						decimal height = blank ? stationHeight : (decimal)designs[design - 1].Height;
+						decimal x = left + (stationWidth - width) / 2;
+						decimal y = top - (stationHeight - height) / 2;
 						signature.Items.Add(new ImpositionSignatureItem
 						{
-							DesignN = design <= designs ? design : 0,
-							Left = left,
-							Right = left + stationWidth,
-							Top = top,
-							Bottom = top - stationHeight,
+							DesignN = blank ? 0 : design,
+							Left = x,
+							Right = x + width,
+							Top = y,
+							Bottom = y - height,
 							LeftTrim = (decimal)grid.ColumnBleedLeft(col),
 							RightTrim = (decimal)grid.ColumnBleedRight(col),
 							TopTrim = (decimal)grid.RowBleedTop(row),
@@ -121,9 +126,9 @@ namespace RS.CtpImpose
 						});
 						left += stationWidth + (decimal)grid.ColumnBleedRight(col);
 					}
+					signature.Width = left;
 					top -= stationHeight + (decimal)grid.RowBleedBottom(row);
 				}
-				signature.Width = signature.Items.Max(i => i.Right);
 				signature.Height = -top;
 				foreach (ImpositionSignatureItem item in signature.Items)
 				{

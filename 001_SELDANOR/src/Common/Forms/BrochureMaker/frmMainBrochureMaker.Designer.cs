@@ -12,7 +12,6 @@ namespace SELDANOR.Common.Forms.BrochureMaker
 		private HideableTabPage preparationTab;
 		private HideableTabPage productionTab;
 		private LayoutProductsControl productsControl;
-		private AvailablePressesControl availablePressesControl;
 		private StandardPressPapersControl standardPressPapersControl;
 		private StandardPrintingPressesControl standardPrintingPressesControl;
 		private StandardPressesControl standardPressesControl;

@@ -88,7 +88,8 @@ namespace SELDANOR.Common.Forms.BrochureMaker
 		/// </summary>
 		private void ProductCreatedHandler( object sender, ProjectCreatedEventArgs e )
 		{
-			LayoutProject p = new LayoutProject( e.CreatedProductPath );
+			// The job just listed for the new file: it is selected.
+			LayoutProject p = (LayoutProject)productsControl.SelectedProject;
 			p.AddDesigns(CorelApp.ActiveDocument);
 			TakePaper(p, availablePressesControl.SelectedPaper);
 			p.SaveIfChanged();

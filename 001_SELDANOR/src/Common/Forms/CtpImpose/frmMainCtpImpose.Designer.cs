@@ -13,7 +13,6 @@ namespace SELDANOR.Common.Forms.CtpImpose
 		private TabPage impositionTab;
 		private ImageList tabImages;
 		private LayoutProductsControl productsControl;
-		private AvailablePressesControl availablePressesControl;
 		private StandardPressPapersControl standardPressPapersControl;
 		private StandardPrintingPressesControl standardPrintingPressesControl;
 		private StandardPressesControl standardPressesControl;

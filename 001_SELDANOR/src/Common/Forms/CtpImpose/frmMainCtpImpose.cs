@@ -27,12 +27,12 @@ namespace SELDANOR.Common.Forms.CtpImpose
 		#region Event Handler Methods
 
 		/// <summary>
-		/// Wraps the newly created job file in a project, hooks its change event and activates it
-		/// with its computed ready state.
+		/// Gives the job just listed for the new file (it is selected) the document's pages and the
+		/// paper shown, hooks its change event and activates it with its computed ready state.
 		/// </summary>
 		private void ProductCreatedHandler( object sender, ProjectCreatedEventArgs e )
 		{
-			LayoutProject p = new LayoutProject(e.CreatedProductPath);
+			LayoutProject p = (LayoutProject)productsControl.SelectedProject;
 			p.AddDesigns(CorelApp.ActiveDocument);
 			TakePaper(p, availablePressesControl.SelectedPaper);
 			p.SaveIfChanged();
@@ -92,6 +92,9 @@ namespace SELDANOR.Common.Forms.CtpImpose
 				// The Count check guarantees that index 0 exists in the job list.
 				productsControl.SelectedIndex = 0;
 				availablePressesControl.SelectedIndex = 0;
+				// The job selected shows its own paper again.
+				if (activeProject != null)
+					availablePressesControl.ShowPaper(activeProject.PaperID);
 
 				// 151669: Refresh Imposition tab if project changed.
 				ActiveDocumentChangedEventHandler();   

@@ -2,7 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using ComboBox = System.Windows.Forms.ComboBox;
+using System.Windows.Forms;
+using Application = Corel.Interop.CorelDRAW.Application;
 using Corel.Interop.CorelDRAW;
 using SELDANOR.Common;
 using SELDANOR.Common.Forms.Calendars;
@@ -123,10 +124,50 @@ namespace SELDANOR.Tests
         }
 
         [Fact]
+        public void TheWeekNumbersAreIsoWeeksSoMonday29December2025IsInWeek1()
+        {
+            var app = StandIn.Open(StandIn.OnePage);
+            var project = NewProject(2025);
+            var side = project.Sides.GetCurrent();
+            side.Elements.Add(CalendarLineElementEnum.WeeklyNumbers);
+
+            var numbers = DrawOnFirstPage(app, project, side).Shapes.Cast<Shape>().Where(s => s.Name == "WeeklyNumbers").ToList();
+
+            // The months stand in rows, December the lowest: its last Monday is the rightmost there.
+            Shape lastMonday = numbers.OrderBy(s => Math.Round(s.BottomY, 6)).ThenByDescending(s => s.LeftX).First();
+            Assert.Equal("1", TextOf(lastMonday));
+        }
+
+        [Fact]
         public void AnEmbeddedProjectWithoutItsFileFailsToLoad()
         {
             var project = new CalendarLineProject("owner");
             Assert.False(project.Initialize(new CalendarSettings(), Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml"), false));
+        }
+
+        /// <summary>
+        /// Runs the action with the custom data in a new folder, given the path of the line calendar project's file.
+        /// </summary>
+        private static void InNewCustomData(Action<string> action)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string before = Environment.GetEnvironmentVariable("SELDANOR_CUSTOM_DATA");
+            Environment.SetEnvironmentVariable("SELDANOR_CUSTOM_DATA", folder);
+            try
+            {
+                action(new CalendarSettings().ProjectsDirAbsoulte(SELDANOR.Scripts.Libs.RMExportPlatform.MCPWinDivaWeb) + "CalendarLine.xml");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SELDANOR_CUSTOM_DATA", before);
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+
+        private static object Field(Form window, string name)
+        {
+            return window.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
         }
 
         [Theory]
@@ -134,15 +175,10 @@ namespace SELDANOR.Tests
         [InlineData(true)]
         public void TheWindowShowsTheStoredChoicesTrueOrFalseAndClosingKeepsThem(bool value)
         {
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            string before = Environment.GetEnvironmentVariable("SELDANOR_CUSTOM_DATA");
-            Environment.SetEnvironmentVariable("SELDANOR_CUSTOM_DATA", folder);
-            try
+            InNewCustomData(path =>
             {
-                var settings = new CalendarSettings();
                 var stored = new CalendarLineProject("test");
-                string path = settings.ProjectsDirAbsoulte(SELDANOR.Scripts.Libs.RMExportPlatform.MCPWinDivaWeb) + "CalendarLine.xml";
-                stored.Initialize(settings, path, true);
+                stored.Initialize(new CalendarSettings(), path, true);
                 stored.SidesIndex = 1;
                 stored.Sides[1].DesignVariables.UsePortrait = value;
                 stored.Sides[1].DesignVariables.ShowYear = value;
@@ -150,7 +186,7 @@ namespace SELDANOR.Tests
                 stored.Save();
 
                 var window = ScriptStart.Run(StandIn.Open(StandIn.OnePage), "CalendarLine");
-                Func<string, object> shown = name => ((ComboBox)window.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window)).SelectedItem;
+                Func<string, object> shown = name => ((ComboBox)Field(window, name)).SelectedItem;
                 Assert.Equal(value.ToString(), shown("cmbUsePortrait"));
                 Assert.Equal(value.ToString(), shown("cmbOverlayShowYear"));
                 Assert.Equal("SeptemberToAugust", shown("cmbRowsOrder"));
@@ -160,13 +196,29 @@ namespace SELDANOR.Tests
                 Assert.True(reread.Initialize(new CalendarSettings(), path, false));
                 Assert.Equal(1, reread.SidesIndex);
                 Assert.Equal(value, reread.Sides.GetCurrent().DesignVariables.ShowYear);
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void AnotherSideChosenShowsItsOwnChoicesAndTakesNoneOfTheFormerSides()
+        {
+            InNewCustomData(path =>
             {
-                Environment.SetEnvironmentVariable("SELDANOR_CUSTOM_DATA", before);
-                if (Directory.Exists(folder))
-                    Directory.Delete(folder, true);
-            }
+                var window = ScriptStart.Run(StandIn.Open(StandIn.OnePage), "CalendarLine");
+                var order = (ComboBox)Field(window, "cmbRowsOrder");
+                order.SelectedItem = "SeptemberToAugust";
+                ((ComboBox)Field(window, "cmbOverlayShowYear")).SelectedItem = "False";
+                var sides = ((Control)Field(window, "tabPageRight")).Controls.Find("pnlSides", true).Single().Controls.OfType<RadioButton>().ToList();
+                sides[1].Checked = true;
+                Assert.Equal("JanuaryToDecember", order.SelectedItem);
+                window.Close();
+
+                var reread = new CalendarLineProject("test");
+                Assert.True(reread.Initialize(new CalendarSettings(), path, false));
+                Assert.Equal(1, reread.SidesIndex);
+                Assert.Equal(new[] { YearScope.SeptemberToAugust, YearScope.JanuaryToDecember }, reread.Sides.Select(side => side.DesignVariables.YearScope).ToArray());
+                Assert.Equal(new[] { false, true }, reread.Sides.Select(side => side.DesignVariables.ShowYear).ToArray());
+            });
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using Corel.Interop.CorelDRAW;
 using SELDANOR.Common.Providers;
+using SELDANOR.Scripts.Calendars.Calendars;
 
 namespace SELDANOR.Scripts.Calendars
 {
@@ -226,7 +227,7 @@ namespace SELDANOR.Scripts.Calendars
 					break;
 				case CalendarLineElementEnum.WeeklyNumbers:
 					if (date.DayOfWeek == DayOfWeek.Monday)
-						Text(name, element, cell[0] + 0.3, cell[1] - 4, CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(date, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday).ToString(CultureInfo.InvariantCulture), 0.6);
+						Text(name, element, cell[0] + 0.3, cell[1] - 4, CustomCalendar.WeekOfYear(date, HowToStartTheWeek.Iso).ToString(CultureInfo.InvariantCulture), 0.6);
 					break;
 				case CalendarLineElementEnum.LunarCalendarDays:
 					Text(name, element, cell[2] - 2, cell[3] + 0.3, LunarDay(date).ToString(CultureInfo.InvariantCulture), 0.5);

@@ -95,7 +95,15 @@ namespace SELDANOR.Common.Forms.Calendars
 			CalendarLineProject project = Settings.CalendarProject[tabContent.SelectedIndex];
 			CurrentSide = side;
 			project.SidesIndex = project.Sides.IndexOf(side);
-			InitSelectionToLast();
+			loadingBoxes = true;
+			try
+			{
+				InitSelectionToLast();
+			}
+			finally
+			{
+				loadingBoxes = false;
+			}
 			cmbOverlayDesign.SelectedItem = CurrentSide.DesignVariables.CalendarDesignSelectedItem.Category;
 			LoadCurrentDesign();
 			LoadCurrentCalendarSketch(true);
@@ -131,11 +139,12 @@ namespace SELDANOR.Common.Forms.Calendars
 		}
 
 		/// <summary>
-		/// The portrait, show year or rows order combo changed: the side takes the choice.
+		/// The portrait, show year or rows order combo changed by the user: the side takes the
+		/// choice; a side being loaded takes nothing.
 		/// </summary>
 		private void DesignVariables_Changed(object sender, EventArgs e)
 		{
-			if (CurrentSide == null)
+			if (CurrentSide == null || loadingBoxes)
 				return;
 			StoreDesignVariables();
 			LoadCurrentCalendarSketch(false);

@@ -24,7 +24,7 @@
 // fill (a cdrFillType name), fillcolor, image, imagecolor and resolution (a bitmap's cdrImageType,
 // average colour and dpi, 300 unless given). Colours are "MODEL:v1,v2,...[:name]" with MODEL one of
 // RGB, CMYK, Gray, Lab, Pantone (a spot: its CMYK values and name). A "run" line is a stretch of
-// text characters that share one font (font, size, bold, fill colour, outline colour).
+// text characters that share one font (font, size, bold, italic when set, fill colour, outline colour).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -1595,6 +1595,12 @@ namespace Corel.Interop.CorelDRAW
             set { foreach (Character c in characters) c.Font.Bold = value; }
         }
 
+        public bool Italic
+        {
+            get { return characters.Count > 0 && characters.All(c => c.Font.Italic); }
+            set { foreach (Character c in characters) c.Font.Italic = value; }
+        }
+
         public double Size
         {
             get { return characters.Count == 0 ? 0 : characters[0].Font.Size; }
@@ -1620,6 +1626,7 @@ namespace Corel.Interop.CorelDRAW
         public string Name { get; set; }
         public double Size { get; set; }
         public bool Bold { get; set; }
+        public bool Italic { get; set; }
         public Color FillColor { get; internal set; }
         /// <summary>The characters' outline colour, or null when they have no outline.</summary>
         public Color OutlineColor { get; internal set; }
@@ -1629,7 +1636,7 @@ namespace Corel.Interop.CorelDRAW
 
         internal TextFont Clone()
         {
-            return new TextFont { Name = Name, Size = Size, Bold = Bold, FillColor = FillColor.Clone(), OutlineColor = OutlineColor == null ? null : OutlineColor.Clone() };
+            return new TextFont { Name = Name, Size = Size, Bold = Bold, Italic = Italic, FillColor = FillColor.Clone(), OutlineColor = OutlineColor == null ? null : OutlineColor.Clone() };
         }
     }
 
@@ -1706,6 +1713,7 @@ namespace Corel.Interop.CorelDRAW
                     TextFont f = chars[i].Font;
                     List<string> rkv = new List<string> { "font", Q(f.Name), "size", N(f.Size), "bold", f.Bold.ToString(), "fill", Q(f.FillColor.Format()) };
                     if (f.OutlineColor != null) rkv.AddRange(new[] { "outlinecolor", Q(f.OutlineColor.Format()) });
+                    if (f.Italic) rkv.AddRange(new[] { "italic", "True" });
                     rkv.AddRange(new[] { "text", Q(run.ToString()) });
                     sb.AppendLine(new string(' ', indent + 2) + Line("run", rkv.ToArray()));
                     i = j;
@@ -1717,7 +1725,7 @@ namespace Corel.Interop.CorelDRAW
 
         private static bool SameFont(TextFont a, TextFont b)
         {
-            return a.Name == b.Name && a.Size == b.Size && a.Bold == b.Bold && a.FillColor.Format() == b.FillColor.Format()
+            return a.Name == b.Name && a.Size == b.Size && a.Bold == b.Bold && a.Italic == b.Italic && a.FillColor.Format() == b.FillColor.Format()
                 && (a.OutlineColor == null ? b.OutlineColor == null : b.OutlineColor != null && a.OutlineColor.Format() == b.OutlineColor.Format());
         }
 
@@ -1789,6 +1797,7 @@ namespace Corel.Interop.CorelDRAW
                             Name = Get(kv, "font", ""),
                             Size = D(Get(kv, "size", "12")),
                             Bold = bool.Parse(Get(kv, "bold", "False")),
+                            Italic = bool.Parse(Get(kv, "italic", "False")),
                             FillColor = Color.Parse(Get(kv, "fill", "RGB:0,0,0")),
                             OutlineColor = kv.ContainsKey("outlinecolor") ? Color.Parse(kv["outlinecolor"]) : null,
                         };

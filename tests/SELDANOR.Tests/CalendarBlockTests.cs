@@ -149,11 +149,11 @@ namespace SELDANOR.Tests
         }
 
         [Fact]
-        public void EditOnAMonthGivesItsFramesAnOutlineColourOfTheDocumentsThatPrintDraws()
+        public void EditGivesTheMonthsFramesADocumentColourInItsOwnModelAndTheMonthNamesAStyleThatPrintDraws()
         {
             var app = StandIn.Open(StandIn.OnePage
-                + "    shape id=1 type=cdrRectangleShape name=\"red\" x=0 y=0 w=10 h=10 fill=cdrUniformFill fillcolor=\"RGB:255,0,0\"\n"
-                + "    shape id=2 type=cdrRectangleShape name=\"blue\" x=0 y=0 w=10 h=10 fill=cdrUniformFill fillcolor=\"RGB:0,0,255\"\n");
+                + "    shape id=1 type=cdrRectangleShape name=\"orange\" x=0 y=0 w=10 h=10 fill=cdrUniformFill fillcolor=\"CMYK:0,60,100,0\"\n"
+                + "    shape id=2 type=cdrRectangleShape name=\"cyan\" x=0 y=0 w=10 h=10 fill=cdrUniformFill fillcolor=\"CMYK:100,0,0,0\"\n");
             using (var window = ScriptStart.Run(app, "CalendarBlock"))
             {
                 var script = (CalendarBlockScript)window.Script;
@@ -161,6 +161,11 @@ namespace SELDANOR.Tests
                 var tree = Find<TreeView>(window, "tvwBDVox2");
                 tree.SelectedNode = tree.Nodes[0].Nodes[1];
                 AnswerDialog<frmEditFrameParams>(d => ((ComboBox)d.Controls.Find("combo_fontColor", true)[0]).SelectedIndex = 1, true);
+                Click(window, "btnEdit");
+                tree.BeginUpdate();
+                tree.SelectedNode = tree.Nodes[0].Nodes[1].Nodes[0];
+                tree.EndUpdate();
+                AnswerDialog<frmEditFrameParams>(d => ((ComboBox)d.Controls.Find("FontStyleControl", true)[0]).SelectedIndex = 3, true);
                 Click(window, "btnEdit");
                 Click(window, "btnPrint");
                 var clock = Stopwatch.StartNew();
@@ -171,8 +176,41 @@ namespace SELDANOR.Tests
             app.ActiveDocument.SaveAs(path);
             var lines = File.ReadAllLines(path);
             File.Delete(path);
-            Assert.Equal(12, lines.Count(l => l.Contains("name=\"Month\"") && l.Contains("outlinecolor=\"RGB:0,0,255\"")));
-            Assert.DoesNotContain(lines, l => l.Contains("name=\"Day\"") && l.Contains("outlinecolor=\"RGB:0,0,255\""));
+            Assert.Equal(12, lines.Count(l => l.Contains("name=\"Month\"") && l.Contains("outlinecolor=\"CMYK:100,0,0,0\"")));
+            Assert.DoesNotContain(lines, l => l.Contains("name=\"Day\"") && l.Contains("outlinecolor=\"CMYK:100,0,0,0\""));
+            // A text's run follows its shape's line.
+            var runs = lines.Skip(1).Where((l, i) => lines[i].Contains("type=cdrTextShape")).ToList();
+            Assert.Equal(12, runs.Count(l => l.Contains("bold=True") && l.Contains("italic=True")));
+            Assert.Equal(12, lines.Count(l => l.Contains("name=\"MonthName\"")));
+        }
+
+        [Fact]
+        public void AFontAddedOnTheFontsTabIsReadBackInALaterStart()
+        {
+            var fonts = SELDANOR.Core.ProjectResources.Fonts;
+            var later = AppDomain.CreateDomain("later start", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                using (var window = ScriptStart.Run(StandIn.Open(StandIn.OnePage), "CalendarBlock"))
+                {
+                    AnswerDialog<frmGetFont>(d => Find<ListBox>(d, "FontList").SelectedIndex = 0, true);
+                    Click(window, "btnFonts");
+                }
+                var added = fonts.Single();
+                later.DoCallBack(ReadFonts);
+                Assert.Equal(added.Id + " " + added.Value, later.GetData("fonts"));
+            }
+            finally
+            {
+                AppDomain.Unload(later);
+                fonts.Clear();
+                SELDANOR.Core.ProjectResources.Serialize();
+            }
+        }
+
+        private static void ReadFonts()
+        {
+            AppDomain.CurrentDomain.SetData("fonts", string.Join(";", SELDANOR.Core.ProjectResources.Fonts.Select(f => f.Id + " " + f.Value)));
         }
 
         [Fact]

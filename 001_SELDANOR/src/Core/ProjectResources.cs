@@ -29,9 +29,10 @@ namespace SELDANOR.Core
 		public static readonly StringTable PROJECT_RES_STRINGTABLE = new StringTable();
 
 		/// <summary>
-		/// The fonts the font lists edit; Serialize stores them.
+		/// The fonts the font lists edit; Serialize stores them, and they are read back when
+		/// first used.
 		/// </summary>
-		public static readonly List<ProjectResourceFont> Fonts = new List<ProjectResourceFont>();
+		public static readonly List<ProjectResourceFont> Fonts = Deserialize();
 
 		/// <summary>
 		/// Where Serialize writes: ProjectResources.xml in the add-in's data folder.
@@ -42,13 +43,32 @@ namespace SELDANOR.Core
 		}
 
 		/// <summary>
+		/// Writes and reads the fonts; a font's style and unit go as values of their own types.
+		/// </summary>
+		private static DataContractSerializer Serializer
+		{
+			get { return new DataContractSerializer(typeof(List<ProjectResourceFont>), new[] { typeof(System.Drawing.FontStyle), typeof(System.Drawing.GraphicsUnit) }); }
+		}
+
+		/// <summary>
 		/// Writes the resources to FileName.
 		/// </summary>
 		public static void Serialize()
 		{
 			Directory.CreateDirectory(Path.GetDirectoryName(FileName));
 			using (var stream = File.Create(FileName))
-				new DataContractSerializer(typeof(List<ProjectResourceFont>)).WriteObject(stream, Fonts);
+				Serializer.WriteObject(stream, Fonts);
+		}
+
+		/// <summary>
+		/// The fonts Serialize wrote to FileName; none before it first wrote.
+		/// </summary>
+		private static List<ProjectResourceFont> Deserialize()
+		{
+			if (!File.Exists(FileName))
+				return new List<ProjectResourceFont>();
+			using (var stream = File.OpenRead(FileName))
+				return (List<ProjectResourceFont>)Serializer.ReadObject(stream);
 		}
 	}
 }

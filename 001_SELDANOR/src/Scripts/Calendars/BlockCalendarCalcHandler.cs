@@ -115,9 +115,11 @@ namespace SELDANOR.Scripts.Calendars
                 AddMonthBlocks(month, monthDate, language);
             }
             // Each block takes the decoration of its kind, its frame the decoration's outline
-            // colour (one of the document's colours), and its text the decoration's font (one of
-            // the project's fonts) and size where they are given.
+            // colour (one of the document's colours, on screen and as the document holds it), and
+            // its text the decoration's font (one of the project's fonts), style and size where
+            // they are given.
             var colors = GetColors(_corel);
+            var documentColors = colors.Count == 0 ? null : new CalendarCdrResourcesHolder(null, _corel.ActiveDocument);
             foreach (var item in year.SelfAndDescendants())
             {
                 item.Decoration = _calendarParams.GetDecoration(item.ItemKind);
@@ -126,7 +128,10 @@ namespace SELDANOR.Scripts.Calendars
                 // Tinted as DecParamColor.GetRgbColor does, from the colour itself rather than its
                 // WPF brush.
                 if (color != null)
+                {
                     item.FrameOutlineColor = ColorCalculation.AdjustColorTint(color.Color, outline.tint / 100.0);
+                    item.FrameOutlineDocumentColor = documentColors.GetColor(outline.resourceColorNo, outline.tint);
+                }
                 var font = item.Decoration == null || item.Decoration.text == null ? null : item.Decoration.text.font;
                 if (font == null || font.isNull)
                     continue;
@@ -135,6 +140,7 @@ namespace SELDANOR.Scripts.Calendars
                     item.FontName = resource.Value;
                 if (font.Size > 0)
                     item.FontSize = (float)font.Size.Value;
+                item.FontStyle = font.FontStyle;
             }
             return tree;
         }

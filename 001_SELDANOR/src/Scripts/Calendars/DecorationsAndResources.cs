@@ -38,16 +38,6 @@ namespace SELDANOR.Scripts.Calendars
         }
 
         /// <summary>
-        /// Returns a color object as context of the app and properties.
-        /// </summary>
-        public Corel.Interop.CorelDRAW.Color GetColor(int no, int tint)
-        {
-            // This always returns null for any number and tint.
-            return null;
-        }
-
-
-        /// <summary>
         /// Returns font metrics based on its resource number and whether it's bold or italic.
         /// </summary>
         public ResourceFontMetrics GetFontMetrics(int no, bool bold, bool italic)

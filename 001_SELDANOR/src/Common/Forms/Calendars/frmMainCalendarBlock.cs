@@ -566,7 +566,10 @@ namespace SELDANOR.Common.Forms.Calendars
 				if (font == null)
 					return;
 				if (!fonts.Any(f => f.Name == font.Name))
+				{
 					fonts.Add(new ProjectResourceFont { Name = font.Name, FontProperty = new Font(font.Name, 12), Id = fonts.Count == 0 ? 1 : fonts.Max(f => f.Id) + 1 });
+					SELDANOR.Core.ProjectResources.Serialize();
+				}
 			}
 			UpdateFontList();
 			if (project != null)

@@ -11,6 +11,7 @@ using SELDANOR.Common.Forms;
 using SELDANOR.Common.UI;
 using SELDANOR.Common.Forms.ConvertToCurves;
 using SELDANOR.Common.Forms.ExportToJpeg;
+using SELDANOR.Controls;
 using SELDANOR.Scripts;
 using SELDANOR.Scripts.ConvertToCurves;
 using SELDANOR.Scripts.ExportToJpeg;
@@ -239,6 +240,40 @@ namespace SELDANOR.Tests
             Assert.Equal(72, settings.Variants[1].MaxDpi);
         }
 
+        [Fact]
+        public void AVariantEditedByDoubleClickInTheJpegSetupStaysTickedAndWritesItsImages()
+        {
+            var app = StandIn.Open(Document);
+            string folder = InNewFolder(app);
+            using (var window = ScriptStart.Run(app, "ExportToJpeg"))
+            {
+                var settings = (ExportToJpegSettings)(object)window.Script.ScriptSpecificSettings;
+                CheckBox shown = null;
+                Answer<frmExportToJpegSettings>(setup =>
+                {
+                    Answer<frmAddEditExportVariant>(dialog =>
+                    {
+                        Find<TextBox>(dialog, "jpegQualityTextBox").Text = "60";
+                        Find<Button>(dialog, "okButton").PerformClick();
+                    });
+                    var list = Find<ExportVariantList>(setup, "variantList");
+                    DoubleClick(list.Items[0].Controls[0]);
+                    shown = (CheckBox)list.Items[0].Controls[0];
+                    Find<Button>(setup, "btnOK").PerformClick();
+                });
+                var link = window.Controls.OfType<LinkLabel>().Single(l => l.Text == "...");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+
+                Assert.Equal("JPEG, 60%", shown.Text);
+                Assert.True(shown.Checked);
+                Assert.True(settings.Variants.Single().Checked);
+                Click(Find<Label>(window, "asdfg1"));
+                StandIn.Pump(() => StatusOf(window) == "Files saved: 3", what: () => StatusOf(window));
+            }
+            Assert.Equal(new[] { "doc_1.jpg", "doc_2.jpg", "doc_3.jpg" }, ImagesIn(folder).Select(Path.GetFileName));
+            Directory.Delete(folder, true);
+        }
+
         /// <summary>
         /// Saves the document as doc.sdoc in a new folder of its own and returns the folder.
         /// </summary>
@@ -276,6 +311,18 @@ namespace SELDANOR.Tests
             SynchronizationContext.SetSynchronizationContext(new WindowContext(control));
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
             SynchronizationContext.SetSynchronizationContext(test);
+        }
+
+        /// <summary>
+        /// Double clicks a control as the mouse does, through its window's messages: press and
+        /// release, the second press (the double click) and its release.
+        /// </summary>
+        private static void DoubleClick(Control control)
+        {
+            const int down = 0x201, up = 0x202, doubleClick = 0x203, leftButton = 1;
+            var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (int message in new[] { down, up, doubleClick, up })
+                wndProc.Invoke(control, new object[] { Message.Create(control.Handle, message, (IntPtr)(message == up ? 0 : leftButton), (IntPtr)((5 << 16) | 5)) });
         }
 
         /// <summary>

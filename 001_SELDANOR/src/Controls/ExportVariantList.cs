@@ -12,6 +12,11 @@ namespace SELDANOR.Controls
 {
     public partial class ExportVariantList : BaseScrollableList
     {
+        /// <summary>
+        /// A row was double clicked: its edit waits for the mouse to be let go.
+        /// </summary>
+        private bool editOnRelease;
+
         [Browsable(false)]
         [Description("Настройки экспорта в jpeg")]
         public ExportToJpegSettings Settings { get; set; }
@@ -67,11 +72,7 @@ namespace SELDANOR.Controls
                 foreach (ExportVariant variant in Settings.Variants.AsEnumerable().Reverse())
                 {
                     var item = new BaseScrollableItem { Height = BaseItemsSize, Dock = DockStyle.Top };
-                    var check = new CheckBox { Text = variant.ToString(), Dock = DockStyle.Fill, Tag = item };
-                    check.CheckedChanged += _DropDownStripItem_Control_ValueChanged;
-                    check.Click += (sender, e) => ChooseItem(item);
-                    check.DoubleClick += (sender, e) => { ChooseItem(item); btnEditVariant_Click(sender, e); };
-                    item.Controls.Add(check);
+                    item.Controls.Add(new CheckBox { Text = variant.ToString(), Dock = DockStyle.Fill, Tag = item });
                     ControlToObjectList[item] = variant;
                     ControlsList.Controls.Add(item);
                 }
@@ -96,10 +97,29 @@ namespace SELDANOR.Controls
         }
 
         /// <summary>
-        /// Only the base unhooking; the list attaches no handlers of its own.
+        /// The row's check box: a click chooses the row, a double click edits it.
+        /// </summary>
+        protected override void RegisterEventProcessorForControl(BaseScrollableItem ctrl)
+        {
+            var check = (CheckBox)ctrl.Controls[0];
+            check.CheckedChanged += _DropDownStripItem_Control_ValueChanged;
+            check.Click += Check_Click;
+            check.DoubleClick += Check_DoubleClick;
+            check.MouseUp += Check_MouseUp;
+        }
+
+        /// <summary>
+        /// The row's handlers and its check box's go with the row: a row no longer listed is left alone.
         /// </summary>
         protected override void RemoveEventsProcessorsForControl(BaseScrollableItem ctrl)
-        { ctrl.RemoveEventsProcessorsForControl();}
+        {
+            ctrl.RemoveEventsProcessorsForControl();
+            var check = (CheckBox)ctrl.Controls[0];
+            check.CheckedChanged -= _DropDownStripItem_Control_ValueChanged;
+            check.Click -= Check_Click;
+            check.DoubleClick -= Check_DoubleClick;
+            check.MouseUp -= Check_MouseUp;
+        }
 
         /// <summary>
         /// A row's check box changed: its variant is written or not.
@@ -109,6 +129,29 @@ namespace SELDANOR.Controls
             var check = (CheckBox)_sender;
             ((ExportVariant)ControlToObjectList[(BaseScrollableItem)check.Tag]).Checked = check.Checked;
             SendChanged();
+        }
+
+        private void Check_Click(object sender, EventArgs e)
+        {
+            ChooseItem((BaseScrollableItem)((CheckBox)sender).Tag);
+        }
+
+        /// <summary>
+        /// A double click edits the row's variant once its second press is let go: that release
+        /// is the second click, which turns the tick back to where it was before the first (the
+        /// check box is the whole row), and it frees the mouse before the dialog opens.
+        /// </summary>
+        private void Check_DoubleClick(object sender, EventArgs e)
+        {
+            editOnRelease = true;
+        }
+
+        private void Check_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (!editOnRelease)
+                return;
+            editOnRelease = false;
+            btnEditVariant_Click(sender, e);
         }
 
         private void ChooseItem(BaseScrollableItem item)

@@ -93,6 +93,41 @@ namespace SELDANOR.Tests
             Assert.Same(read, read.FindField("city").Project);
         }
 
+        [Fact]
+        public void AnOpenedProjectKeepsItsOwnDataFileAndFieldsAndAPickStillSwitchesTheFile()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "staff.csv"), "id;dept;site\n1;Sales;HQ\n2;Print;HQ\n");
+            string saved, shown;
+            using (var window = OpenBesideCsv(folder))
+            {
+                var files = (ComboBox)window.Controls.Find("filesComboBox", true)[0];
+                shown = Get<VDPCsvFileSelector>(window, "csvFileSelector").CurrentFile.Name;
+                files.SelectedItem = files.Items.OfType<DSFile>().Single(f => f.Name != shown);
+                saved = Get<VDPCsvFileSelector>(window, "csvFileSelector").CurrentFile.Name;
+                Get<VdpProject>(window, "projectOne").ProjectFileName = Path.Combine(folder, "p1.vdp");
+                Get<Button>(window, "btnSaveProject").PerformClick();
+            }
+            using (var window = OpenBesideCsv(folder))
+            {
+                var selector = Get<VDPCsvFileSelector>(window, "csvFileSelector");
+                Assert.Equal(shown, selector.CurrentFile.Name);
+                window.GetType().GetMethod("OpenProject", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { Path.Combine(folder, "p1.vdp") });
+
+                var project = Get<VdpProject>(window, "projectOne");
+                Assert.Equal(saved, selector.CurrentFile.Name);
+                Assert.Equal(saved, project.FileDictionary[project.CurrentFileId].Name);
+                Assert.Equal(selector.CurrentFile.Columns, Get<VDPFieldItemsList>(window, "fieldsList").Objects.Select(o => o.ToString()));
+
+                var files = (ComboBox)window.Controls.Find("filesComboBox", true)[0];
+                files.SelectedItem = files.Items.OfType<DSFile>().Single(f => f.Name == shown);
+                Assert.Equal(shown, project.FileDictionary[project.CurrentFileId].Name);
+                Assert.Equal(selector.CurrentFile.Columns, Get<VDPFieldItemsList>(window, "fieldsList").Objects.Select(o => o.ToString()));
+            }
+            Directory.Delete(folder, true);
+        }
+
         private const string TextLayout =
             "seldanor-document 1\n" +
             "page id=1 name=\"P1\" width=100 height=50\n" +

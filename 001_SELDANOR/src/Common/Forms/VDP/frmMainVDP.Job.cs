@@ -251,11 +251,13 @@ namespace SELDANOR.Common.Forms.VDP
         {
             UpdateProjectTitle();
             fieldsList.Project = projectOne;
+            showingProject = true;
             csvFileSelector.Project = projectOne;
             csvFileSelector.RefreshFilesInTheProject();
             if (!projectOne.FileDictionary.ContainsKey(projectOne.CurrentFileId))
                 projectOne.CurrentFileId = projectOne.FileDictionary.Keys.DefaultIfEmpty(0).Min();
             csvFileSelector.CurrentFileId = projectOne.CurrentFileId;
+            showingProject = false;
             ReadReportTable(projectOne);
             RefreshFieldsView();
             ShowProjectInLicensedLists();
@@ -264,13 +266,19 @@ namespace SELDANOR.Common.Forms.VDP
         }
 
         /// <summary>
+        /// While a project is shown, the selector's changes are not the user's picks: the project
+        /// keeps its own data file.
+        /// </summary>
+        private bool showingProject;
+
+        /// <summary>
         /// Another data file was chosen: the list fields of the former file's columns go, and the
         /// fields are read from the new one.
         /// </summary>
         private void csvFileSelector_Changed(object sender, EventArgs e)
         {
             var file = csvFileSelector.CurrentFile;
-            if (file == null || file.Id == projectOne.CurrentFileId)
+            if (showingProject || file == null || file.Id == projectOne.CurrentFileId)
                 return;
             DSFile former;
             if (projectOne.FileDictionary.TryGetValue(projectOne.CurrentFileId, out former))

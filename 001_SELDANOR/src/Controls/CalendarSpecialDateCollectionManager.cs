@@ -52,11 +52,12 @@ namespace SELDANOR.Controls
         }
 
         /// <summary>
-        /// Stores the region, then reloads the localized texts.
+        /// Stores the region, then reloads the localized texts. fillRegionsList fills the picker
+        /// with the country's entries, one per region, so the entry's Region is read.
         /// </summary>
         private void miSelectRegion_onSelectedIndexChanged(object sender, EventArgs e)
         {
-            calendarSettings.HolidayRegionID.Value = ((HolidayRegion)miSelectRegion.SelectedItem).Id;
+            calendarSettings.HolidayRegionID.Value = ((HolidayCountry)miSelectRegion.SelectedItem).Region.Id;
             refreshLocalization();
         }
 
@@ -189,16 +190,15 @@ namespace SELDANOR.Controls
                             collections[0].ModifyNonWorkingDayDescription(new MonthDayOriginal(pi.Month - 1, pi.Day, pi.Year), lc.LineValue);
                         else
                         {
-                            // Matches on day and month only, ignoring the year. pi is replaced by
-                            // the match, or by null when none is found, and the final call
-                            // receives that value.
-                            pi = collections[0].FreeDayDates.Find(delegate (MonthDayOriginal mpi)
+                            // Matches on day and month only, ignoring the year. The match, when
+                            // one is found, takes the description; pi stays the line's own date.
+                            MonthDayOriginal basePi = collections[0].FreeDayDates.Find(delegate (MonthDayOriginal mpi)
                             {
                                 return pi.Day == mpi.Day && pi.Month == mpi.Month;
                             });
-                            if (pi != null)
+                            if (basePi != null)
                             {
-                                pi.Description = lc.LineValue;
+                                basePi.Description = lc.LineValue;
                             }
                         }
                         break;
@@ -207,6 +207,15 @@ namespace SELDANOR.Controls
                 }
             }
             curCollection.ModifyNonWorkingDayDescription(pi, lc.LineValue);
+        }
+
+        /// <summary>
+        /// A short working day line's Tag holds the collection's own short day, which takes the edit.
+        /// </summary>
+        private void Lc_ShortDayDescriptionChanged(object sender, EventArgs e)
+        {
+            ListEditorLineString lc = (ListEditorLineString)sender;
+            ((MonthDayOriginal)lc.Tag).Description = lc.LineValue;
         }
 
         /// <summary>
@@ -264,7 +273,7 @@ namespace SELDANOR.Controls
                 lc.HideReset();
                 lc.LineValue = LocalizationFile.months[((SpecialDatesCollection)miSelectCollection.SelectedItem).ShortDayDates[i].CalendarMonthOriginalIndex].Caption + ", " + ((SpecialDatesCollection)miSelectCollection.SelectedItem).ShortDayDates[i].Day.ToString() + ": " + ((SpecialDatesCollection)miSelectCollection.SelectedItem).ShortDayDates[i].Description;
                 lc.LabelDescription = String.Empty;
-                lc.DescriptionChanged += Lc_DescriptionChanged;
+                lc.DescriptionChanged += Lc_ShortDayDescriptionChanged;
                 lc.Tag = ((SpecialDatesCollection)miSelectCollection.SelectedItem).ShortDayDates[i];
             }
         }

@@ -71,7 +71,7 @@ namespace SELDANOR.Controls
         }
 
         /// <summary>
-        /// Disposes the last child control already present, then appends one row per ItemsList
+        /// Disposes every child control already present, then appends one row per ItemsList
         /// entry. With an empty ItemsList, nothing is added after that disposal. The element
         /// argument is not read.
         /// </summary>
@@ -80,7 +80,7 @@ namespace SELDANOR.Controls
 
             int index = 0;
 
-            if (ControlsList.Controls.Count > 0)
+            while (ControlsList.Controls.Count > 0)
             {
                
                 index = ControlsList.Controls.Count;
@@ -169,13 +169,14 @@ namespace SELDANOR.Controls
 
 
         /// <summary>
-        /// The row is removed from the panel, and the remaining rows are rebound to ItemsList by
-        /// position before the rebuild. ItemsList itself is not changed here.
+        /// The row is removed from the panel and its entry from ItemsList, and the remaining rows
+        /// are rebound to ItemsList by position before the rebuild.
         /// </summary>
         void newitem_OnItemDeleted(object sender, EventArgs e)
         {
 
             this.ControlsList.Controls.Remove((BaseScrollableItem)sender);
+            this.ItemsList.Remove(((CalendarSpecialDateItem)sender).SpecialDate);
             RefreshList();
             LoadListControls();
             
@@ -232,15 +233,15 @@ namespace SELDANOR.Controls
         }
 
         /// <summary>
-        /// The first click, while monthsList is null, builds a fifteen-entry month map. Keys 13 to
-        /// 15 are months of the following year. One row is added directly per key. Later clicks
-        /// reorder the existing ItemsList through the helper instead.
+        /// The first click, while monthsList is null or empty, builds a fifteen-entry month map.
+        /// Keys 13 to 15 are months of the following year. One row is added directly per key. Later
+        /// clicks reorder the existing ItemsList through the helper instead.
         /// </summary>
         void SortByName_Click(object sender, EventArgs e)
         {
             int sortIndex = 0;
 
-            if (this.monthsList == null)
+            if (this.monthsList == null || this.monthsList.Count == 0)
             {
                 this.monthsList = new Dictionary<int, string>();
 

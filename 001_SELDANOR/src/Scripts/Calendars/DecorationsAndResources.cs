@@ -167,10 +167,13 @@ namespace SELDANOR.Scripts.Calendars
             // let's try to grab a font by its name instantly.
             try
             {
-                // The first attempt builds the font straight from the requested name; any
-                // exception from the constructor drops through to the family search below.
+                // The first attempt builds the font straight from the requested name. A name that
+                // is not installed gives a substitute face rather than an exception, so the font is
+                // kept only when its face is the one asked for; otherwise, as on any exception from
+                // the constructor, the search goes on below.
                 font = new System.Drawing.Font(textFontName, fl, style, GraphicsUnit.Point);
-                return font;
+                if (string.Equals(font.Name, textFontName, StringComparison.OrdinalIgnoreCase))
+                    return font;
             }
             catch (Exception)
             {
@@ -238,7 +241,8 @@ namespace SELDANOR.Scripts.Calendars
                     break;
             }
             // Any undersampled value other than 16 forces sampled to true, so those entries also
-            // skip the default fallback and return null when no custom-folder font is found.
+            // skip the default fallback and return the first attempt's substitute face (or null)
+            // when no custom-folder font is found.
             if (undersampled != 16) sampled = true;
             #endregion API Fonts retrievals
 
@@ -267,11 +271,17 @@ namespace SELDANOR.Scripts.Calendars
                     if (System.IO.Directory.Exists(customDirectory))
                     {
                         // Every file in the folder is added as a font with no filter by extension;
-                        // an exception from AddFontFile leaves the whole loop and is swallowed by
-                        // the outer catch, which ends the custom-folder search.
+                        // a file that is no font is skipped, and the other files and folders are
+                        // still searched.
                         foreach (var file in System.IO.Directory.GetFiles(customDirectory))
                         {
-                            dircollection.AddFontFile(file);
+                            try
+                            {
+                                dircollection.AddFontFile(file);
+                            }
+                            catch (Exception)
+                            {
+                            }
                         }
                         family = dircollection.Families.FirstOrDefault(d => d.Name == textFontName);
                         // FirstOrDefault returns null when there is no match, so this check means
@@ -298,7 +308,7 @@ namespace SELDANOR.Scripts.Calendars
 
 
             // The default-font mapping runs only when the font number was not marked as sampled;
-            // in the sampled case the font stays null and null is returned.
+            // in the sampled case the font stays as the first attempt left it.
             if (!sampled)
             {
                 switch (textResourceFontNo)
@@ -457,7 +467,7 @@ namespace SELDANOR.Scripts.Calendars
                 }
             }
             // This can return null only when the number was marked as sampled and every earlier
-            // attempt failed.
+            // attempt, the substitute face included, failed.
             return font;
         }
 

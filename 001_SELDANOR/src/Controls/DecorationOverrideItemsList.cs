@@ -161,6 +161,7 @@ namespace SELDANOR.Controls
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
         #endregion
 

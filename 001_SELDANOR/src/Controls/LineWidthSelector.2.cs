@@ -57,10 +57,12 @@ namespace SELDANOR.Controls
             size.ValueChanged -= size_ValueChanged;
             if (ElementLine == null || ElementLine.Outline == null)
             {
-                // The default is 0.25 when the units are millimetres and 1 for any other units. No
-                // handler is re-attached on this path.
+                // The default is 0.25 when the units are millimetres and 1 for any other units.
                 size.Value = Equals(units, UnitsEnum.Milimeters) ? 0.25m : 1m;
                 unitChanged.Units = units;
+                px.IsNullableChanged += px_IsNullableChanged;
+                size.ValueChanged += size_ValueChanged;
+                unitChanged.AfterChangeEvent += unitChanged_AfterChanges;
                 return;
             }
             // The shown value comes from Outline.Width through ChangeRebootValue with the current
@@ -86,8 +88,13 @@ namespace SELDANOR.Controls
 
         void size_ValueChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            // The controls are refreshed before Changed fires.
-            RefreshForm();
+            // The entered width goes to the outline (in millimetres) and the controls are refreshed
+            // from it before Changed fires; with no outline the entry stays as typed.
+            if (ElementLine != null && ElementLine.Outline != null)
+            {
+                if (size.Value.HasValue) ElementLine.Outline.Width = (double)ChangeValueClass.ChangeRebootValue(UnitsEnum.Milimeters, (double)size.Value.Value, units);
+                RefreshForm();
+            }
             if (Changed != null) Changed(sender, e);
         }
 
@@ -98,15 +105,14 @@ namespace SELDANOR.Controls
         /// <param name="e">Событие</param>
         void unitChanged_AfterChanges(object sender, EventArgs e)
         {
-            // ChangedUnits fires before the refresh. The units field is assigned only in the
-            // VisibleChanged handler or by callers, so this refresh uses that value.
+            // The units chosen are taken first, so ChangedUnits and the refresh see them.
+            units = unitChanged.Units;
             if (ChangedUnits != null) ChangedUnits(unitChanged, null);
             RefreshForm();
         }
 
         void unitChanged_VisibleChanged(object sender, EventArgs e)
         {
-            // This is the only place in this control where units is taken from unitChanged.
             units = unitChanged.Units;
         }
     }

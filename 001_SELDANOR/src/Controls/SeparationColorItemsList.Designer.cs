@@ -90,6 +90,9 @@ namespace SELDANOR.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
         }
         #endregion
 

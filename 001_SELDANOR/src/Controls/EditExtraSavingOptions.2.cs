@@ -7,7 +7,6 @@ namespace SELDANOR.Controls
     /// <summary>
     /// Позволяет редактировать доп. настройки сохранения.
     /// </summary>
-    [System.ComponentModel.LicenseProvider(typeof(LicenseProviderRs))]
     public partial class EditExtraSavingOptions : BaseLocalizableControl
     {
         /// <summary>
@@ -16,7 +15,7 @@ namespace SELDANOR.Controls
         [System.ComponentModel.Browsable(true)]
         [System.ComponentModel.Description("Показать опции наименования")]
         [System.ComponentModel.DefaultValue(true)]
-        public bool ShowNamingOptions { get; set; }
+        public bool ShowNamingOptions { get; set; } = true;
 
         /// <summary>
         /// Надо ли показывать свойства английского текста?
@@ -24,7 +23,7 @@ namespace SELDANOR.Controls
         [System.ComponentModel.Description("Показать опции английского текста")]
         [System.ComponentModel.Browsable(true)]
         [DefaultValue(true)]
-        public bool ShowTransliterateOptions { get; set; }
+        public bool ShowTransliterateOptions { get; set; } = true;
 
         /// <summary>
         /// Текущая запись
@@ -38,11 +37,6 @@ namespace SELDANOR.Controls
         /// </summary>
         [Description("Размер списка версий")]
         public int VersionsListSize { get; set; }
-
-        static EditExtraSavingOptions()
-        {
-            LicenseManager.Validate(typeof(EditExtraSavingOptions));
-        }
 
         void VersionsListSize_CountChangedEvents(int obj)
         {
@@ -109,15 +103,6 @@ namespace SELDANOR.Controls
                 SelectableSavingOptions.CodeChangedEnum.code_variable :
                 SelectableSavingOptions.CodeChangedEnum.label_variable) :
                 SelectableSavingOptions.CodeChangedEnum.mute_variables;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

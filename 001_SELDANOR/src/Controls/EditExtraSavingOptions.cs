@@ -20,82 +20,12 @@ namespace SELDANOR.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public EditExtraSavingOptions()
-        {
-        }
-
-        [Browsable(true), DefaultValue(true), Description("Показать опции английского текста")]
-        public bool ShowTransliterateOptions
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get
-            {
-                return true;
-            }
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
-        }
-
-        [Browsable(true), DefaultValue(true), Description("Показать опции наименования")]
-        public bool ShowNamingOptions
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get => true;
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
-        }
-
-        /// <summary>
-        /// Browsable(false) keeps the record out of the designer property grid.
-        /// </summary>
-        [Browsable(false), Description("Рабочая запись")]
-        public SelectableSavingOptions Record
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get
-            {
-                return null;
-            }
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
-        }
-
-        /// <summary>
-        /// No Browsable attribute is set here, so unlike Record this size appears in the designer
-        /// property grid.
-        /// </summary>
-        [Description("Размер списка версий")]
-        public int VersionsListSize
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get
-            {
-                return 0;
-            }
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetVersionsListSize(int newValue)
         {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void EditExtraSavingOptions_Load(object sender, EventArgs e)
-        {
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        protected void RefreshControls()
         {
         }
 

@@ -9,7 +9,6 @@ namespace SELDANOR.Controls
     /// <summary>
     /// Позволяет редактировать доп. настройки сохранения
     /// </summary>
-    [System.ComponentModel.LicenseProvider(typeof(LicenseProviderRs))]
     public partial class SavingOptionsList : BaseScrollableList
     {
         /// <summary>
@@ -25,11 +24,6 @@ namespace SELDANOR.Controls
         [System.ComponentModel.Browsable(true)]
         [System.ComponentModel.Description("Заголовок списка")]
         public override string Text { get; set; }
-
-        static SavingOptionsList()
-        {
-            System.ComponentModel.LicenseManager.Validate(typeof(SavingOptionsList));
-        }
 
         /// <summary>
         /// инициализация компонента
@@ -61,15 +55,6 @@ namespace SELDANOR.Controls
                 RSList.Controls.Add(entry_);
                 Add(entry_);
             });
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

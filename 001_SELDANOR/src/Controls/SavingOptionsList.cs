@@ -21,50 +21,6 @@ namespace SELDANOR.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SavingOptionsList()
-        {
-        }
-
-        /// <summary>
-        /// Overrides Text with Browsable(true), so the list title can be set in the designer.
-        /// </summary>
-        [Description("Заголовок списка"), Browsable(true)]
-        public override string Text
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get
-            {
-                return null;
-            }
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
-        }
-
-        /// <summary>
-        /// Browsable(false) keeps the options list out of the designer property grid.
-        /// </summary>
-        [Description("Список опций"), Browsable(false)]
-        public List<SelectableSavingOptions> Settings
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get
-            {
-                return null;
-            }
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void RefreshControls()
-        {
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateState()
         {
         }

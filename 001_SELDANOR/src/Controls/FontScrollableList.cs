@@ -161,9 +161,9 @@ namespace SELDANOR.Controls
                         }
                     }
                     string[] names = Common.GetStringArrayFromTextLines(ScriptOptions.Default.ReplaceFontsList);
-                    // Keeps only configured names that already replace something in this group.
-                    // The result follows the order of the configured list.
-                    names = Array.FindAll<string>(names, n => repl_names.Contains(n));
+                    // Keeps only configured names that replace nothing in this group yet. The
+                    // result follows the order of the configured list.
+                    names = Array.FindAll<string>(names, n => !repl_names.Contains(n));
 
                     if (names != null)
                     {
@@ -311,10 +311,10 @@ namespace SELDANOR.Controls
                             /// Ищем среди групп такие, которые совпадают по кол-ву элементов и именам.
                             foreach (GroupFontsPair __pair in __pairs)
                             {
-                                // A sub-list joins a cluster when the cluster's number of
-                                // sub-lists equals the sub-list's replacement count and at least
-                                // one replacement name is shared; a single shared name is enough.
-                                if (__pair.Count == pair1.ReplacedFonts.Count)
+                                // A sub-list joins a cluster when the cluster's first sub-list
+                                // has as many replacements as it has and at least one replacement
+                                // name is shared; a single shared name is enough.
+                                if (__pair[0].ReplacedFonts.Count == pair1.ReplacedFonts.Count)
                                 {
                                     foreach (FontsPair __pair11 in __pair)
                                     {

@@ -62,7 +62,7 @@ namespace SELDANOR.Controls
         /// True - включать размеры границ, false - нет 
         /// </summary>
         [Description("Включать размеры границ")]
-        [Browsable(true), DefaultValue(false)]
+        [Browsable(true), DefaultValue(true)]
         public bool IncludeBordersSize { get; set; } = true;
 
         /// <summary>

@@ -96,7 +96,7 @@ namespace SELDANOR.Controls
         }
 
         /// <summary>
-        /// Disposes the last existing row, then appends a row for every entry. Afterwards it
+        /// Disposes the existing rows, last first, then appends a row for every entry. Afterwards it
         /// reloads the selection dropdown from the new rows.
         /// </summary>
         private void LoadListControls(SymbolFontItem element = null)
@@ -104,7 +104,7 @@ namespace SELDANOR.Controls
 
             int index = 0;
 
-            if (ControlsList.Controls.Count > 0)
+            while (ControlsList.Controls.Count > 0)
             {
                
                 index = ControlsList.Controls.Count;

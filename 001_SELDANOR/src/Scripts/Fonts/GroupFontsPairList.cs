@@ -26,19 +26,14 @@ namespace SELDANOR.Scripts.Fonts
             }
         }
         /// <summary>
-        /// Восстанавливает маркеры из копии
+        /// Восстанавливает исходные шрифты групп и их пар
         /// </summary>
         public override void Restore()
         {
-            // Each marker is rebuilt only when its backup exists; a missing backup leaves the
-            // current marker as it is.
-            if (face_marker_bck != null)
+            foreach (var group in list_fonts_Pair)
             {
-                fline = new FmlNumLine(face_marker_bck);
-            }
-            if (иней_marker_bck != null)
-            {
-                вфывфы = new FmlNumLine(иней_marker_bck);
+                group.Restore();
+                group.Children.ForEach(d => d.Restore());
             }
         }
         /// <summary>
@@ -50,9 +45,9 @@ namespace SELDANOR.Scripts.Fonts
             {
                 List<FontsPair> lst = new List<FontsPair>();
                 // A new list is built on every read, so edits to it never reach the groups; group
-                // order and the order inside each group are kept.
+                // order is kept, and each group's pairs come in the order of its Children.
                 this.Items.ForEach(d => {
-                    lst.AddRange(d);
+                    lst.AddRange(d.Children);
                 });
                 return lst;
             }

@@ -134,5 +134,21 @@ namespace SELDANOR.Tests
             Assert.Contains(new LineSegment(151, -6, 151, -1), vertical);
             Assert.Equal(4, signature.HTrimMarks(marks).Count);
         }
+
+        [Fact]
+        public void AnEditOfTheJobAfterTheDocumentIsActivatedAgainBuildsItsSheetsAnew()
+        {
+            InWindow((folder, app, window) =>
+            {
+                ImposeRunTests.NewJob(window);
+                typeof(SELDANOR.Common.Forms.frmBaseScriptMainForm).GetMethod("ActiveDocumentChangedEventHandler", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, null);
+                var bar = ImposeRunTests.Get<SELDANOR.Common.UI.ScriptStatusBar>(window, "barMain");
+                bar.Message = "";
+
+                ((LayoutProject)ImposeRunTests.Get<LayoutProductsControl>(window, "productsControl").SelectedProject).UVOverprint = true;
+
+                Assert.Contains(typeof(BrochureMakerProjectParams).FullName, bar.Message);
+            });
+        }
     }
 }

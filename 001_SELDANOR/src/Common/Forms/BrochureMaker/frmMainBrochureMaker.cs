@@ -37,7 +37,7 @@ namespace SELDANOR.Common.Forms.BrochureMaker
 
 		/// <summary>
 		/// Detaches ProjectChanged from the current project. It then replaces that project only
-		/// when none is set or a job is waiting to be selected.
+		/// when none is set or a job is waiting to be selected; a project kept gets it back.
 		/// </summary>
 		private void ActivateDocument()
 		{
@@ -74,7 +74,7 @@ namespace SELDANOR.Common.Forms.BrochureMaker
 			else
 			{
 				LayoutProject oldProject = (LayoutProject)script.ScriptSpecificSettings.Project;
-				oldProject.ProjectChanged -= new EventHandler(ProjectChanged);
+				oldProject.ProjectChanged += new EventHandler(ProjectChanged);
 			}
 		}
 

@@ -35,5 +35,13 @@ namespace SELDANOR.Tests
             inks.Add(process);
             Assert.Same(process, inks.GetBlack());
         }
+
+        [Fact]
+        public void ALargerDesignAfterTheFirstIsNotTheSameSize()
+        {
+            var first = new SourceStation { Width = 50, Height = 100, OrientationKind = OrientationKindEnum.Auto };
+            var larger = new SourceStation { Width = 60, Height = 100, OrientationKind = OrientationKindEnum.Auto };
+            Assert.False(Stations(first, larger).IsSameSize(OrientationKindEnum.Portrait));
+        }
     }
 }

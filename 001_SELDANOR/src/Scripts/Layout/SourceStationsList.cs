@@ -139,15 +139,17 @@ namespace SELDANOR.Scripts.Layout
                 {
                     return false;
                 }
-                // && binds tighter than ||. So a station fails if the reference width or height is
-                // not smaller or equal to its own, or if it has a fixed orientation other than
-                // Auto that differs from the requested one. Example: with a 100×50 reference, a
-                // 90×50 station fails. A Portrait station at 100×50 fails any check that is not
-                // for Portrait.
+                // && binds tighter than ||. So a station fails if its width or height differs from
+                // the reference's, or if it has a fixed orientation other than Auto that differs
+                // from the requested one. Example: with a 100×50 reference, a 90×50 station fails,
+                // and so does a 110×50 one. A Portrait station at 100×50 fails any check that is
+                // not for Portrait.
                 var ags = Items.Where(itemToCheck =>
 
                                  !(RsRibbonHelpers.IsSmallerOrEqual(width, itemToCheck.ForceGetLayoutWidthForOrients(orientation)) &&
-                                 RsRibbonHelpers.IsSmallerOrEqual(height, itemToCheck.ForceGetLayoutHeightForOrients(orientation))) ||
+                                 RsRibbonHelpers.IsSmallerOrEqual(itemToCheck.ForceGetLayoutWidthForOrients(orientation), width) &&
+                                 RsRibbonHelpers.IsSmallerOrEqual(height, itemToCheck.ForceGetLayoutHeightForOrients(orientation)) &&
+                                 RsRibbonHelpers.IsSmallerOrEqual(itemToCheck.ForceGetLayoutHeightForOrients(orientation), height)) ||
                                 !OrientationKindEnum.Auto.Equals(itemToCheck.OrientationKind) &&
                                 !orientation.Equals(itemToCheck.OrientationKind));
 

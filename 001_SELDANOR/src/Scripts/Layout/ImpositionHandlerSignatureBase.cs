@@ -121,9 +121,8 @@ namespace SELDANOR.Scripts.Layout
 
 					Corel.Interop.CorelDRAW.Page impositionPage = null;
 					impositionPage = AddPage(document, imposition, impositionSignature);
-					// The signature page is duplicated, then deleted after all its media pages are
-					// built; it serves only as a working page.
-					impositionPage.Duplicate();
+					// The signature page is deleted after all its media pages are built; it serves
+					// only as a working page.
 					impositionSignature.Page = impositionPage;
 
 					//Готовим страницы
@@ -139,8 +138,8 @@ namespace SELDANOR.Scripts.Layout
 						// Layer and media page names both follow "signature_stock", so each pair
 						// can be matched by name.
 						layerMedia.Name = impositionSignature.Name +"_"+ stockPage.StockSheet.Name;
-						ImpositionLayout pageMedia = new ImpositionLayout(LoadedDesigns, impositionSignature, LoadedDesigns.MediaList.GetByMediaName(stockPage.StockSheet.Name), (int)imposition.ImpositionScheme, false, false, ImpositionLayout.LayoutElements.Media);
-						Element element = pageMedia.CreateLayout(corelApp, document, layerMedia.Index,
+						layout = new ImpositionLayout(LoadedDesigns, impositionSignature, LoadedDesigns.MediaList.GetByMediaName(stockPage.StockSheet.Name), (int)imposition.ImpositionScheme, false, false, ImpositionLayout.LayoutElements.Media);
+						Element element = layout.CreateLayout(corelApp, document, layerMedia.Index,
 							BackSideDiffType.NOTRANSFORM, BackSide.NONE, settings) as Element;
 
 						RectangleF rect = element.PreviousShapes.BoundRectangle;

@@ -121,8 +121,9 @@ namespace SELDANOR.Scripts.Layout
 
 					Corel.Interop.CorelDRAW.Page impositionPage = null;
 					impositionPage = AddPage(document, imposition, impositionSignature);
-					// The signature page is deleted after all its media pages are built; it serves
-					// only as a working page.
+					// The signature page is duplicated, then deleted after all its media pages are
+					// built; it serves only as a working page.
+					impositionPage.Duplicate();
 					impositionSignature.Page = impositionPage;
 
 					//Готовим страницы

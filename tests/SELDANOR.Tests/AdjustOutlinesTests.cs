@@ -153,5 +153,17 @@ namespace SELDANOR.Tests
             Assert.Equal(25.4 / 72, app.ActivePage.Shapes["group"].Shapes["member"].Outline.Width, 9);
             Assert.Equal(0.1, app.ActivePage.Shapes["top"].Outline.Width);
         }
+
+        [Fact]
+        public void ScalingIsSetOnAnOutlineWhosePositionAlreadyMatches()
+        {
+            var app = StandIn.Open(StandIn.OnePage
+                + "    shape id=1 type=cdrRectangleShape name=\"plain\" outline=cdrOutline outlinewidth=0.1\n");
+            var script = new AdjustOutlinesScript(app, new AdjustOutlinesSettings { ChangeScaling = true, ScalingOn = true, ChangePosition = true, PositionBehind = false });
+
+            script.ExecuteAsync(ProcessArea.Document).Wait();
+
+            Assert.Equal(cdrTriState.cdrTrue, app.ActivePage.Shapes["plain"].Outline.Scale);
+        }
     }
 }

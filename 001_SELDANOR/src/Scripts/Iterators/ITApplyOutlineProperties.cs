@@ -41,7 +41,7 @@ namespace SELDANOR.Scripts.Iterators
                 // A group without its own outline is recursed so its children are handled one by
                 // one.
                 if (shape.Type == cdrShapeType.cdrGroupShape && shape.Outline.Type == cdrOutlineType.cdrNoOutline) IterateShapes(shape.Shapes.All());
-                else if (shape.Outline.Type != cdrOutlineType.cdrNoOutline && shape.Outline.BehindFill.Value != this.behindFillOn)
+                else if (shape.Outline.Type != cdrOutlineType.cdrNoOutline && (shape.Outline.BehindFill.Value != this.behindFillOn || shape.Outline.Scale.Value != this.scaleOn))
                 {
                     // SetProperties passes both the scale and the behind-fill states.
                     shape.Outline.SetProperties(width: -8.0, rounded: 1, scale: this.scaleOn, behindFill: this.behindFillOn);

@@ -163,6 +163,7 @@ namespace SELDANOR.Dockers
         /// <param name="corelApp">The corel application.</param>
         public uAreaPerimeter(object corelApp)
         {
+            this.InitializeComponent();
             if (corelApp is Corel.Interop.CorelDRAW.Application)
             {
                 this.corelApp = (Corel.Interop.CorelDRAW.Application)corelApp;

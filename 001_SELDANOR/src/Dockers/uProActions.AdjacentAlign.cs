@@ -53,6 +53,8 @@ namespace SELDANOR.Dockers
         private void AdjacentAlign_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             AdjacentAlignEnd();
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
             if (e.Error == null && !String.IsNullOrEmpty(e.Result as string))
             {
                 MessageBox.Show((string)e.Result);

@@ -53,8 +53,10 @@ namespace SELDANOR.Dockers
         private void BreakIntoPagesByLayers_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             BreakIntoPagesByLayersEnd();
-            // A worker exception is swallowed here. Only a non-empty result message produces a
-            // dialog, and the End step has already restored the application state.
+            // A worker exception is shown in a dialog, else only a non-empty result message
+            // produces one; the End step has already restored the application state.
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
             if (e.Error == null && !String.IsNullOrEmpty(e.Result as string))
             {
                 MessageBox.Show((string)e.Result);

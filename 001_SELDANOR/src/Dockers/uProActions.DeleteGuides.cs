@@ -51,6 +51,8 @@ namespace SELDANOR.Dockers
         private void DeleteGuides_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             DeleteGuidesEnd();
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
         }
     }
 }

@@ -61,6 +61,8 @@ namespace SELDANOR.Dockers
         private void PowerclipActions_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             PowerclipActionsEnd();
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
             if (e.Error == null && !String.IsNullOrEmpty(e.Result as string))
             {
                 MessageBox.Show((string)e.Result);

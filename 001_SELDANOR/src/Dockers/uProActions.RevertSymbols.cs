@@ -65,6 +65,8 @@ namespace SELDANOR.Dockers
         private void RevertSymbols_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             RevertSymbolsEnd();
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
             if (e.Error == null && !String.IsNullOrEmpty(e.Result as string))
             {
                 MessageBox.Show((string)e.Result);

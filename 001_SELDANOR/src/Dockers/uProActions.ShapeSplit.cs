@@ -59,6 +59,8 @@ namespace SELDANOR.Dockers
         private void ShapeSplit_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             ShapeSplitEnd();
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
             if (e.Error == null && !String.IsNullOrEmpty(e.Result as string))
             {
                 MessageBox.Show((string)e.Result);

@@ -96,6 +96,7 @@ namespace SELDANOR.Dockers
         public uProActions(object corelApp)
         {
             InitializeComponent();
+            cboActions.DropDownClosed += (sender, e) => UpdateActionsPanels();
             InitUI(corelApp);
             lblMessage.Foreground = commonSettings.optionsScriptUI.successMsgColor.SolidColorBrush;
         }
@@ -230,8 +231,8 @@ namespace SELDANOR.Dockers
             grShapeSplit.Visibility = Visibility.Collapsed;
             grAdjacentAlign.Visibility = Visibility.Collapsed;
             grRevertSymbols.Visibility = Visibility.Collapsed;
-            // While the drop-down is open every panel stays hidden; closing it raises no selection
-            // change, so the panel appears on the next change.
+            // While the drop-down is open every panel stays hidden; the chosen action's panel
+            // appears when it closes.
             if (cboActions.IsDropDownOpen) return;
             ActionItem item = cboActions.SelectedItem as ActionItem;
             if (item == null) return;

@@ -33,10 +33,9 @@ namespace SELDANOR.Scripts.Iterators
                     // The range covers every character in the whole story, so one font is applied
                     // across the story.
                     TextRange tsr = shape.Text.Story.Paragraphs.All().Characters;
-                    // First throws InvalidOperationException when no pair matches the story's font
-                    // name, so fontsList must cover every font met. With duplicates, the first
-                    // pair wins.
-                    this.fontsList.Where(d => d.FontInAStory == tsr.Font.Name).Select(d => d.FontToSet).First().Apply(tsr);
+                    // A story whose font name no pair matches (or a mixed story's empty name) is
+                    // left as it is. With duplicates, the first pair wins.
+                    this.fontsList.Where(d => d.FontInAStory == tsr.Font.Name).Select(d => d.FontToSet).FirstOrDefault()?.Apply(tsr);
                 }
             }
         }

@@ -39,9 +39,9 @@ namespace SELDANOR.Scripts.Iterators
             switch (zone)
             {
                 case ProcessArea.Document:
-                    // The Document case searches only the active page's shapes, like the page
-                    // cases, without calling All() first.
-                    this.IterateShapes(base.WorkingDocument.ActivePage.Shapes.FindShapes("", Type.Missing, Type.Missing));
+                    // The Document case searches the shapes of every page.
+                    foreach (Page page in base.WorkingDocument.Pages)
+                        this.IterateShapes(page.Shapes.FindShapes("", Type.Missing, Type.Missing));
                     break;
 
                 case ProcessArea.WorkingPage:
@@ -52,14 +52,13 @@ namespace SELDANOR.Scripts.Iterators
                     this.IterateShapes(base.WorkingDocument.ActivePage.Shapes.All().FindShapes("", Type.Missing, Type.Missing));
                     break;
 
-                // The check is made on the document's current selection, yet the shapes searched
-                // are those passed in as collection.
+                // The check is made on the document's current selection; the shapes searched
+                // are those passed in as collection, else the selection itself.
                 case ProcessArea.Selection:
                     if (base.WorkingDocument.SelectionRange.Count >= 1)
                     {
-                        // Here collection must not be null; the Selection case is the only one
-                        // that reads it.
-                        this.IterateShapes(collection.FindShapes("", Type.Missing, Type.Missing));
+                        // The Selection case is the only one that reads collection.
+                        this.IterateShapes((collection ?? base.WorkingDocument.SelectionRange).FindShapes("", Type.Missing, Type.Missing));
                     }
                     else
                     {

@@ -22,12 +22,11 @@ namespace SELDANOR.Scripts.Iterators
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void IterateShapes(ShapeRange sourceRange)
         {
-            // Only the first shape of the range is checked, through the one-based Shapes index,
-            // and an unrendered first shape skips the whole range.
-            if (selectInfo.VisibleOnly && sourceRange.Shapes[1].RenderStatus == cdrRenderStatus.cdrNoRender) return;
-
             foreach (Shape shape in sourceRange)
             {
+                // With VisibleOnly an unrendered shape is skipped.
+                if (selectInfo.VisibleOnly && shape.RenderStatus == cdrRenderStatus.cdrNoRender) continue;
+
                 // Without recursion a group is taken as a whole, unfiltered. With recursion its
                 // children go through FillInShapes instead.
                 if (shape.Type == cdrShapeType.cdrGroupShape && !selectInfo.GroupsRecursion) AddToTemp();

@@ -459,5 +459,58 @@ namespace SELDANOR.Tests
             Assert.Equal(ExecState.Aborted, script.AreaState(ProcessArea.Page));
             Assert.Equal(0, app.ActivePage.Shapes.Count);
         }
+
+        [Fact]
+        public void AMonthNameWithoutBackgroundComesBackFromItsFileWithout()
+        {
+            var path = Path.GetTempFileName();
+            var project = new CalendarBlockProject();
+            project.Change(p => p.SetDecoration(new MonthNameDecoration { calendarBlockKind = CalendarTreeItemEnum.MonthName, background = false }));
+            project.Save(path);
+
+            var read = CalendarBlockProject.Load(path);
+            File.Delete(path);
+            Assert.False(((MonthNameDecoration)read.Params.GetDecoration(CalendarTreeItemEnum.MonthName)).background);
+        }
+
+        [Fact]
+        public void TheShapeDialogKeepsTheDefaultBoxAsTheUserSetsItOnANodeInsideThePattern()
+        {
+            var node = new CalendarTreeItemType { ParentType = new CalendarTreeItemType(), PrinterElementType = new CalendarPrinterElement { Type = CalendarTreeItemEnum.PatternMatrixNumberOfRows }, Value = 3, IsDefaultModeSellOut = true };
+            using (var dialog = new frmEditCalendarShape { CalendarNode = node })
+            {
+                var box = Find<CheckBox>(dialog, "cbxUseDefaultValue");
+                box.Checked = false;
+                Assert.False(box.Checked);
+            }
+        }
+
+        [Fact]
+        public void EachFontLineOpenedOutGetsALineOfItsOwnThatReportsItsIndexAndShowsAgainAfterARefresh()
+        {
+            var list = new SELDANOR.Controls.CalendarFontItemsList { ItemsList = new System.Collections.Generic.List<ProjectResourceFont>
+            {
+                new ProjectResourceFont { Name = "A", FontProperty = System.Drawing.SystemFonts.DefaultFont },
+                new ProjectResourceFont { Name = "B", FontProperty = System.Drawing.SystemFonts.DefaultFont }
+            } };
+            var reported = new System.Collections.Generic.List<int>();
+            list.FontItemChanged += (sender, e) => reported.Add(e.No);
+            list.RefreshAllFontLines();
+            Func<SELDANOR.Controls.Editors.ListEditorLineFont[]> lines = () => list.Controls.OfType<Panel>().Single().Controls.OfType<SELDANOR.Controls.Editors.ListEditorLineFont>().ToArray();
+            Action<int> expand = i =>
+            {
+                var selector = lines().First(l => (int)l.Tag == i).Controls.OfType<SELDANOR.Controls.FontPropertySelector>().Single();
+                var button = typeof(SELDANOR.Controls.FontPropertySelector).GetField("btnExpand", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(selector);
+                typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+            };
+
+            expand(0);
+            expand(1);
+            Assert.Equal(new[] { 0, 1 }, reported);
+            Assert.NotEqual(lines()[2].Top, lines()[3].Top);
+            list.RefreshAllFontLines();
+            expand(0);
+            Assert.Equal(3, lines().Length);
+        }
     }
 }

@@ -43,5 +43,16 @@ namespace SELDANOR.Tests
             Assert.Equal("Январь", language.months[0].name);
             Assert.Single(settings.languages, l => l.active);
         }
+
+        [Fact]
+        public void ALanguageWithAMonthLackingItsAbbreviationGetsItFromTheName()
+        {
+            var language = LanguageUnder("en-US", new CalendarSettings());
+            language.months[0].abbr = "";
+
+            language.AddEmptyRecs();
+
+            Assert.Equal("Ja", language.months[0].abbr);
+        }
     }
 }

@@ -17,7 +17,7 @@ namespace SELDANOR.Controls
     public class CalendarFontItemsList : BaseScrollableList
     {
         /// <summary>
-        /// No carries the index of the changed font line. The two senders number it differently.
+        /// No carries the index of the changed font line.
         /// </summary>
         public class FontItemChangedEventArgs : EventArgs
         {
@@ -71,6 +71,7 @@ namespace SELDANOR.Controls
         public void RefreshAllFontLines()
         {
             miContainer.Controls.Clear();
+            _fontItems.Clear();
             ItemsList.Sort(delegate (ProjectResourceFont v1, ProjectResourceFont v2)
             {
                 return v1.Name.CompareTo(v2.Name);
@@ -95,7 +96,8 @@ namespace SELDANOR.Controls
 
         /// <summary>
         /// Extra font lines keyed by the Tag index of the selector that raised the expand event.
-        /// Each one is created the first time its index is seen and reused after that.
+        /// Each one is created the first time its index is seen and reused until the lines are
+        /// refreshed.
         /// </summary>
         Dictionary<int, Controls.Editors.ListEditorLineFont> _fontItems = new Dictionary<int, Controls.Editors.ListEditorLineFont>();
         /// <summary>
@@ -110,9 +112,9 @@ namespace SELDANOR.Controls
             if (!_fontItems.TryGetValue((int)_c.Tag, out _cs))
             {
                 _cs = new Controls.Editors.ListEditorLineFont();
-                // New extra lines go at the row position just past the last regular line, computed
-                // from ItemsList.Count.
-                _cs.Location = new System.Drawing.Point(4, (_cs.Height + 4) * ItemsList.Count + 4);
+                // Each new extra line goes one row below the regular lines and the extra lines
+                // before it.
+                _cs.Location = new System.Drawing.Point(4, (_cs.Height + 4) * (ItemsList.Count + _fontItems.Count) + 4);
                 miContainer.Controls.Add(_cs);
                 _cs.FillWithoutAlpha = true;
                 _cs.HideClass();
@@ -121,9 +123,8 @@ namespace SELDANOR.Controls
             }
             _cs.Tag = (int)_c.Tag;
             _cs.LineValue = _c.FontPropertySelected;
-            // Reports the index plus one, so Tag 0 sends No = 1. Lc_FontPropertyChanged reports
-            // the index unchanged.
-            SendFontItemChanged(_cs.Tag.ToInt() + 1);
+            // Reports the index, as Lc_FontPropertyChanged does.
+            SendFontItemChanged(_cs.Tag.ToInt());
         }
 
         private void Lc_ColorSizeChanged(object sender, EventArgs e)

@@ -361,7 +361,7 @@ namespace SELDANOR.Scripts.Calendars
                             break;
                     }
 
-                    width = oddLeft;
+                    width = yearPosition == YearBlockPositionEnum.OddRight ? oddRight : oddLeft;
                     // A year block always spans the full height of the main block.
                     height = (float)_mainBlockBoundSizes.Height;
                     cid = new CalendarItemDrawer(drawerKind, 0, (float)dY, width, height,

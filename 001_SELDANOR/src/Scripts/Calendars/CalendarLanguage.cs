@@ -66,7 +66,8 @@ namespace SELDANOR.Scripts.Calendars
         }
 
         /// <summary>
-        /// Adds abbreviations to the records from the first letters of their names.
+        /// When a month has no abbreviation, gives the records abbreviations from the first
+        /// letters of their names.
         /// </summary>
         public void AddEmptyRecs()
         {
@@ -76,7 +77,7 @@ namespace SELDANOR.Scripts.Calendars
 
             bool hasEmpties = months.Any(fsv => fsv.abbr == "");
 
-            if (hasEmpties == true)
+            if (hasEmpties == false)
                 return;
 
             for (int i = 0; i < arrLength; i++)

@@ -23,12 +23,10 @@ public class MonthNameDecoration : BaseTextFrame
     //
 
     //	если формат задан, то берем, если нет, то по умолчанию true (бэкграунд есть)
-    bool	_background = false;
+    bool	_background = true;
     public bool	background
     {	
-        // Always reports true whatever was set; the stored value is never read back, so the XML
-        // always carries true.
-        get	{ return true; }
+        get	{ return _background; }
         set	{ _background = value; }
     }
 

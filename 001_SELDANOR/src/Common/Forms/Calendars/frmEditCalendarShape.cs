@@ -152,11 +152,9 @@ namespace SELDANOR.Common.Forms.Calendars
 
 		private void cbxUseDefaultValue_CheckedChanged(object sender, EventArgs e)
 		{
-			// Outside default mode the box is reset to the node's IsDefaultModeSellOut, and that
-			// value is written back to the node.
+			// Outside default mode the box's state is written to the node's IsDefaultModeSellOut.
 			if (!this.IsDefaultMode())
 			{
-				this.cbxUseDefaultValue.Checked = this.calendarNode.IsDefaultModeSellOut;
 				this.calendarNode.IsDefaultModeSellOut = this.cbxUseDefaultValue.Checked;
 			}
 			// The checkbox and the parameter table are hidden in default mode, except for the

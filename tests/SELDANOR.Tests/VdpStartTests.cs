@@ -545,5 +545,33 @@ namespace SELDANOR.Tests
             Assert.Equal(2, document.PAGES.Count);
             Assert.Equal("two", document.PageCount);
         }
+
+        [Fact]
+        public void AGroupFieldCancelledInItsDialogLeavesTheFieldsEnabled()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            using (var window = OpenBesideCsv(folder))
+            {
+                var answering = new System.Windows.Forms.Timer { Interval = 50 };
+                answering.Tick += (sender, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != window).ToList())
+                    {
+                        var kinds = dialog.Controls.Find("lbKinds", true).OfType<ListBox>().SingleOrDefault();
+                        if (kinds != null)
+                            kinds.SelectedItem = VdpFieldKindEnum.FieldsGroup;
+                        dialog.DialogResult = kinds != null ? DialogResult.OK : DialogResult.Cancel;
+                    }
+                };
+                answering.Start();
+                var fields = Get<VDPFieldItemsList>(window, "fieldsList");
+                ((ToolStrip)fields.Controls.Find("fieldsToolbar", true)[0]).Items["btnAddField"].PerformClick();
+                answering.Dispose();
+
+                Assert.All(fields.Objects.Cast<VdpFieldBase>(), f => Assert.True(f.Enabled));
+                Assert.Equal(3, Get<VdpProject>(window, "projectOne").RecordsCount);
+            }
+            Directory.Delete(folder, true);
+        }
     }
 }

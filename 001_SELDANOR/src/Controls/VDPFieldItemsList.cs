@@ -88,14 +88,15 @@ namespace SELDANOR.Controls
 
             var t = dlg.FieldType;
             var f = ReflectionOperations.CreteInstanceOf(t, Project) as VdpFieldBase;
+            var grouped = new List<VdpFieldBase>();
             if (t == typeof(VdpFieldGroup)) {
-                // Every existing VdpFieldBase item is disabled and listed by DisplayName here,
-                // before the edit dialog opens.
+                // Every existing VdpFieldBase item is listed by DisplayName here, before the edit
+                // dialog opens; they are disabled only once the dialog confirms.
                 int c2 = Items.Count, counter = 0;
                 for (var i = 0; i < c2; i++) {
                     var f2 = ControlToObjectList[Items[i]] as VdpFieldBase;
                     if (f2 == null) continue;
-                    f2.Enabled = false;
+                    grouped.Add(f2);
                     ((VdpFieldGroup)f).Items.Add(f2.DisplayName);
                     counter++;
                 }
@@ -109,6 +110,7 @@ namespace SELDANOR.Controls
 
             if (EditDialogManager.GetInstance().Edit(f))
             {
+                grouped.ForEach(g => g.Enabled = false);
                 Item_SetChangeEvents(f);
                 AddItem(f);
                 if (f is VdpFieldGroup)

@@ -386,5 +386,42 @@ namespace SELDANOR.Tests
             Assert.Equal(new[] { 1, 2, 3, 5 }, new PagesRangeParser("3-1; 5, x, 2, 9", 6).Parse());
             Assert.Equal(new[] { 1, 2, 3 }, new PagesRangeParser("all", 3).Parse());
         }
+
+        [Fact]
+        public void CustomPagesWithoutARangeLeaveThePageAreaOutOfTheCurvesPanel()
+        {
+            var app = StandIn.Open(Document, 2);
+            using (var window = ScriptStart.Run(app, "ConvertToCurves"))
+            {
+                var areas = (Control)typeof(frmBaseScriptMainForm).GetField("procaSelectorArea", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+                app.Documents[1].Activate();
+                Assert.Contains(ProcessArea.Page, areas.Controls.Cast<Control>().Select(c => c.Tag));
+
+                Answer<frmEditPagesRange>(dialog => Find<Button>(dialog, "btnCancel").PerformClick());
+                Find<RadioButton>(window, "MultiPage").Checked = true;
+
+                Assert.DoesNotContain(ProcessArea.Page, areas.Controls.Cast<Control>().Select(c => c.Tag));
+            }
+        }
+
+        [Fact]
+        public void TheJpegSelectionCountsAPageOfSeveralSelectedShapesOnce()
+        {
+            var app = StandIn.Open(Document);
+            var document = app.ActiveDocument;
+            var selection = document.CreateSelection();
+            selection.Add(document.Pages[3].Shapes["r3"]);
+            selection.Add(document.Pages[3].Shapes["e3"]);
+            selection.CreateSelection();
+            using (var window = ScriptStart.Run(app, "ExportToJpeg"))
+            {
+                var settings = (ExportToJpegSettings)(object)window.Script.ScriptSpecificSettings;
+                Find<RadioButton>(window, "Selection").Checked = true;
+
+                settings.CommonScriptsSettings.SendSettingsChangedBySoftware(new ChangedSetting("SaveSelectedPagesAs", document));
+
+                Assert.Equal(1, settings.ExportOptions.Amount);
+            }
+        }
     }
 }

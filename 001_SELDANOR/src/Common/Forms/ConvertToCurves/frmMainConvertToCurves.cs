@@ -404,12 +404,12 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
             if (exportOptionsChanges.Count() > 0)
             {
                 var exportOptionsChange = exportOptionsChanges.First();
-                // This check reads the options before the new value replaces them.
+                ConvertToCurvesSettings.ExportOptions = (SelectableSavingOptions)exportOptionsChange.NewValue;
+                // This check reads the new options, once they replaced the old ones.
                 if (ConvertToCurvesSettings.ExportOptions.Type == ExportType.MultiPage && ConvertToCurvesSettings.ExportOptions.Amount == 0)
                 {
                     SetNeedsPageRangeSelection();
                 }
-                ConvertToCurvesSettings.ExportOptions = (SelectableSavingOptions)exportOptionsChange.NewValue;
             }
 
             var customRangeChanges = from f in e.ChangedSettings.GetChangedSettings()
@@ -455,25 +455,25 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
         }
 
         /// <summary>
-        /// For the selected scope, sums the pages each counted shape lies on. Hidden shapes are
-        /// skipped only when IgnoreHiddenObjects is set. Shapes are indexed from 1.
+        /// For the selected scope, counts the pages the counted shapes lie on, each once. Hidden
+        /// shapes are skipped only when IgnoreHiddenObjects is set. Shapes are indexed from 1.
         /// </summary>
         private void OnSelectionAmountOfPagesChanged(Document document)
         {
             int amountFile = 0;
             if (rbExportPagesSelected.Checked)
             {
+                var pages = new HashSet<int>();
                 for (int i = 1; i <= document.Selection.Shapes.Count; i++)
                 {
                     Shape shape = document.Selection.Shapes[i];
                     if (!ConvertToCurvesSettings.ExportOptions.IgnoreHiddenObjects || !shape.Hidden)
                     {
-                        amountFile += shape.EnumPages(ConvertToCurvesSettings.ExportOptions.SelectableObjectTypes).Count;
+                        pages.UnionWith(shape.EnumPages(ConvertToCurvesSettings.ExportOptions.SelectableObjectTypes).Select(p => p.Index));
                     }
                 }
-                // A page shared by several shapes is counted once for each shape. For example, a
-                // sum of 5 in a 3-page document stores Amount 3.
-                amountFile = (amountFile > document.Pages.Count) ? document.Pages.Count : amountFile;
+                // A page shared by several shapes is counted once.
+                amountFile = pages.Count;
 
                 ConvertToCurvesSettings.ExportOptions.Amount = amountFile;
             }

@@ -457,13 +457,13 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
             if (enumerable.Count() > 0)
             {
                 var changedInformation = enumerable.First();
-                // This check reads the options before the new value replaces them.
+                ClearBlendSettings.ExportOptions = (ExportOptions)changedInformation.NewValue;
+
+                // This check reads the new options, once they replaced the old ones.
                 if (ClearBlendSettings.ExportOptions.Type == ExportType.MultiPage && ClearBlendSettings.ExportOptions.Amount == 0)
                 {
                     SetNeedsPageRangeSelection();
                 }
-
-                ClearBlendSettings.ExportOptions = (ExportOptions)changedInformation.NewValue;
             }
             var enumerable2 = from f in e.ChangedSettings.GetChangedSettings()
             where f.PropertyName == "ExportOptions.CustomRange"
@@ -522,19 +522,19 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
             int num = 0;
             if (rbExportPagesSelected.Checked)
             {
+                var pages = new HashSet<int>();
                 // Selection.Shapes is indexed from 1, so the loop runs from 1 to Count inclusive.
                 for (int i = 1; i <= document.Selection.Shapes.Count; i++)
                 {
                     Shape shape = document.Selection.Shapes[i];
                     if (!ClearBlendSettings.ExportOptions.IgnoreHiddenObjects || !shape.Hidden)
                     {
-                        num += shape.EnumPages(ClearBlendSettings.ExportOptions.SelectableObjectTypes).Count;
+                        pages.UnionWith(shape.EnumPages(ClearBlendSettings.ExportOptions.SelectableObjectTypes).Select(p => p.Index));
                     }
                 }
-                // A page is counted once for each shape on it, so the sum can exceed the page
-                // count. Example: in a 2-page document, shapes on pages {1}, {1,2} and {2} sum to
-                // 1+2+1=4, which is capped to 2.
-                num = ((num > document.Pages.Count) ? document.Pages.Count : num);
+                // A page is counted once however many shapes lie on it. Example: in a 2-page
+                // document, shapes on pages {1}, {1,2} and {2} give 2.
+                num = pages.Count;
 
                 ClearBlendSettings.ExportOptions.Amount = num;
                 this.pagesBase1.UpdateAmountOfPages(ClearBlendSettings.ExportOptions.Amount);

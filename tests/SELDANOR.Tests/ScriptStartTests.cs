@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Corel.Interop.CorelDRAW;
 using SELDANOR.Common;
 using SELDANOR.Common.Forms.AdjustOutline;
@@ -65,6 +66,31 @@ namespace SELDANOR.Tests
             var script = new AdjustOutlinesScript(StandIn.Open(Document), new AdjustOutlinesSettings());
             Assert.False(script.ValidateSelection(ProcessArea.Selection));
             Assert.False(script.ValidateSelection(null));
+        }
+
+        [Fact]
+        public void TheProgressShownAndHiddenFromAWorkerThreadWritesTheStatusOnTheWindowsThread()
+        {
+            bool checking = System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls;
+            System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                using (var window = ScriptStart.Run(StandIn.Open(Document), "AdjustOutlines"))
+                {
+                    var worker = System.Threading.Tasks.Task.Run(() =>
+                    {
+                        window.ShowActionProgress(3, true);
+                        window.HideActionProgress(true);
+                    });
+                    StandIn.Pump(() => worker.IsCompleted);
+                    worker.Wait();
+                    Assert.Equal(SELDANOR.Common.Forms.ResStrings.Ready, window.Controls.OfType<SELDANOR.Common.UI.ScriptStatusBar>().Single().Message);
+                }
+            }
+            finally
+            {
+                System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = checking;
+            }
         }
     }
 }

@@ -335,8 +335,8 @@ namespace SELDANOR.Common.Forms
 			// the update is swallowed so the worker keeps going.
 			try
 			{
-				// Progress calls may come from a worker thread. The bar update is marshalled to
-				// the UI thread with Invoke, otherwise it runs directly.
+				// Progress calls may come from a worker thread. The bar and message updates are
+				// marshalled to the UI thread with Invoke, otherwise they run directly.
 				if (this.InvokeRequired)
 				{
 					Invoke((Action)(() => ShowActionProgressAbstract(maxVal)));
@@ -347,7 +347,12 @@ namespace SELDANOR.Common.Forms
 				}
 				
 				if (setMessage)
-					barMain.Message = ResStrings.InProcess;
+				{
+					if (this.InvokeRequired)
+						Invoke((Action)(() => barMain.Message = ResStrings.InProcess));
+					else
+						barMain.Message = ResStrings.InProcess;
+				}
 			}
 			catch (ObjectDisposedException)
 			{}
@@ -416,7 +421,12 @@ namespace SELDANOR.Common.Forms
 				}
 				
 				if (setMessage)
-					barMain.Message = ResStrings.Ready;
+				{
+					if (this.InvokeRequired)
+						Invoke((Action)(() => barMain.Message = ResStrings.Ready));
+					else
+						barMain.Message = ResStrings.Ready;
+				}
 			}
 			catch (ObjectDisposedException)
 			{}

@@ -123,6 +123,27 @@ namespace SELDANOR.Controls
         }
 
         /// <summary>
+        /// Attaches the handlers that carry an item's edits to its element; items of other types
+        /// fall through to the base class.
+        /// </summary>
+        protected override void RegisterEventProcessorForControl(BaseScrollableItem ctrl)
+        {
+            VDPFieldTicketElementItem obj = ctrl as VDPFieldTicketElementItem;
+            if(obj != null)
+            {
+                obj.SelectedValueChanged += new EventHandler(Item_SelectedValueChanged);
+                obj.TextChanged += new EventHandler(Item_TextChanged);
+                obj.FormatChanged += new EventHandler(EditingCommonPropertiesChanged);
+                obj.HorizAlignChanged += new EventHandler(EditingCommonPropertiesChanged);
+                obj.AutoShrinkChanged += new EventHandler(EditingCommonPropertiesChanged);
+                obj.FontSizeChanged += new EventHandler(EditingCommonPropertiesChanged);
+                obj.FontNameChanged += new EventHandler(EditingCommonPropertiesChanged);
+                obj.FontStyleChanged += new EventHandler(EditingCommonPropertiesChanged);
+            }
+            else base.RegisterEventProcessorForControl(ctrl);
+        }
+
+        /// <summary>
         /// Must mirror the handlers attached to this item type; items of other types fall through
         /// to the base class.
         /// </summary>

@@ -25,9 +25,8 @@ namespace SELDANOR.Controls
         }
 
         /// <summary>
-        /// Every textbox is parsed with int.Parse in Units and then converted to FRACS. Empty,
-        /// non-numeric, fractional or out-of-range text throws FormatException or
-        /// OverflowException.
+        /// Every textbox is parsed with double.Parse in Units and then converted to FRACS. Empty,
+        /// non-numeric or out-of-range text throws FormatException or OverflowException.
         /// </summary>
         public ExportFormatOptions GetOptions()
         {
@@ -37,20 +36,20 @@ namespace SELDANOR.Controls
             ExportFormatOptions result = ExportFormatOptions.Blank;
             result.Format = GetExportFormat();
             result.PageWidth = new UnitSelector(
-                Common.ConvertInAnyUnits(int.Parse(Textbox_PageWidth.Text),
+                Common.ConvertInAnyUnits(double.Parse(Textbox_PageWidth.Text),
                 units, UnitsEnum.FRACS));
             result.PageHeight = new UnitSelector(
-                    Common.ConvertInAnyUnits(int.Parse(Textbox_PageHeight.Text), 
+                    Common.ConvertInAnyUnits(double.Parse(Textbox_PageHeight.Text), 
                     units, UnitsEnum.FRACS));
             // Bleeds are read from the opposite-bleeds textbox while Panel1 is visible, and from
             // the plain one otherwise.
             result.CacheBleeds = new UnitSelector(
-                    Common.ConvertInAnyUnits(int.Parse(
+                    Common.ConvertInAnyUnits(double.Parse(
                     SplitContainerBleedsTextboxes.Panel1Visible ?
                     Textbox_OppositeBleeds.Text :
                     Textbox_Bleeds.Text), units, UnitsEnum.FRACS));
             result.OuterMarginMin = new UnitSelector(
-                    Common.ConvertInAnyUnits(int.Parse(Textbox_MinMargins.Text),
+                    Common.ConvertInAnyUnits(double.Parse(Textbox_MinMargins.Text),
                     units, UnitsEnum.FRACS));
             // Fit priority is Filled, then Horizontal, then Vertical. With none checked, the
             // result is Filled.
@@ -122,8 +121,8 @@ namespace SELDANOR.Controls
                     ptrsCacheBleedsPanel.Text = Localization.Units.Col12; break;
             }
 
-            // The text is written with ToString. GetOptions reads it back with int.Parse, so a
-            // converted value with a fractional part cannot be read back.
+            // The text is written with ToString. GetOptions reads it back with double.Parse, so a
+            // converted value with a fractional part reads back too.
             Textbox_PageWidth.Text = Common.ConvertInAnyUnits(
                 options.PageWidth, UnitsEnum.FRACS, Units).ToString();
             Textbox_PageHeight.Text = Common.ConvertInAnyUnits(

@@ -1,7 +1,7 @@
 using System;
 using SELDANOR.Common;
 
-namespace IeM4KLc5CIMUmSBP5f
+namespace SELDANOR.Common.Logging
 {
 	/// <summary>
 	/// The calendar windows' error log: writes what went wrong to the debug log of errors.

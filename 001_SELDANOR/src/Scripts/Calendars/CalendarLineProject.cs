@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using SELDANOR.Common.Logging;
 
 namespace SELDANOR.Scripts.Libs
 {
@@ -113,7 +114,7 @@ namespace SELDANOR.Scripts.Calendars
 				}
 				catch (Exception exc)
 				{
-					IeM4KLc5CIMUmSBP5f.FileLogger.LogError(exc);
+					FileLogger.LogError(exc);
 					return false;
 				}
 			}

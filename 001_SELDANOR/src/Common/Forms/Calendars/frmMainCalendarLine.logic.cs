@@ -5,6 +5,7 @@ using SELDANOR.Common.Extensions;
 using SELDANOR.Scripts.Calendars;
 using SELDANOR.Common.Providers;
 using SELDANOR.Scripts;
+using SELDANOR.Common.Logging;
 
 namespace SELDANOR.Common.Forms.Calendars
 {
@@ -64,7 +65,7 @@ namespace SELDANOR.Common.Forms.Calendars
 			}
 			catch (Exception exc)
 			{
-				IeM4KLc5CIMUmSBP5f.FileLogger.LogError(exc);
+				FileLogger.LogError(exc);
 				// Callers get a plain Exception carrying only the message; the full exception with
 				// its type and stack is in the log.
 				throw new Exception(exc.Message);
@@ -86,7 +87,7 @@ namespace SELDANOR.Common.Forms.Calendars
 			}
 			catch (Exception exc)
 			{
-				IeM4KLc5CIMUmSBP5f.FileLogger.LogError(exc);
+				FileLogger.LogError(exc);
 				throw new Exception(exc.Message);
 			}
 			return true;
@@ -111,7 +112,7 @@ namespace SELDANOR.Common.Forms.Calendars
 			}
 			catch (Exception exc)
 			{
-				IeM4KLc5CIMUmSBP5f.FileLogger.LogError(exc);
+				FileLogger.LogError(exc);
 			}
 		}
 
@@ -125,7 +126,7 @@ namespace SELDANOR.Common.Forms.Calendars
 			}
 			catch (Exception exc)
 			{
-				IeM4KLc5CIMUmSBP5f.FileLogger.LogError(exc);
+				FileLogger.LogError(exc);
 				throw new Exception(exc.Message);
 			}
 		}
@@ -213,7 +214,7 @@ namespace SELDANOR.Common.Forms.Calendars
 			}
 			catch (Exception exc)
 			{
-				IeM4KLc5CIMUmSBP5f.FileLogger.LogError(exc);
+				FileLogger.LogError(exc);
 				throw new Exception(exc.Message);
 			}
 		}
@@ -301,7 +302,7 @@ namespace SELDANOR.Common.Forms.Calendars
 			}
 			catch (Exception exc)
 			{
-				IeM4KLc5CIMUmSBP5f.FileLogger.LogError(exc);
+				FileLogger.LogError(exc);
 				throw new Exception(exc.Message);
 			}
 		}
@@ -328,7 +329,7 @@ namespace SELDANOR.Common.Forms.Calendars
 			}
 			catch (Exception exc)
 			{
-				IeM4KLc5CIMUmSBP5f.FileLogger.LogError(exc);
+				FileLogger.LogError(exc);
 				throw new Exception(exc.Message);
 			}
 		}

@@ -6,6 +6,7 @@ using SELDANOR.Scripts.Calendars;
 using SELDANOR.Scripts.ColorVariator;
 using System.Windows;
 using SELDANOR.Scripts;
+using SELDANOR.Common.Logging;
 
 namespace SELDANOR.Common.Forms.Calendars
 {
@@ -73,7 +74,7 @@ namespace SELDANOR.Common.Forms.Calendars
 
             catch (Exception ex)
             {
-                IeM4KLc5CIMUmSBP5f.FileLogger.LogError(ex);
+                FileLogger.LogError(ex);
             }
 
             // Only the current side of project 0 is checked. Missing Daily, Weekly and Monthly
@@ -142,7 +143,7 @@ namespace SELDANOR.Common.Forms.Calendars
 			}
 			catch (Exception exc)
 			{
-				IeM4KLc5CIMUmSBP5f.FileLogger.LogError(exc);
+				FileLogger.LogError(exc);
 				throw new Exception(exc.Message);
 			}
 		}

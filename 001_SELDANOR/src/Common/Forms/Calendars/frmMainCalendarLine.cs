@@ -64,8 +64,8 @@ namespace SELDANOR.Common.Forms.Calendars
 			ResizeEnd += frmMainCalendarLine_ResizeEnd;
 			Load += frmMainCalendarLine_Load;
 
-			Osxd9RACTe88roe18s();
-			ZRkPFJT3wwBKPZ7ugt();
+			LayoutDesignCombos();
+			LayoutElementBoxes();
 		}
 
 		/// <summary>
@@ -80,8 +80,8 @@ namespace SELDANOR.Common.Forms.Calendars
 			if (CurrentSide == null)
 				CurrentSide = Settings.CalendarProject[tabContent.SelectedIndex].Sides.GetCurrent();
 			RefreshRightPage();
-			Osxd9RACTe88roe18s();
-			ZRkPFJT3wwBKPZ7ugt();
+			LayoutDesignCombos();
+			LayoutElementBoxes();
 			cmbOverlayDesign.SelectedItem = CurrentSide.DesignVariables.CalendarDesignSelectedItem.Category;
 			LoadCurrentDesign();
 			LoadCurrentCalendarSketch(true);
@@ -134,7 +134,7 @@ namespace SELDANOR.Common.Forms.Calendars
 				return;
 			CurrentSide.DesignVariables.CalendarDesignSelectedItem = design;
 			lbDesignName.Text = design.Name;
-			rUG6hNC8G1E(true);
+			LoadDesignFonts(true);
 			LoadCurrentCalendarSketch(true);
 		}
 
@@ -223,20 +223,20 @@ namespace SELDANOR.Common.Forms.Calendars
 		{
 			if (loadingBoxes)
 				return;
-			RXU6hKZnMRh();
+			OnElementBoxesChanged();
 		}
 
 		/// <summary>
 		/// The boxes changed: the year text can be ticked only with a year line; the side takes the
 		/// boxes ticked and can be run once it has something to draw.
 		/// </summary>
-		private void RXU6hKZnMRh()
+		private void OnElementBoxesChanged()
 		{
 			chkYearlyTextString.Enabled = chkVerticalYearLine.Checked || chkHorizontalYearLine.Checked;
 			if (CurrentSide == null)
 				return;
 			CurrentSide.Elements = ElementBoxes.Where(b => b.Checked && b.Enabled).Select(b => (CalendarLineElementEnum)b.Tag).ToList();
-			UWt6h4XAdDJ();
+			UpdateProcessEnabled();
 			LoadCurrentCalendarSketch(false);
 		}
 
@@ -244,7 +244,7 @@ namespace SELDANOR.Common.Forms.Calendars
 		/// Ticks the boxes of the elements of the current side; suspend keeps the box events from
 		/// storing each box while they are set.
 		/// </summary>
-		private void UWl6hGeKwm8(bool suspend)
+		private void LoadElementBoxes(bool suspend)
 		{
 			loadingBoxes = suspend;
 			try
@@ -261,7 +261,7 @@ namespace SELDANOR.Common.Forms.Calendars
 		/// <summary>
 		/// Process can run while the side has an element ticked or shows the year.
 		/// </summary>
-		private void UWt6h4XAdDJ()
+		private void UpdateProcessEnabled()
 		{
 			btnProcess.Enabled = CurrentSide.Elements.Count > 0 || CurrentSide.DesignVariables.ShowYear;
 		}
@@ -270,7 +270,7 @@ namespace SELDANOR.Common.Forms.Calendars
 		/// Loads the design's fonts into the side: one for each group of elements; reset puts the
 		/// design's sizes in place of the side's own.
 		/// </summary>
-		private void rUG6hNC8G1E(bool reset)
+		private void LoadDesignFonts(bool reset)
 		{
 			if (reset)
 				CurrentSide.FontSettings.Clear();
@@ -290,7 +290,7 @@ namespace SELDANOR.Common.Forms.Calendars
 		/// <summary>
 		/// The right page's control: a choice of the project's sides.
 		/// </summary>
-		private Control Lxu6haNref0()
+		private Control CreateSidesPanel()
 		{
 			var panel = new FlowLayoutPanel { Dock = DockStyle.Fill, Name = "pnlSides" };
 			CalendarLineProject project = Settings.CalendarProject[tabContent.SelectedIndex];
@@ -311,7 +311,7 @@ namespace SELDANOR.Common.Forms.Calendars
 		/// <summary>
 		/// Lays out the design combos in two columns of the tab's width.
 		/// </summary>
-		private void Osxd9RACTe88roe18s()
+		private void LayoutDesignCombos()
 		{
 			int column = Math.Max(280, tabMainData.ClientSize.Width / 2);
 			Control[] pairs = { lbOverlayDesign, cmbOverlayDesign, lbOverlayTemplate, combOverlayTemplate, lbCalendarPreset, cmbCalendarPreset, lbLanguage, cmbLanguage, lbUsePortrait, cmbUsePortrait, lbOverlayShowYear, cmbOverlayShowYear, lbRowsOrder, cmbRowsOrder };
@@ -327,7 +327,7 @@ namespace SELDANOR.Common.Forms.Calendars
 		/// <summary>
 		/// Lays out the element boxes in as many columns as the tab's width holds, the sketch below them.
 		/// </summary>
-		private void ZRkPFJT3wwBKPZ7ugt()
+		private void LayoutElementBoxes()
 		{
 			const int top = 8 + 5 * 30, columnWidth = 180, rowHeight = 22;
 			int columns = Math.Max(1, (tabMainData.ClientSize.Width - 16) / columnWidth);

@@ -120,8 +120,8 @@ namespace SELDANOR.Common.Forms.Calendars
 		{
 			try
 			{
-				Osxd9RACTe88roe18s();
-				ZRkPFJT3wwBKPZ7ugt();
+				LayoutDesignCombos();
+				LayoutElementBoxes();
 				LoadCurrentCalendarSketch(false);
 			}
 			catch (Exception exc)
@@ -200,9 +200,9 @@ namespace SELDANOR.Common.Forms.Calendars
 					}
 				}
 
-				UWl6hGeKwm8(true);
+				LoadElementBoxes(true);
 				CalendarLine_GroupDesName_CheckedChanged(null, null);
-				UWt6h4XAdDJ();
+				UpdateProcessEnabled();
 
 				// Templates are loaded only when the preset list is empty. Otherwise the existing
 				// entries stay and only the selection is updated.
@@ -210,7 +210,7 @@ namespace SELDANOR.Common.Forms.Calendars
 					LoadCalendarPresetTemplates();
 				SelectPresetInCB(Settings.SelectedPreset);
 
-				rUG6hNC8G1E(false);
+				LoadDesignFonts(false);
 			}
 			catch (Exception exc)
 			{
@@ -246,13 +246,13 @@ namespace SELDANOR.Common.Forms.Calendars
 			chkLunarCalendarPhases.Checked = false;
 			chkWeekendsSquares.Checked = false;
 			chkWeekendsCircles.Checked = false;
-			RXU6hKZnMRh();
+			OnElementBoxesChanged();
 			switch (item)
 			{
 				case CalendarTreeItemEnum.Yearly:
 					chkVerticalYearLine.Checked = ischecked;
 					chkHorizontalYearLine.Checked = ischecked;
-					RXU6hKZnMRh();
+					OnElementBoxesChanged();
 					chkYearlyTextString.Checked = ischecked;
 					break;
 				case CalendarTreeItemEnum.Holidays:
@@ -286,7 +286,7 @@ namespace SELDANOR.Common.Forms.Calendars
 				default:
 					break;
 			}
-			RXU6hKZnMRh();
+			OnElementBoxesChanged();
 		}
 		#region
 		private void RefreshRightPage()
@@ -297,7 +297,7 @@ namespace SELDANOR.Common.Forms.Calendars
 				if (tabPageRight.Controls.Count < tabContent.TabPages.Count)
 				{
 					tabPageRight.Controls.Clear();
-					tabPageRight.Controls.Add(Lxu6haNref0());
+					tabPageRight.Controls.Add(CreateSidesPanel());
 				}
 			}
 			catch (Exception exc)

@@ -45,7 +45,7 @@ namespace SELDANOR.Common.Forms.Calendars
 		/// <summary>
 		/// Loads the controls from the variator's part of the settings.
 		/// </summary>
-		private void UWQ6hQRxLwX(ColorVariator colorVariator)
+		private void LoadColorVariator(ColorVariator colorVariator)
 		{
 			// Each control stores all its group's controls when set, so the values are taken first.
 			bool numbering = colorVariator.Numbering;
@@ -67,7 +67,7 @@ namespace SELDANOR.Common.Forms.Calendars
 		/// <summary>
 		/// The numbering fields follow the numbering choice; Process needs a calendar and a colour.
 		/// </summary>
-		private void fIJ6hSt1aup()
+		private void UpdateEnabledControls()
 		{
 			numStarting.Enabled = numInterval.Enabled = cmbNumbers.SelectedIndex == 1;
 			ColorVariatorProject project = Options.CurrentProject;
@@ -91,7 +91,7 @@ namespace SELDANOR.Common.Forms.Calendars
 				foreach (ColorVariatorColor color in project.Colors)
 					lstColors.Items.Add(string.Format("{0} ({1}, {2}, {3})", color.Name, color.Red, color.Green, color.Blue));
 			}
-			fIJ6hSt1aup();
+			UpdateEnabledControls();
 		}
 
 		private void multiProjectControl1_ProjectSelected(object sender, ColorVariatorProject project)
@@ -121,7 +121,7 @@ namespace SELDANOR.Common.Forms.Calendars
 			Options.ColorVariator.Numbering = cmbNumbers.SelectedIndex == 1;
 			Options.ColorVariator.NumberStart = (int)numStarting.Value;
 			Options.ColorVariator.NumberInterval = (int)numInterval.Value;
-			fIJ6hSt1aup();
+			UpdateEnabledControls();
 		}
 
 		/// <summary>
@@ -168,7 +168,7 @@ namespace SELDANOR.Common.Forms.Calendars
 			var selection = AppAgent == null ? null : AppAgent.ActiveSelectionRange;
 			Options.ColorVariator.Items.Add(new ColorVariatorItem { ShapeName = selection != null && selection.Count > 0 ? selection[1].Name : string.Empty });
 			calendarVariatorItemsList1.ItemsList = Options.ColorVariator.Items;
-			fIJ6hSt1aup();
+			UpdateEnabledControls();
 		}
 
 		/// <summary>
@@ -193,7 +193,7 @@ namespace SELDANOR.Common.Forms.Calendars
 		/// </summary>
 		private void calendarVariatorItemsList1_Changed(object sender, EventArgs e)
 		{
-			fIJ6hSt1aup();
+			UpdateEnabledControls();
 		}
 
 		private void btnSaveSettings_Click(object sender, EventArgs e)
@@ -216,9 +216,9 @@ namespace SELDANOR.Common.Forms.Calendars
 					return;
 				Options.Load(dialog.FileName);
 			}
-			UWQ6hQRxLwX(Options.ColorVariator);
+			LoadColorVariator(Options.ColorVariator);
 			multiProjectControl1.Init(Options.ColorVariator.ProjectIndex);
-			fIJ6hSt1aup();
+			UpdateEnabledControls();
 		}
 	}
 }

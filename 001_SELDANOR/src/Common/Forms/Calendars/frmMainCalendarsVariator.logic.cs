@@ -69,7 +69,7 @@ namespace SELDANOR.Common.Forms.Calendars
             {
                 // A failure here is only logged, so the font defaults and the rest of the read
                 // still run.
-                UWQ6hQRxLwX(Options.ColorVariator);
+                LoadColorVariator(Options.ColorVariator);
             }
 
             catch (Exception ex)
@@ -116,7 +116,7 @@ namespace SELDANOR.Common.Forms.Calendars
                 list.Add(item);
             }
 
-            fIJ6hSt1aup();
+            UpdateEnabledControls();
 
             CalendarsSettingsEraser.ControlSettingsRead(Options);
 		}

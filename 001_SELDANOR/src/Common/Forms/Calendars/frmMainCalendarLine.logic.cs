@@ -74,7 +74,7 @@ namespace SELDANOR.Common.Forms.Calendars
 		#endregion
 
 		#region Important Events (AddCalendarProject, UpdateOption...)
-		private bool OnCalendarLanguageChanged(CalendarLanguage pr)
+		private bool OnCalendarLanguageChanged(CalendarLanguage language)
 		{
 			try
 			{

@@ -74,18 +74,16 @@ namespace SELDANOR.Common.Forms.Calendars
 					// items when it has no parent, are added to Unknown. With no items the result
 					// stays Unknown.
 					CalendarTreeItemEnum calendarTreeItemEnum = CalendarTreeItemEnum.Unknown;
-					// If calendarNode is not a CalendarTreeItemType, the cast gives null and this
-					// access throws into the catch.
-					if ((this.calendarNode as CalendarTreeItemType).ParentType != null)
+					if (this.calendarNode.ParentType != null)
 					{
-						foreach (CalendarTreeItemType item in (this.calendarNode as CalendarTreeItemType).ParentType.SubItems)
+						foreach (CalendarTreeItemType item in this.calendarNode.ParentType.SubItems)
 						{
 							calendarTreeItemEnum += (int)item.PrinterElementType.Type;
 						}
 					}
 					else
 					{
-						foreach (CalendarTreeItemType item2 in (this.calendarNode as CalendarTreeItemType).SubItems)
+						foreach (CalendarTreeItemType item2 in this.calendarNode.SubItems)
 						{
 							calendarTreeItemEnum += (int)item2.PrinterElementType.Type;
 						}

@@ -40,7 +40,7 @@ namespace SELDANOR.Common.Forms.Calendars
             if (EditObject == null)
                 CflObject = NewObjectOfKind((string)cbxCategory.Items[0]);
             else
-                CflObject = (CFLBaseObject)EditObject;
+                CflObject = EditObject;
 
             // The title is set after LoadLocalizedStrings, so this text is the one that stays even
             // if that call also sets Text.

@@ -36,7 +36,7 @@ namespace SELDANOR.Scripts.Layout
             }
             set
             {
-                xPosition = (decimal)value;
+                xPosition = value;
             }
         }
 
@@ -51,7 +51,7 @@ namespace SELDANOR.Scripts.Layout
             }
             set
             {
-                yPosition = (decimal)value;
+                yPosition = value;
             }
         }
 

@@ -38,7 +38,7 @@ namespace SELDANOR.Scripts.Iterators
 
                 if (shape.CorelAutomation.HasText && !shape.Text.Story.IsEmpty)
                 {
-                    Corel.Interop.CorelDRAW.Text txt = (Corel.Interop.CorelDRAW.Text)shape.Text;
+                    Corel.Interop.CorelDRAW.Text txt = shape.Text;
                     int move = 1;
                     // The step is read from move on every pass; both branches set it back to 1, so
                     // each character is visited once.

@@ -52,7 +52,7 @@ namespace SELDANOR.Scripts.Iterators
                 // The raw StaticID is never compared directly; an entry matches only as "N", "NA"
                 // or "SRT" followed by the ID, so StaticID 42 is skipped by "N42", "NA42" or
                 // "SRT42".
-                if (SkipShapesByName.Contains(GetShapeID(s.StaticID.ToString())))
+                if (SkipShapesByName.Contains(FindSkipEntry(s.StaticID.ToString())))
                     continue;
 
                 ProcessShape(s);
@@ -68,8 +68,8 @@ namespace SELDANOR.Scripts.Iterators
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string GetShapeID(string c = null) =>
-            SkipShapesByName.FirstOrDefault(sN => (sN == "N" + c || sN == "NA" + c || sN == "SRT" + c));
+        private string FindSkipEntry(string staticId = null) =>
+            SkipShapesByName.FirstOrDefault(entry => (entry == "N" + staticId || entry == "NA" + staticId || entry == "SRT" + staticId));
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ProcessShape(Shape shape)

@@ -76,9 +76,9 @@ namespace SELDANOR.Scripts.Layout
                 try
                 {
                     // True as soon as one station reports an error; an empty list gives false.
-                    var ags = Items.Where(itemToCheck => itemToCheck.IsError);
+                    var faulty = Items.Where(itemToCheck => itemToCheck.IsError);
 
-                    return ags.Any();
+                    return faulty.Any();
 
                 }
                 catch (Exception ex)
@@ -101,12 +101,12 @@ namespace SELDANOR.Scripts.Layout
             {
                 try
                 {
-                    var ags =
+                    var stations =
                         from item in Items
                         select item;
 
                     // True only when the list holds no stations at all.
-                    return !ags.Any();
+                    return !stations.Any();
                 }
                 catch (Exception ex)
                 {
@@ -144,7 +144,7 @@ namespace SELDANOR.Scripts.Layout
                 // from the requested one. Example: with a 100×50 reference, a 90×50 station fails,
                 // and so does a 110×50 one. A Portrait station at 100×50 fails any check that is
                 // not for Portrait.
-                var ags = Items.Where(itemToCheck =>
+                var mismatched = Items.Where(itemToCheck =>
 
                                  !(RsRibbonHelpers.IsSmallerOrEqual(width, itemToCheck.ForceGetLayoutWidthForOrients(orientation)) &&
                                  RsRibbonHelpers.IsSmallerOrEqual(itemToCheck.ForceGetLayoutWidthForOrients(orientation), width) &&
@@ -153,7 +153,7 @@ namespace SELDANOR.Scripts.Layout
                                 !OrientationKindEnum.Auto.Equals(itemToCheck.OrientationKind) &&
                                 !orientation.Equals(itemToCheck.OrientationKind));
 
-                return !ags.Any();
+                return !mismatched.Any();
             }
             catch (Exception ex)
             {
@@ -175,12 +175,12 @@ namespace SELDANOR.Scripts.Layout
                 try
                 {
                     // True when at least one station is printed face and back.
-                    var ags =
+                    var faceBack =
                         from item in Items
                         where FaceBackRotationKindEnum.FaceBack.Equals(item.FaceBackRotationKind)
                         select item;
 
-                    return ags.Any();
+                    return faceBack.Any();
                 }
                 catch (Exception ex)
                 {
@@ -298,8 +298,8 @@ namespace SELDANOR.Scripts.Layout
 
                 // A shape already held by a station, compared with Equals, is refused, so this
                 // check never lets the same shape in twice.
-                var ags = Items.Where(station => shape.Equals(station.Shape));
-                if (ags.Any())
+                var holders = Items.Where(station => shape.Equals(station.Shape));
+                if (holders.Any())
                 {
                     return false;
                 }

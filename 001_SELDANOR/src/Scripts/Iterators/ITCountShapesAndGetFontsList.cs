@@ -29,11 +29,11 @@ namespace SELDANOR.Scripts.Iterators
 				Shape shape = range[i];
 				// One automation wrapper is fetched per shape and reused for the text checks
 				// below.
-				Utilities.CorelAutomationObjects.CorelAutomationObject cash = shape.CorelAutomation;
+				Utilities.CorelAutomationObjects.CorelAutomationObject automation = shape.CorelAutomation;
 
-                if (cash.HasText)
+                if (automation.HasText)
                 {
-					TextShape tempTextSh = cash.TextShape;
+					TextShape tempTextSh = automation.TextShape;
 					SELDANOR.Scripts.Fonts.FontInfo fontInfo = tempTextSh.GetFontInformation();
 					AddToList(fontInfo);
                 }

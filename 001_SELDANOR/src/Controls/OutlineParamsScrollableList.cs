@@ -75,11 +75,11 @@ namespace SELDANOR.Controls
         /// </summary>
         protected override void RefreshControls()
         {
-            // f is true when the collection holds at least one category. It switches on the
+            // hasCategories is true when the collection holds at least one category. It switches on the
             // category rows below.
             AdjustOulineInfoCollection collection =
                 _OulineInfoList.FindAll(delegate(AdjustOutlineInfo c) { return c.IsCategory; });
-            bool f = collection != null && collection.Count > 0;
+            bool hasCategories = collection != null && collection.Count > 0;
             int height = 0;
             // Row height is the larger of 0 and the grid's font-based height, plus (font height +
             // 1) raised to 1.65. For example, a 12 px font adds 13^1.65 ≈ 68.9, truncated to 68.
@@ -92,7 +92,7 @@ namespace SELDANOR.Controls
                 bool first = _OulineInfoList.IndexOf(item) == 0;
                 // When categories exist, each adjustable item first gets an unindented header
                 // control.
-                if (f && item.IsAdjustable)
+                if (hasCategories && item.IsAdjustable)
                 {
                     AdjustOutlineInfoControl spControlCategory = 
                         new AdjustOutlineInfoControl(this);
@@ -105,13 +105,13 @@ namespace SELDANOR.Controls
                 }
 
                 /// См далее.
-                bool f2 = (_OulineInfoList.IndexOf(item) ==
+                bool lastInGroup = (_OulineInfoList.IndexOf(item) ==
                     _OulineInfoList.Count - 1 ||
                     _OulineInfoList[_OulineInfoList.IndexOf(item) + 1].IsCategory);
 
                 /// Не указывать разделитель, если скрипт для
                 /// элементов=false и объект is IsCategory.
-                bool f1 = false;
+                bool unchangedInGroup = false;
 
                 /// Если это объект может быть изменён в принципе
                 /// или он категория, у следующих элементов которой должны меняться настройки
@@ -131,14 +131,14 @@ namespace SELDANOR.Controls
                     /// Если да - создаём объект параметров для данного объекта
                     {
                         // The changed item's row is indented 30 px. It shows a separator when it
-                        // is the last item or the next item is a category (f2).
+                        // is the last item or the next item is a category (lastInGroup).
                         AdjustOutlineInfoControl spControl = new AdjustOutlineInfoControl(this);
                         spControl.Font = Font;
                         spControl.SetOuleInfo(item, ItemsScrollableControl);
                         spControl.LabelText = item.Name;
                         spControl.Padding = new Padding(30, 0, 0, 0);
                         spControl.Margin = new Padding(0);
-                        spControl.SeparatorEnabled = f2;
+                        spControl.SeparatorEnabled = lastInGroup;
                         spControl.HideExpandButton = true;
                         spControl.ShowSpotColorExamples = false;
                         // Reduces the maximum width by the horizontal padding. For example, with
@@ -170,7 +170,7 @@ namespace SELDANOR.Controls
                             /// Нужно добавить дополнительную проверку, если подобные объекты
                             /// уже были созданы для той категории, в которую входит данный
                             /// объект.
-                            bool f_0 = false;
+                            bool groupRowFound = false;
                             // The foreach casts every control in _GridControls to
                             // ScrollableItem<AdjustOutlineInfo>. A row of any other type throws
                             // InvalidCastException.
@@ -181,7 +181,7 @@ namespace SELDANOR.Controls
                                 if (itm.Padding.Left == 30 &&
                                     itm.Item.Category == item.Category)
                                 {
-                                    f_0 = true;
+                                    groupRowFound = true;
                                     break;
                                 }
                             }
@@ -191,7 +191,7 @@ namespace SELDANOR.Controls
                             /// или обводке, в этом случае если какие-то характеристики
                             /// изменены - нужно пересоздать контрол или аккуратнее
                             /// с ним обходиться.
-                            if (!f_0)
+                            if (!groupRowFound)
                             {
                                 /// Если не найдены группы объектов замен и обводки - 
                                 /// добавляем группирующий контрол и добавляем параметры.
@@ -200,7 +200,7 @@ namespace SELDANOR.Controls
                                 spControlCategory.Font = Font;
                                 spControlCategory.SetOuleInfo(item, ItemsScrollableControl);
                                 spControlCategory.HideExpandButton = false;
-                                spControlCategory.SeparatorEnabled = f2;
+                                spControlCategory.SeparatorEnabled = lastInGroup;
                                 // The grouping control added for an unchanged item hides its label
                                 // and keeps the expand button.
                                 spControlCategory.LabelEnabled = false;
@@ -212,12 +212,12 @@ namespace SELDANOR.Controls
                                 _GridControls.Add(spControlCategory);
                             }
                         }
-                        f1 = true;
+                        unchangedInGroup = true;
                     }
                 }
 
                 /// Если нужно изменять только для категорий.
-                if (f)
+                if (hasCategories)
                 {
                     /// И без разницы нужно ли изменять настройки данной категории 
                     if (item.IsCategory)
@@ -231,7 +231,7 @@ namespace SELDANOR.Controls
                             if (_GridControls.Count > 0)
                                 _GridControls[_GridControls.Count - 1].SeparatorEnabled = true;
 
-                            if (f1)
+                            if (unchangedInGroup)
                             {
                                 /// И добавляем контрол
                                 AdjustOutlineInfoControl spControl = 

@@ -29,12 +29,11 @@ namespace SELDANOR.Controls
             warnings = 0;
             foreach (ObjectListItem item in this.Items)
             {
-                BaseScrollableItem item2 = (BaseScrollableItem)item;
-                if (item2.HasErrors)
+                if (item.HasErrors)
                 {
                     errors++;
                 }
-                if (item2.HasWarnings)
+                if (item.HasWarnings)
                 {
                     warnings++;
                 }
@@ -159,7 +158,7 @@ namespace SELDANOR.Controls
 
         private void onRemove(object sender, EventArgs e) {
             var o = EditingItem;
-            ControlToObjectList.Remove(o as BaseScrollableItem);
+            ControlToObjectList.Remove(o);
             RemoveItem(o);
         }
 

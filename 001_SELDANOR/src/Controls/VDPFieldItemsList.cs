@@ -63,8 +63,8 @@ namespace SELDANOR.Controls
             }
 
             // The group's Items hold each object's ToString text, in list order.
-            var f2 = new VdpFieldGroup(Project) { Items = Items.ConvertAll(t => ControlToObjectList[t].ToString()) };
-            if (EditDialogManager.GetInstance().Edit(f2))
+            var group = new VdpFieldGroup(Project) { Items = Items.ConvertAll(t => ControlToObjectList[t].ToString()) };
+            if (EditDialogManager.GetInstance().Edit(group))
             {
 
                 // Sources are disabled only after the dialog confirms, so Cancel leaves them
@@ -73,7 +73,7 @@ namespace SELDANOR.Controls
                 {
                     ((IVDPEnabled)ControlToObjectList[t]).Enabled = false;
                 }
-                AddItem(f2);
+                AddItem(group);
                 OnFieldsGroupAdd();
             }
         }
@@ -91,12 +91,12 @@ namespace SELDANOR.Controls
             if (t == typeof(VdpFieldGroup)) {
                 // Every existing VdpFieldBase item is listed by DisplayName here, before the edit
                 // dialog opens; they are disabled only once the dialog confirms.
-                int c2 = Items.Count, counter = 0;
-                for (var i = 0; i < c2; i++) {
-                    var f2 = ControlToObjectList[Items[i]] as VdpFieldBase;
-                    if (f2 == null) continue;
-                    grouped.Add(f2);
-                    ((VdpFieldGroup)f).Items.Add(f2.DisplayName);
+                int itemCount = Items.Count, counter = 0;
+                for (var i = 0; i < itemCount; i++) {
+                    var existing = ControlToObjectList[Items[i]] as VdpFieldBase;
+                    if (existing == null) continue;
+                    grouped.Add(existing);
+                    ((VdpFieldGroup)f).Items.Add(existing.DisplayName);
                     counter++;
                 }
 

@@ -168,7 +168,7 @@ namespace SELDANOR.Controls
             VDPObjectItem ctrl = (VDPObjectItem)sender;
             if (ctrl != null && ctrl.VDPObject != null && ctrl.VDPObject.Base != null)
             {
-                ShapeRange selection = (ShapeRange)CorelApp.ActiveSelectionRange;
+                ShapeRange selection = CorelApp.ActiveSelectionRange;
                 selection.RemoveAll();
                 selection.Add(ctrl.VDPObject.Base.Base as Shape);
                 CorelApp.ActiveWindow.ActivePage.ZoomToObjects(selection);

@@ -20,7 +20,7 @@ namespace SELDANOR.Scripts.Calendars
 		}
 
 		public CalendarItemDrawer()
-			: this((string)null)
+			: this(null)
 		{
 		}
 

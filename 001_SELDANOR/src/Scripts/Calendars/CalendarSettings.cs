@@ -137,7 +137,7 @@ namespace SELDANOR.Scripts.Calendars
 
             SELDANOR.Common.SupportedLanguagesEnum currLanguage = (SELDANOR.Common.SupportedLanguagesEnum)md.lingvo;
 
-            languages = (List<CalendarLanguage>)SELDANOR.Core.DataManager<List<CalendarLanguage>>.LoadFromStream(System.Reflection.Assembly.GetExecutingAssembly(), "SELDANOR.Scripts.Calendars.Helpers.languages.xml");
+            languages = SELDANOR.Core.DataManager<List<CalendarLanguage>>.LoadFromStream(System.Reflection.Assembly.GetExecutingAssembly(), "SELDANOR.Scripts.Calendars.Helpers.languages.xml");
 
             // For English, the active flags are kept exactly as stored in the file.
             if (currLanguage != SELDANOR.Common.SupportedLanguagesEnum.Английский)

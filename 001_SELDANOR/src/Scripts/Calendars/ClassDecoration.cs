@@ -673,8 +673,8 @@ namespace SELDANOR.Scripts.Calendars
                 // falls back to the first global language, so GLOBALS.langsList must contain at
                 // least one entry.
                 cl = _settings.languages.Single(
-                    d => ( ( CalendarLanguage ) d ).id == languageID
-                ) as CalendarLanguage;
+                    d => d.id == languageID
+                );
 
             }
             catch
@@ -684,7 +684,7 @@ namespace SELDANOR.Scripts.Calendars
             finally
             {
                 // This block runs in finally, so cl is either the matched language or the
-                // fallback. If the cast above produced null, reading longWeekNames throws here.
+                // fallback. If the language found is null, reading longWeekNames throws here.
                 var weekdays = cl.longWeekNames;
                 for (int i = 0; i < weekdays.Length; i++)
                 {

@@ -480,8 +480,7 @@ namespace SELDANOR.Scripts.Calendars
         /// </summary>
         public string dscr()
         {
-            string res = sides.ToString();
-            return res;
+            return sides.ToString();
         }
     }
 

@@ -502,9 +502,8 @@ namespace SELDANOR.Scripts.Calendars
 
 			// The result has the form "<Tag> id - n</Tag>", where Tag is the text of
 			// CandleSymbolFont.Tag. For example, font 5 and full moon give "<Tag> 5 - 44</Tag>".
-			String result = String.Format("<{2}> {0} - {1}</{2}>",
+			return String.Format("<{2}> {0} - {1}</{2}>",
 				csf.ID, n, SELDANOR.Common.Calendar.CandleSymbolFont.Tag);
-            return result;
 		}
 	}
 	#endregion

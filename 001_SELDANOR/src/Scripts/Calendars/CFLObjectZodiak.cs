@@ -148,11 +148,8 @@ namespace SELDANOR.Scripts.Calendars
 
             string returnValue;
 
-            // Case value
-            var caseValue = TextCase;
-
             // Only Uppercase is handled here. Every other TextCase value takes the else branch.
-            if (caseValue == TextCaseEnum.Uppercase)
+            if (TextCase == TextCaseEnum.Uppercase)
             {
                 // To upper
                 returnValue = valueKind == NameTextVariantEnum.FullName ? zodiakName.name.ToUpper() : zodiakName.abbr.ToUpper();

@@ -476,7 +476,7 @@ namespace SELDANOR.Tests
         [Fact]
         public void TheShapeDialogKeepsTheDefaultBoxAsTheUserSetsItOnANodeInsideThePattern()
         {
-            var node = new CalendarTreeItemType { ParentType = new CalendarTreeItemType(), PrinterElementType = new CalendarPrinterElement { Type = CalendarTreeItemEnum.PatternMatrixNumberOfRows }, Value = 3, IsDefaultModeSellOut = true };
+            var node = new CalendarTreeItemType { ParentType = new CalendarTreeItemType(), PrinterElementType = new CalendarPrinterElement { Type = CalendarTreeItemEnum.PatternMatrixNumberOfRows }, Value = 3, UseDefaultValue = true };
             using (var dialog = new frmEditCalendarShape { CalendarNode = node })
             {
                 var box = Find<CheckBox>(dialog, "cbxUseDefaultValue");

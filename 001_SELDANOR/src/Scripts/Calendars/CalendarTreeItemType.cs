@@ -44,6 +44,6 @@ namespace SELDANOR.Scripts.Calendars
 		/// <summary>
 		/// True when the default value stands in for the node's own.
 		/// </summary>
-		public bool IsDefaultModeSellOut { get; set; }
+		public bool UseDefaultValue { get; set; }
 	}
 }

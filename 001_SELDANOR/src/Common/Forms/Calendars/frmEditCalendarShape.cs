@@ -22,7 +22,7 @@ namespace SELDANOR.Common.Forms.Calendars
 		private void btnOk_click(object sender, EventArgs e)
 		{
 			// The node takes the value edited and whether the default stands in for it.
-			this.calendarNode.IsDefaultModeSellOut = this.cbxUseDefaultValue.Checked;
+			this.calendarNode.UseDefaultValue = this.cbxUseDefaultValue.Checked;
 			this.calendarNode.Value = (int)this.nudValue.Value;
 		}
 
@@ -42,7 +42,7 @@ namespace SELDANOR.Common.Forms.Calendars
 				this.btnOK.Text = ResStrings.Ok;
 				this.btnCancel.Text = ResStrings.Cancel;
 				this.nudValue.Value = Math.Max(this.nudValue.Minimum, Math.Min(this.nudValue.Maximum, value.Value));
-				this.cbxUseDefaultValue.Checked = value.IsDefaultModeSellOut;
+				this.cbxUseDefaultValue.Checked = value.UseDefaultValue;
 				this.cbxUseDefaultValue_CheckedChanged(this, EventArgs.Empty);
 				this.UpdateBorderVisibility();
 			}
@@ -150,10 +150,10 @@ namespace SELDANOR.Common.Forms.Calendars
 
 		private void cbxUseDefaultValue_CheckedChanged(object sender, EventArgs e)
 		{
-			// Outside default mode the box's state is written to the node's IsDefaultModeSellOut.
+			// Outside default mode the box's state is written to the node's UseDefaultValue.
 			if (!this.IsDefaultMode())
 			{
-				this.calendarNode.IsDefaultModeSellOut = this.cbxUseDefaultValue.Checked;
+				this.calendarNode.UseDefaultValue = this.cbxUseDefaultValue.Checked;
 			}
 			// The checkbox and the parameter table are hidden in default mode, except for the
 			// row-count and column-count pattern items.

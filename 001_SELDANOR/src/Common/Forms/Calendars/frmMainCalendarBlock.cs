@@ -741,8 +741,8 @@ namespace SELDANOR.Common.Forms.Calendars
 		private System.Collections.Generic.IEnumerable<CalendarTreeItemType> GridItems()
 		{
 			var defaults = new CalendarBlockProjectParams();
-			yield return new CalendarTreeItemType { Text = "TXT_CALENDAR_ROW", PrinterElementType = new CalendarPrinterElement { Type = CalendarTreeItemEnum.PatternMatrixNumberOfRows }, Value = project.Params.RowsCount, IsDefaultModeSellOut = project.Params.RowsCount == defaults.RowsCount };
-			yield return new CalendarTreeItemType { Text = "TXT_CALENDAR_COLUMN", PrinterElementType = new CalendarPrinterElement { Type = CalendarTreeItemEnum.PatternMatrixNumberOfColumns }, Value = project.Params.ColumnCount, IsDefaultModeSellOut = project.Params.ColumnCount == defaults.ColumnCount };
+			yield return new CalendarTreeItemType { Text = "TXT_CALENDAR_ROW", PrinterElementType = new CalendarPrinterElement { Type = CalendarTreeItemEnum.PatternMatrixNumberOfRows }, Value = project.Params.RowsCount, UseDefaultValue = project.Params.RowsCount == defaults.RowsCount };
+			yield return new CalendarTreeItemType { Text = "TXT_CALENDAR_COLUMN", PrinterElementType = new CalendarPrinterElement { Type = CalendarTreeItemEnum.PatternMatrixNumberOfColumns }, Value = project.Params.ColumnCount, UseDefaultValue = project.Params.ColumnCount == defaults.ColumnCount };
 		}
 
 		/// <summary>
@@ -758,9 +758,9 @@ namespace SELDANOR.Common.Forms.Calendars
 			}
 			var defaults = new CalendarBlockProjectParams();
 			if (item.PrinterElementType.Type == CalendarTreeItemEnum.PatternMatrixNumberOfRows)
-				project.Change(p => p.RowsCount = item.IsDefaultModeSellOut ? defaults.RowsCount : item.Value);
+				project.Change(p => p.RowsCount = item.UseDefaultValue ? defaults.RowsCount : item.Value);
 			else
-				project.Change(p => p.ColumnCount = item.IsDefaultModeSellOut ? defaults.ColumnCount : item.Value);
+				project.Change(p => p.ColumnCount = item.UseDefaultValue ? defaults.ColumnCount : item.Value);
 		}
 
 		private static System.Collections.Generic.IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)

@@ -192,9 +192,9 @@ namespace SELDANOR.Controls
 
                                 foreach (string name in add0)
                                 {
-                                    FontInfo __fi = new FontInfo(name);
-                                    __fi.IsEmpty = true;
-                                    pair0.ReplacedFonts.Add(__fi);
+                                    FontInfo placeholder = new FontInfo(name);
+                                    placeholder.IsEmpty = true;
+                                    pair0.ReplacedFonts.Add(placeholder);
                                 }
                             }
                             else
@@ -207,8 +207,8 @@ namespace SELDANOR.Controls
                                 {
                                     // One placeholder instance per name is shared by every list it
                                     // gets added to.
-                                    FontInfo __fi = new FontInfo(name);
-                                    __fi.IsEmpty = true;
+                                    FontInfo placeholder = new FontInfo(name);
+                                    placeholder.IsEmpty = true;
 
                                     foreach (FontsPair fp in pair)
                                     {
@@ -218,7 +218,7 @@ namespace SELDANOR.Controls
                                         // Prevents adding the same replacement name twice under
                                         // one key.
                                         if (!add[fp.OriginalFont.FontName].Exists(fi => fi.FontName == name))
-                                            add[fp.OriginalFont.FontName].Add(__fi);
+                                            add[fp.OriginalFont.FontName].Add(placeholder);
                                     }
                                 }
 
@@ -298,7 +298,7 @@ namespace SELDANOR.Controls
                     {
                         // Clusters the group's sub-lists. Each cluster becomes one set of rows
                         // below the group header.
-                        List<GroupFontsPair> __pairs = new List<GroupFontsPair>();
+                        List<GroupFontsPair> clusters = new List<GroupFontsPair>();
                         /// Пробегаем все подсписки
                         foreach (FontsPair pair1 in pair)
                         {
@@ -309,19 +309,19 @@ namespace SELDANOR.Controls
                             bool found = false;
 
                             /// Ищем среди групп такие, которые совпадают по кол-ву элементов и именам.
-                            foreach (GroupFontsPair __pair in __pairs)
+                            foreach (GroupFontsPair cluster in clusters)
                             {
                                 // A sub-list joins a cluster when the cluster's first sub-list
                                 // has as many replacements as it has and at least one replacement
                                 // name is shared; a single shared name is enough.
-                                if (__pair[0].ReplacedFonts.Count == pair1.ReplacedFonts.Count)
+                                if (cluster[0].ReplacedFonts.Count == pair1.ReplacedFonts.Count)
                                 {
-                                    foreach (FontsPair __pair11 in __pair)
+                                    foreach (FontsPair clusterList in cluster)
                                     {
-                                        foreach (FontInfo __pair2 in __pair11.ReplacedFonts.Values)
+                                        foreach (FontInfo clusterFont in clusterList.ReplacedFonts.Values)
                                         {
                                             if (pair1.ReplacedFonts.Exists(
-                                                delegate(FontInfo f) { return f.FontName == __pair2.FontName; }))
+                                                delegate(FontInfo f) { return f.FontName == clusterFont.FontName; }))
                                             {
                                                 found = true;
                                                 break;
@@ -334,7 +334,7 @@ namespace SELDANOR.Controls
                                 {
                                     /// Добавляем список в существующую группу групп (тех, которые имеют одинаковое кол-во 
                                     /// элементов и состоят из элементов с одинаковыми именами).
-                                    __pair.AddSubList(pair1);
+                                    cluster.AddSubList(pair1);
                                     // A sub-list joins only the first matching cluster.
                                     break;
                                 }
@@ -343,13 +343,13 @@ namespace SELDANOR.Controls
                             /// Если не нашли группу - создаём новую и добавляем список в неё.
                             if (found == false)
                             {
-                                GroupFontsPair __pair1 = new GroupFontsPair();
-                                __pair1.AddSubList(pair1);
-                                __pairs.Add(__pair1);
+                                GroupFontsPair newCluster = new GroupFontsPair();
+                                newCluster.AddSubList(pair1);
+                                clusters.Add(newCluster);
                             }
                         }
 
-                        foreach (GroupFontsPair pair0 in __pairs)
+                        foreach (GroupFontsPair pair0 in clusters)
                         {
                             /// Если в группе групп несколько групп.
                             if (pair0.Count > 1)
@@ -358,8 +358,8 @@ namespace SELDANOR.Controls
                                 StringBuilder sb = new StringBuilder();
                                 // The tooltip lists the first sub-list's replacement names joined
                                 // by commas, e.g. "Arial,Tahoma" for two replacements.
-                                FontsPair pair000 = (FontsPair)pair0[0];
-                                foreach (FontInfo kvp in pair000.ReplacedFonts.Values)
+                                FontsPair firstList = (FontsPair)pair0[0];
+                                foreach (FontInfo kvp in firstList.ReplacedFonts.Values)
                                 {
                                     sb.AppendFormat("{0},", kvp.FontName);
                                 }

@@ -180,7 +180,7 @@ namespace SELDANOR.Controls
                             // as placeholder entries flagged IsEmpty.
                             if (pair.Count == 1)
                             {
-                                FontsPair pair0 = (FontsPair)pair[0];
+                                FontsPair pair0 = pair[0];
 
                                 List<string> add0 = new List<string>(left);
 
@@ -358,7 +358,7 @@ namespace SELDANOR.Controls
                                 StringBuilder sb = new StringBuilder();
                                 // The tooltip lists the first sub-list's replacement names joined
                                 // by commas, e.g. "Arial,Tahoma" for two replacements.
-                                FontsPair firstList = (FontsPair)pair0[0];
+                                FontsPair firstList = pair0[0];
                                 foreach (FontInfo kvp in firstList.ReplacedFonts.Values)
                                 {
                                     sb.AppendFormat("{0},", kvp.FontName);
@@ -383,11 +383,11 @@ namespace SELDANOR.Controls
                                 /// Если список из 1 элемета - закидываем контролы без группирующего подразделения
                                 if (pair0.Count == 0 || pair0.Count == 1)
                                 {
-                                    FontsPair fp_ = (FontsPair)pair0[0];
+                                    FontsPair fp_ = pair0[0];
                                     foreach (FontInfo kvp in fp_.ReplacedFonts.Values)
                                     {
                                         scrollItem = new ScrollableItem<FontInfo>();
-                                        scrollItem.SetItem((FontInfo)kvp);
+                                        scrollItem.SetItem(kvp);
                                         _GridControls.Add(scrollItem);
                                     }
                                 }
@@ -425,7 +425,7 @@ namespace SELDANOR.Controls
                                         foreach (FontInfo kvp in vp.ReplacedFonts.Values)
                                         {
                                             fi_ = new ScrollableItem<FontInfo>();
-                                            fi_.SetItem((FontInfo)kvp);
+                                            fi_.SetItem(kvp);
                                             fi_.Padding = new Padding(30, 0, 0, 0);
                                             _GridControls.Add(fi_);
                                         }
@@ -437,7 +437,7 @@ namespace SELDANOR.Controls
                             {
                                 if (pair0.Count == 0) continue;
 
-                                FontsPair fp = (FontsPair)pair0[0];
+                                FontsPair fp = pair0[0];
 
                                 // With replacements present, the tooltip comes from this sub-list.
                                 // Otherwise it comes from the first sub-list of the whole group
@@ -515,9 +515,9 @@ namespace SELDANOR.Controls
                     /// Добавляем фонтолист. - список фонтов, которые могут быть заменены (вместо 
                     /// исходного.
                     FontInfoList list = new FontInfoList(CheckEverySymbol);
-                    foreach (KeyValuePair<string, FontInfo> kvp1 in ((FontsPair)vp).ReplacedFonts)
+                    foreach (KeyValuePair<string, FontInfo> kvp1 in vp.ReplacedFonts)
                     {
-                        FontInfo fi = (FontInfo)kvp1.Value;
+                        FontInfo fi = kvp1.Value;
                         list.Add(fi);
                     }
                     list.Sort();

@@ -311,7 +311,7 @@ namespace SELDANOR.Controls
         /// dropped. A page argument builds only that page's row, keeps the dropdown, and restores
         /// the stored selection value.
         /// </summary>
-        private void LoadListControls(object c = null)
+        private void LoadListControls(object page = null)
         {
             ClearSearchIndex();
 
@@ -320,7 +320,7 @@ namespace SELDANOR.Controls
             if (this.DropdownList.SelectedIndex >= 0)
                 selIndex = (int) ((CFLProjectPageIndex)this.DropdownList.SelectedItem).value;
 
-            if (c == null)
+            if (page == null)
             {
                 // The handler is detached while clearing so that emptying the dropdown raises no
                 // OptionChanged.
@@ -339,7 +339,7 @@ namespace SELDANOR.Controls
             for (int i = ControlsList.Controls.Count - 1; i >= 0; i--)
             {
                 CFLObjectItem row = (CFLObjectItem)ControlsList.Controls[i];
-                if (c != null && row.Template != c)
+                if (page != null && row.Template != page)
                     continue;
                 index = row.Index;
                 row.Dispose();
@@ -354,7 +354,7 @@ namespace SELDANOR.Controls
 
             foreach (CFLTemplatePage pageItem in Project.getPages())
             {
-                if (c != null && pageItem != c)
+                if (page != null && pageItem != page)
                     continue;
 
                 // Skipped pages get no row, no dropdown entry and no index.
@@ -380,7 +380,7 @@ namespace SELDANOR.Controls
                 item.Load += item_Load;
 
                 // The dropdown entry's label and value are both the row's running index.
-                if (c == null)
+                if (page == null)
                     DropdownList.AddItem(index.ToString(), index);
 
                 item.Dock = DockStyle.Top;

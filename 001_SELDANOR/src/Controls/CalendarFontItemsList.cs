@@ -49,9 +49,9 @@ namespace SELDANOR.Controls
         #endregion
         [Description("Изменился один из шрифтов")]
         public event EventHandler<FontItemChangedEventArgs> FontItemChanged;
-        public void SendFontItemChanged(int _no)
+        public void SendFontItemChanged(int no)
         {
-            FontItemChanged?.Invoke(this, new FontItemChangedEventArgs() { No = _no });
+            FontItemChanged?.Invoke(this, new FontItemChangedEventArgs() { No = no });
         }
 
         public CalendarFontItemsList()
@@ -106,25 +106,25 @@ namespace SELDANOR.Controls
         /// </summary>
         private void Lc_FontPropertyExpandChanged(object sender, EventArgs e)
         {
-            var _c = ((FontPropertySelector)sender);
-            Controls.Editors.ListEditorLineFont _cs;
+            var selector = ((FontPropertySelector)sender);
+            Controls.Editors.ListEditorLineFont extraLine;
 
-            if (!_fontItems.TryGetValue((int)_c.Tag, out _cs))
+            if (!_fontItems.TryGetValue((int)selector.Tag, out extraLine))
             {
-                _cs = new Controls.Editors.ListEditorLineFont();
+                extraLine = new Controls.Editors.ListEditorLineFont();
                 // Each new extra line goes one row below the regular lines and the extra lines
                 // before it.
-                _cs.Location = new System.Drawing.Point(4, (_cs.Height + 4) * (ItemsList.Count + _fontItems.Count) + 4);
-                miContainer.Controls.Add(_cs);
-                _cs.FillWithoutAlpha = true;
-                _cs.HideClass();
-                _cs.HideReset();
-                _fontItems.Add((int)_c.Tag, _cs);
+                extraLine.Location = new System.Drawing.Point(4, (extraLine.Height + 4) * (ItemsList.Count + _fontItems.Count) + 4);
+                miContainer.Controls.Add(extraLine);
+                extraLine.FillWithoutAlpha = true;
+                extraLine.HideClass();
+                extraLine.HideReset();
+                _fontItems.Add((int)selector.Tag, extraLine);
             }
-            _cs.Tag = (int)_c.Tag;
-            _cs.LineValue = _c.FontPropertySelected;
+            extraLine.Tag = (int)selector.Tag;
+            extraLine.LineValue = selector.FontPropertySelected;
             // Reports the index, as Lc_FontPropertyChanged does.
-            SendFontItemChanged(_cs.Tag.ToInt());
+            SendFontItemChanged(extraLine.Tag.ToInt());
         }
 
         private void Lc_ColorSizeChanged(object sender, EventArgs e)

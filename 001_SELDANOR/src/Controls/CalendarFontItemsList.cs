@@ -87,7 +87,7 @@ namespace SELDANOR.Controls
                 lc.HideReset();
                 lc.LineValue = prf.FontProperty;
                 lc.LabelDescription = Core.ProjectResources.PROJECT_RES_STRINGTABLE.GetLocalizedString(prf.Name);
-                lc.FontPropertySizeChanged += Lc_ColorSizeChanged;
+                lc.FontPropertySizeChanged += Lc_FontPropertySizeChanged;
                 lc.FontPropertyChanged += Lc_FontPropertyChanged;
                 lc.FontPropertyExpandChanged += Lc_FontPropertyExpandChanged;
                 lc.Tag = ItemsList.IndexOf(prf);
@@ -127,7 +127,7 @@ namespace SELDANOR.Controls
             SendFontItemChanged(extraLine.Tag.ToInt());
         }
 
-        private void Lc_ColorSizeChanged(object sender, EventArgs e)
+        private void Lc_FontPropertySizeChanged(object sender, EventArgs e)
         {
         }
 

@@ -81,7 +81,7 @@ namespace SELDANOR.Controls
         private void Lc_ColorChanged(object sender, EventArgs e)
         {
             // Every color change saves all project resources immediately, not just this color.
-            ProjectResourceColor pi = (ProjectResourceColor)ItemsList[((Controls.Editors.ListEditorLineColor)sender).Tag.ToInt()];
+            ProjectResourceColor pi = ItemsList[((Controls.Editors.ListEditorLineColor)sender).Tag.ToInt()];
             pi.Color = ((Controls.Editors.ListEditorLineColor)sender).LineValue;
             Core.ProjectResources.Serialize();
         }

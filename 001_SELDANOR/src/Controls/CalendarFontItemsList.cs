@@ -138,7 +138,7 @@ namespace SELDANOR.Controls
         private void Lc_FontPropertyChanged(object sender, EventArgs e)
         {
             var lc = (Controls.Editors.ListEditorLineFont)sender;
-            ProjectResourceFont pi = (ProjectResourceFont)ItemsList[lc.Tag.ToInt()];
+            ProjectResourceFont pi = ItemsList[lc.Tag.ToInt()];
             pi.FontProperty = lc.LineValue;
             SendFontItemChanged(lc.Tag.ToInt());
             Core.ProjectResources.Serialize();

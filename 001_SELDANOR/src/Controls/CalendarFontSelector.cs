@@ -171,9 +171,9 @@ namespace SELDANOR.Controls
             f.RemoveAll(c => !IsFontFound(c));
             // Items are captioned by name, and the last predicate picks the entry of the current
             // FontId.
-            ToolStripDropDownItem tk = FormToMenuConverter.GetToolStripDropDownItem<ProjectResourceFont>(f,
+            ToolStripDropDownItem menu = FormToMenuConverter.GetToolStripDropDownItem<ProjectResourceFont>(f,
                d => d.Name, d => d.Name, false, d => d.Id.Equals(ElementFont.FontId));
-            ShowDropDownMenu(tk, d =>
+            ShowDropDownMenu(menu, d =>
             {
                 // Choosing an entry stores only its Id in ElementFont.
                 ElementFont.FontId = d.Id;

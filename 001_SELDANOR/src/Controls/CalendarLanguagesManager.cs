@@ -65,10 +65,10 @@ namespace SELDANOR.Controls
                 return;
             // Lists calendarSettings.Languages by name and marks the one whose Id equals
             // activeLanguage; calendarSettings must be set before the first click.
-            ToolStripDropDownItem tj = FormToMenuConverter.GetToolStripDropDownItem<CalendarLanguage>(calendarSettings.languages,
+            ToolStripDropDownItem menu = FormToMenuConverter.GetToolStripDropDownItem<CalendarLanguage>(calendarSettings.languages,
                 (d) => d.Name,
                 (d) => d.Name, false, (d) => IsActiveLanguage(d));
-            ShowDropDownMenu(tj, (d) =>
+            ShowDropDownMenu(menu, (d) =>
             {
                 // Only the Id is stored, then UpdateControls runs so the controls show the newly
                 // chosen language.

@@ -137,7 +137,7 @@ namespace SELDANOR.Controls
         {
             BaseScrollableItem bitem = (BaseScrollableItem)sender;
 
-            this.ItemsList.Insert(bitem.Index + 1, (SpecialDate)((SpecialDate)((this.ItemsList[bitem.Index])).Clone()));
+            this.ItemsList.Insert(bitem.Index + 1, (SpecialDate)this.ItemsList[bitem.Index].Clone());
 
             LoadListControls();
         }

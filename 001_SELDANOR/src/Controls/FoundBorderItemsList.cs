@@ -155,9 +155,8 @@ namespace SELDANOR.Controls
             // into position i.
             for (int i = 0; i < ItemsList.Count;)
             {
-                // Despite its name, this flag is true when the item's border is still among the
-                // results.
-                bool notExistsBorder = potentialBorders.Exists((pb) =>
+                // True when the item's border is still among the results.
+                bool borderStillFound = potentialBorders.Exists((pb) =>
                 {
                     // A null or deleted shape on either side never matches, so an item whose shape
                     // was deleted is dropped.
@@ -167,7 +166,7 @@ namespace SELDANOR.Controls
                     return pb == ItemsList[i].Border;
                 });
 
-                if (notExistsBorder == false)
+                if (borderStillFound == false)
                 {
                     ItemsList.RemoveAt(i);
                     continue;

@@ -347,10 +347,10 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
             ProcessArea? area = this.CorePanel.CurrentProcessArea;
             if (area.HasValue)
             {
-                RadioButton asdfg540 = GetJpegExportOptionsFromProcessArea(area.Value);
-                if (asdfg540 != null)
+                RadioButton areaRadioButton = GetJpegExportOptionsFromProcessArea(area.Value);
+                if (areaRadioButton != null)
                 {
-                    asdfg540.Checked = true;
+                    areaRadioButton.Checked = true;
                 }
             }
         }
@@ -368,9 +368,9 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
             SetCheckedMarkToRadioButton(ConvertToCurvesSettings.ExportOptions.Type);
 
             SetCorePanelSafeSettings(ConvertToCurvesSettings.ExportOptions);
-            RadioButton asdfg540 = GetJpegExportOptionRadioButton(ConvertToCurvesSettings.ExportOptions.Type);
+            RadioButton jpegExportOptionRadioButton = GetJpegExportOptionRadioButton(ConvertToCurvesSettings.ExportOptions.Type);
 
-            if (asdfg540 != null)
+            if (jpegExportOptionRadioButton != null)
             {
                 SetCorePanelSafeSettings(ConvertToCurvesSettings.ExportOptions.Type);
             }

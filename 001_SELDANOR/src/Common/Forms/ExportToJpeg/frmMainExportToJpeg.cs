@@ -404,10 +404,10 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
             ProcessArea? area = this.CorePanel.CurrentProcessArea;
             if (area.HasValue)
             {
-                RadioButton asdfg540 = GetJpegExportOptionsFromProcessArea(area.Value);
-                if (asdfg540 != null)
+                RadioButton areaRadioButton = GetJpegExportOptionsFromProcessArea(area.Value);
+                if (areaRadioButton != null)
                 {
-                    asdfg540.Checked = true;
+                    areaRadioButton.Checked = true;
                 }
             }
         }
@@ -424,8 +424,8 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
             ignoreChangedBySoftware = true;
             SetCheckedMarkToRadioButton(ClearBlendSettings.ExportOptions.Type);
             SetCorePanelSafeSettings(ClearBlendSettings.ExportOptions);
-            RadioButton asdfg540 = GetJpegExportOptionRadioButton(ClearBlendSettings.ExportOptions.Type);
-            if (asdfg540 != null)
+            RadioButton jpegExportOptionRadioButton = GetJpegExportOptionRadioButton(ClearBlendSettings.ExportOptions.Type);
+            if (jpegExportOptionRadioButton != null)
             {
                 SetCorePanelSafeSettings(ClearBlendSettings.ExportOptions.Type);
             }

@@ -451,13 +451,13 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
         /// </summary>
         private void CommonSettings_SettingsChangedBySoftware(object sender, SettingsChangedBySoftwareEventArgs e)
         {
-            var enumerable = from f in e.ChangedSettings.GetChangedSettings()
+            var exportOptionsChanges = from f in e.ChangedSettings.GetChangedSettings()
             where f.PropertyName == "ExportOptions.Type"
             select f;
-            if (enumerable.Count() > 0)
+            if (exportOptionsChanges.Count() > 0)
             {
-                var changedInformation = enumerable.First();
-                ClearBlendSettings.ExportOptions = (ExportOptions)changedInformation.NewValue;
+                var exportOptionsChange = exportOptionsChanges.First();
+                ClearBlendSettings.ExportOptions = (ExportOptions)exportOptionsChange.NewValue;
 
                 // This check reads the new options, once they replaced the old ones.
                 if (ClearBlendSettings.ExportOptions.Type == ExportType.MultiPage && ClearBlendSettings.ExportOptions.Amount == 0)
@@ -465,26 +465,26 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
                     SetNeedsPageRangeSelection();
                 }
             }
-            var enumerable2 = from f in e.ChangedSettings.GetChangedSettings()
+            var customRangeChanges = from f in e.ChangedSettings.GetChangedSettings()
             where f.PropertyName == "ExportOptions.CustomRange"
             select f;
-            if (enumerable2.Count() > 0)
+            if (customRangeChanges.Count() > 0)
             {
-                var changedInformation2 = enumerable2.First();
-                ClearBlendSettings.ExportOptions.CustomRange = (string)changedInformation2.NewValue;
+                var customRangeChange = customRangeChanges.First();
+                ClearBlendSettings.ExportOptions.CustomRange = (string)customRangeChange.NewValue;
                 // A new range recomputes Amount from the active document, which keeps the range
                 // string and its page count in step.
                 ClearBlendSettings.ExportOptions.Amount = ClearBlendSettings.ExportOptions.GetPagesAmount(this.AppAgent.ActiveDocument);
             }
-            var enumerable3 = from f in e.ChangedSettings.GetChangedSettings()
+            var pagesAmountChanges = from f in e.ChangedSettings.GetChangedSettings()
             where f.PropertyName == "ExportOptions.PagesAmount"
             select f;
-            if (enumerable3.Count() > 0)
+            if (pagesAmountChanges.Count() > 0)
             {
-                var changedInformation3 = enumerable3.First();
+                var pagesAmountChange = pagesAmountChanges.First();
                 // Runs after the range step, so an explicit PagesAmount in the same change set
                 // wins over the computed count.
-                ClearBlendSettings.ExportOptions.Amount = (int)changedInformation3.NewValue;
+                ClearBlendSettings.ExportOptions.Amount = (int)pagesAmountChange.NewValue;
             }
 
             if (ClearBlendSettings.ExportOptions != null)
@@ -495,17 +495,17 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
                 this.pagesBase1.UpdateAmountOfRecords(ClearBlendSettings.ExportOptions.Amount);
             }
 
-            var enumerable4 = from f in e.ChangedSettings.GetChangedSettings()
+            var saveSelectedPagesAsChanges = from f in e.ChangedSettings.GetChangedSettings()
             where f.PropertyName == "SaveSelectedPagesAs"
             select f;
-            if (enumerable4.Count() > 0)
+            if (saveSelectedPagesAsChanges.Count() > 0)
             {
-                var changedInformation4 = enumerable4.First();
-                if (changedInformation4.NewValue != null)
+                var saveSelectedPagesAsChange = saveSelectedPagesAsChanges.First();
+                if (saveSelectedPagesAsChange.NewValue != null)
                 {
                     // NewValue is cast to Document. A non-null value of any other type throws
                     // InvalidCastException.
-                    this.OnSelectionAmountOfPagesChanged((Document)changedInformation4.NewValue);
+                    this.OnSelectionAmountOfPagesChanged((Document)saveSelectedPagesAsChange.NewValue);
                 }
             }
             OnClearBlendSettingsChanged();
@@ -519,7 +519,7 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
         /// </summary>
         private new void OnSelectionAmountOfPagesChanged(Document document)
         {
-            int num = 0;
+            int amountFile = 0;
             if (rbExportPagesSelected.Checked)
             {
                 var pages = new HashSet<int>();
@@ -534,9 +534,9 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
                 }
                 // A page is counted once however many shapes lie on it. Example: in a 2-page
                 // document, shapes on pages {1}, {1,2} and {2} give 2.
-                num = pages.Count;
+                amountFile = pages.Count;
 
-                ClearBlendSettings.ExportOptions.Amount = num;
+                ClearBlendSettings.ExportOptions.Amount = amountFile;
                 this.pagesBase1.UpdateAmountOfPages(ClearBlendSettings.ExportOptions.Amount);
                 this.pagesBase1.UpdateAmountOfRecords(ClearBlendSettings.ExportOptions.Amount);
                 return;
@@ -545,13 +545,13 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
             {
                 for (int j = 1; j <= document.Selection.Shapes.Count; j++)
                 {
-                    Shape shape2 = document.Selection.Shapes[j];
-                    if (!ClearBlendSettings.ExportOptions.IgnoreHiddenObjects || !shape2.Hidden)
+                    Shape shape = document.Selection.Shapes[j];
+                    if (!ClearBlendSettings.ExportOptions.IgnoreHiddenObjects || !shape.Hidden)
                     {
-                        num += shape2.EnumPages(ClearBlendSettings.ExportOptions.SelectableObjectTypes).Count;
+                        amountFile += shape.EnumPages(ClearBlendSettings.ExportOptions.SelectableObjectTypes).Count;
                     }
                 }
-                num = ((num > 1) ? 1 : num);
+                amountFile = ((amountFile > 1) ? 1 : amountFile);
             }
         }
 
@@ -575,10 +575,10 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
             {
                 // The parser is bounded by the document's page count, and the numbers it returns
                 // are used directly as page indexes.
-                int[] array = new PagesRangeParser(ClearBlendSettings.ExportOptions.CustomRange, this.AppAgent.ActiveDocument.Pages.Count).Parse();
-                for (int j = 0; j < array.Length; j++)
+                int[] pageNumbers = new PagesRangeParser(ClearBlendSettings.ExportOptions.CustomRange, this.AppAgent.ActiveDocument.Pages.Count).Parse();
+                for (int j = 0; j < pageNumbers.Length; j++)
                 {
-                    this.pagesBase1.SetClearedState(array[j], !ClearBlendSettings.EvenOddRule, false);
+                    this.pagesBase1.SetClearedState(pageNumbers[j], !ClearBlendSettings.EvenOddRule, false);
                 }
             }
         }

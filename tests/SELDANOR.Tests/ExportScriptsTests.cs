@@ -54,7 +54,7 @@ namespace SELDANOR.Tests
                 Assert.Equal("1,3", settings.ExportOptions.CustomRange);
                 Assert.Equal("Pages (2)", Find<RadioButton>(window, "MultiPage").Text);
 
-                Click(Find<Label>(window, "asdfg1"));
+                Click(Find<Label>(window, "lblSave"));
                 StandIn.Pump(() => StatusOf(window) == "Converted to curves; the document is saved.", what: () => window.Script.AreaState(settings.ProcessArea) + " " + settings.ProcessArea + " " + StatusOf(window));
                 Assert.Equal(Path.GetDirectoryName(file), settings.LastUsedFolder);
             }
@@ -163,7 +163,7 @@ namespace SELDANOR.Tests
                 Find<RadioButton>(window, "MultiPage").Checked = true;
                 Assert.Equal("Pages (2)", Find<RadioButton>(window, "MultiPage").Text);
 
-                Click(Find<Label>(window, "asdfg1"));
+                Click(Find<Label>(window, "lblSave"));
                 StandIn.Pump(() => StatusOf(window) == "Files saved: 2", what: () => StatusOf(window));
             }
             Assert.Equal(new[] { "doc_1.jpg", "doc_3.jpg" }, ImagesIn(folder).Select(Path.GetFileName));
@@ -267,7 +267,7 @@ namespace SELDANOR.Tests
                 Assert.Equal("JPEG, 60%", shown.Text);
                 Assert.True(shown.Checked);
                 Assert.True(settings.Variants.Single().Checked);
-                Click(Find<Label>(window, "asdfg1"));
+                Click(Find<Label>(window, "lblSave"));
                 StandIn.Pump(() => StatusOf(window) == "Files saved: 3", what: () => StatusOf(window));
             }
             Assert.Equal(new[] { "doc_1.jpg", "doc_2.jpg", "doc_3.jpg" }, ImagesIn(folder).Select(Path.GetFileName));

@@ -7,7 +7,7 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
         private System.Windows.Forms.RadioButton rbExportPagesCustom;
         private System.Windows.Forms.RadioButton rbExportPagesSelected;
         private System.Windows.Forms.Button btnShowCustomPages;
-        private System.Windows.Forms.Label asdfg1;
+        private System.Windows.Forms.Label lblSave;
         private System.Windows.Forms.ToolStrip tsObjectProperties;
         private System.Windows.Forms.ToolStripLabel ebConvertToCurvesProperties;
         private System.Windows.Forms.ToolStripButton cbConvertToCurvesEffects;
@@ -26,7 +26,7 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
             this.rbExportPagesCustom = new System.Windows.Forms.RadioButton();
             this.rbExportPagesSelected = new System.Windows.Forms.RadioButton();
             this.btnShowCustomPages = new System.Windows.Forms.Button();
-            this.asdfg1 = new System.Windows.Forms.Label();
+            this.lblSave = new System.Windows.Forms.Label();
             this.tsObjectProperties = new System.Windows.Forms.ToolStrip();
             this.ebConvertToCurvesProperties = new System.Windows.Forms.ToolStripLabel();
             this.cbConvertToCurvesEffects = new System.Windows.Forms.ToolStripButton();
@@ -144,13 +144,13 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
             // 
             this.ebPlaceholdersAmount.Name = "ebPlaceholdersAmount";
             // 
-            // asdfg1
+            // lblSave
             // 
-            this.asdfg1.AutoSize = true;
-            this.asdfg1.Location = new System.Drawing.Point(12, 400);
-            this.asdfg1.Name = "asdfg1";
-            this.asdfg1.Click += new System.EventHandler(this.asdfg1_Click);
-            this.asdfg1.TabIndex = 6;
+            this.lblSave.AutoSize = true;
+            this.lblSave.Location = new System.Drawing.Point(12, 400);
+            this.lblSave.Name = "lblSave";
+            this.lblSave.Click += new System.EventHandler(this.lblSave_Click);
+            this.lblSave.TabIndex = 6;
             // 
             // frmMainConvertToCurves
             // 
@@ -161,7 +161,7 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
             this.Controls.Add(this.rbExportPagesSelected);
             this.Controls.Add(this.btnShowCustomPages);
             this.Controls.Add(this.tsObjectProperties);
-            this.Controls.Add(this.asdfg1);
+            this.Controls.Add(this.lblSave);
             this.Name = "frmMainConvertToCurves";
             this.Load += new System.EventHandler(this.ClearBlendForm_Load);
             this.tsObjectProperties.ResumeLayout(false);

@@ -81,21 +81,21 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
                 {
                     if (fileName != null)
                     {
-                        asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFile") + fileName;
+                        lblSave.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFile") + fileName;
                     }
                     else
                     {
-                        asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFile");
+                        lblSave.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFile");
                     }
                 }
                 else
                 {
-                    asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFiles");
+                    lblSave.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFiles");
                 }
             }
             else
             {
-                asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveJpeg");
+                lblSave.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveJpeg");
             }
         }
 
@@ -190,7 +190,7 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
         /// The run button: converts the chosen pages and saves the document, with the progress
         /// and then the end of the run in the status bar.
         /// </summary>
-        private async void asdfg1_Click(object sender, EventArgs e)
+        private async void lblSave_Click(object sender, EventArgs e)
         {
             if (IsActionInProgress)
             {

@@ -7,7 +7,7 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
         private System.Windows.Forms.RadioButton rbExportPagesCustom;
         private System.Windows.Forms.RadioButton rbExportPagesSelected;
         private System.Windows.Forms.Button btnShowCustomPages;
-        private System.Windows.Forms.Label asdfg1;
+        private System.Windows.Forms.Label lblSave;
         private SELDANOR.Common.Forms.Controls.PagesBase pagesBase1;
 
         private void InitializeComponent()
@@ -17,7 +17,7 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
             this.rbExportPagesCustom = new System.Windows.Forms.RadioButton();
             this.rbExportPagesSelected = new System.Windows.Forms.RadioButton();
             this.btnShowCustomPages = new System.Windows.Forms.Button();
-            this.asdfg1 = new System.Windows.Forms.Label();
+            this.lblSave = new System.Windows.Forms.Label();
             this.pagesBase1 = new SELDANOR.Common.Forms.Controls.PagesBase();
             this.SuspendLayout();
             // 
@@ -69,13 +69,13 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
             this.pagesBase1.Size = new System.Drawing.Size(260, 80);
             this.pagesBase1.TabIndex = 5;
             // 
-            // asdfg1
+            // lblSave
             // 
-            this.asdfg1.AutoSize = true;
-            this.asdfg1.Location = new System.Drawing.Point(12, 228);
-            this.asdfg1.Name = "asdfg1";
-            this.asdfg1.Click += new System.EventHandler(this.asdfg1_Click);
-            this.asdfg1.TabIndex = 6;
+            this.lblSave.AutoSize = true;
+            this.lblSave.Location = new System.Drawing.Point(12, 228);
+            this.lblSave.Name = "lblSave";
+            this.lblSave.Click += new System.EventHandler(this.lblSave_Click);
+            this.lblSave.TabIndex = 6;
             // 
             // frmMainExportToJpeg
             // 
@@ -86,7 +86,7 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
             this.Controls.Add(this.rbExportPagesSelected);
             this.Controls.Add(this.btnShowCustomPages);
             this.Controls.Add(this.pagesBase1);
-            this.Controls.Add(this.asdfg1);
+            this.Controls.Add(this.lblSave);
             this.Name = "frmMainExportToJpeg";
             this.Load += new System.EventHandler(this.ClearBlendForm_Load);
             this.ResumeLayout(false);

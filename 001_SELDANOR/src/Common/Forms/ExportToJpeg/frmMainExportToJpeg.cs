@@ -81,20 +81,20 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
                     {
                         // No separator is inserted before fileName, so any spacing has to come
                         // from the translated text.
-                        asdfg1.Text = $"{RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFile")}{fileName}";
+                        lblSave.Text = $"{RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFile")}{fileName}";
                     }
                     else
                     {
-                        asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFile");
+                        lblSave.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFile");
                     }
                 }
                 else
                 {
-                    asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFiles");
+                    lblSave.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFiles");
                 }
                 return;
             }
-            asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveJpeg");
+            lblSave.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveJpeg");
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace SELDANOR.Common.Forms.ExportToJpeg
         /// The save button: asks for the folder first where the settings ask for one, then writes
         /// the images with the progress, and tells how many files it wrote.
         /// </summary>
-        private async void asdfg1_Click(object sender, EventArgs e)
+        private async void lblSave_Click(object sender, EventArgs e)
         {
             if (IsActionInProgress)
             {

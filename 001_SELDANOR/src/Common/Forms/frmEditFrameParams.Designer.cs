@@ -7,7 +7,7 @@ namespace SELDANOR.Common.Forms
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
-		private System.Windows.Forms.Panel jsefPanel;
+		private System.Windows.Forms.Panel pnlEditors;
 		private System.Windows.Forms.Button btnDone;
 		private System.Windows.Forms.Button btnCancel;
 
@@ -30,21 +30,21 @@ namespace SELDANOR.Common.Forms
 
 		private void InitializeComponent()
 		{
-			this.jsefPanel = new System.Windows.Forms.Panel();
+			this.pnlEditors = new System.Windows.Forms.Panel();
 			this.btnDone = new System.Windows.Forms.Button();
 			this.btnCancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
-			// jsefPanel
+			// pnlEditors
 			// 
-			this.jsefPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.pnlEditors.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 			| System.Windows.Forms.AnchorStyles.Left) 
 			| System.Windows.Forms.AnchorStyles.Right)));
-			this.jsefPanel.AutoScroll = true;
-			this.jsefPanel.Location = new System.Drawing.Point(12, 12);
-			this.jsefPanel.Name = "jsefPanel";
-			this.jsefPanel.Size = new System.Drawing.Size(396, 347);
-			this.jsefPanel.TabIndex = 0;
+			this.pnlEditors.AutoScroll = true;
+			this.pnlEditors.Location = new System.Drawing.Point(12, 12);
+			this.pnlEditors.Name = "pnlEditors";
+			this.pnlEditors.Size = new System.Drawing.Size(396, 347);
+			this.pnlEditors.TabIndex = 0;
 			// 
 			// btnDone
 			// 
@@ -72,7 +72,7 @@ namespace SELDANOR.Common.Forms
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.btnCancel;
 			this.ClientSize = new System.Drawing.Size(420, 402);
-			this.Controls.Add(this.jsefPanel);
+			this.Controls.Add(this.pnlEditors);
 			this.Controls.Add(this.btnDone);
 			this.Controls.Add(this.btnCancel);
 			this.MinimizeBox = false;

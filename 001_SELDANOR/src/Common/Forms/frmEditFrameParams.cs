@@ -51,7 +51,7 @@ namespace SELDANOR.Common.Forms
 		/// </summary>
 		void frmEditFrameParams_Load(object sender, EventArgs e)
 		{
-			jsefPanel.Controls.Clear();
+			pnlEditors.Controls.Clear();
 			if (FrameDecoration != null)
 			{
 				AddCaption("CALENDAR_FRAME");
@@ -102,8 +102,8 @@ namespace SELDANOR.Common.Forms
 		void AddCaption(string id)
 		{
 			var caption = new Label { AutoSize = true, Font = new System.Drawing.Font(Font, System.Drawing.FontStyle.Bold), Text = SELDANOR.Scripts.Localization.GetString(id, SELDANOR.Scripts.Localization.GetCultureOfApplication()) };
-			caption.Top = jsefPanel.Controls.Count == 0 ? 0 : jsefPanel.Controls[jsefPanel.Controls.Count - 1].Bottom + 6;
-			jsefPanel.Controls.Add(caption);
+			caption.Top = pnlEditors.Controls.Count == 0 ? 0 : pnlEditors.Controls[pnlEditors.Controls.Count - 1].Bottom + 6;
+			pnlEditors.Controls.Add(caption);
 		}
 
 		/// <summary>
@@ -111,9 +111,9 @@ namespace SELDANOR.Common.Forms
 		/// </summary>
 		void AddEditor(SELDANOR.BaseLocalizableControl editor)
 		{
-			editor.Top = jsefPanel.Controls.Count == 0 ? 0 : jsefPanel.Controls[jsefPanel.Controls.Count - 1].Bottom;
+			editor.Top = pnlEditors.Controls.Count == 0 ? 0 : pnlEditors.Controls[pnlEditors.Controls.Count - 1].Bottom;
 			editor.LoadLocalizedNames();
-			jsefPanel.Controls.Add(editor);
+			pnlEditors.Controls.Add(editor);
 		}
 		
 		void Form_FormClosing(object sender, FormClosingEventArgs e)
@@ -139,10 +139,10 @@ namespace SELDANOR.Common.Forms
 			// AutoScroll is switched off while the horizontal bar is changed and back on
 			// afterwards. With AutoScroll on, the panel recalculates its scroll bars and these
 			// settings do not hold.
-			jsefPanel.AutoScroll = false;
-			jsefPanel.HorizontalScroll.Maximum = 0;
-			jsefPanel.HorizontalScroll.Visible = false;
-			jsefPanel.AutoScroll = true;
+			pnlEditors.AutoScroll = false;
+			pnlEditors.HorizontalScroll.Maximum = 0;
+			pnlEditors.HorizontalScroll.Visible = false;
+			pnlEditors.AutoScroll = true;
 		}
 		
 		void AddControlFromOverride(object sender, EventArgs e)

@@ -590,9 +590,7 @@ namespace SELDANOR.Common.Forms
 			// Splits on '\n' only. A line ending in "\r\n" keeps its trailing '\r', so
 			// "a\r\n\r\nb" becomes "a\r", "\r" and "b". Only lines that are truly empty are
 			// dropped.
-			string tempString = tbLog.Text;
-			
-			foreach (var item in tempString.Split('\n'))
+			foreach (var item in tbLog.Text.Split('\n'))
 			{
 				if (item != string.Empty)
 				{

@@ -52,7 +52,7 @@ namespace SELDANOR.Common.Forms.AdjustOutline
 			AdjustOutlinesScript adjustOutlinesScript = (AdjustOutlinesScript)this.Script;
 			// The question appears only if the chosen area passes ValidateSelection, and the run
 			// starts only when the user answers OK; Cancel leaves everything unchanged.
-			if (adjustOutlinesScript.ValidateSelection(new ProcessArea?(this.procaSelectorArea.Area)) && MessageBox.Show(Localization.GetString("TXT_QUEST_ADJUST_OUTLINES", Localization.GetCultureOfApplication()), VersionInfo.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Hand) == DialogResult.OK)
+			if (adjustOutlinesScript.ValidateSelection(this.procaSelectorArea.Area) && MessageBox.Show(Localization.GetString("TXT_QUEST_ADJUST_OUTLINES", Localization.GetCultureOfApplication()), VersionInfo.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Hand) == DialogResult.OK)
 			{
 				this.ShowActionProgress(base.CurrentDocument.GetStatistics().AllObjectsCount, true);
 				adjustOutlinesScript.OnForumInitDataRun();
@@ -156,7 +156,7 @@ namespace SELDANOR.Common.Forms.AdjustOutline
 			{
 				ProcessArea.Export,
 				ProcessArea.Import
-			}, new ProcessArea?(ProcessArea.Export));
+			}, ProcessArea.Export);
 			base.InitializeMenu(new MenuItemCollection());
 			this.InitializeComponent();
 			// CanInitialize returns true, so these handlers are always attached.

@@ -37,16 +37,16 @@ namespace SELDANOR.Common.Forms.Nesting
 
         #region Important Events (AddDesignProject, UpdateOption...)
 
-        private void OnSettingsChanged(object c, EventArgs d)
+        private void OnSettingsChanged(object sender, EventArgs e)
 		{
 		}
 
-        private void OnColumnCheckReset(object c, EventArgs d)
+        private void OnColumnCheckReset(object sender, EventArgs e)
 		{
             colCivf0Ewt.Checked = false;
 		}
 
-        private void OnHeightReset(object c, EventArgs d)
+        private void OnHeightReset(object sender, EventArgs e)
 		{
             // 600 must lie within numHeight's Minimum and Maximum, or NumericUpDown throws
             // ArgumentOutOfRangeException.

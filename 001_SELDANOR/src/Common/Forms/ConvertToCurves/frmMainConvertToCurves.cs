@@ -81,21 +81,21 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
                 {
                     if (fileName != null)
                     {
-                        asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFile") + fileName;
+                        lblSave.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFile") + fileName;
                     }
                     else
                     {
-                        asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFile");
+                        lblSave.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFile");
                     }
                 }
                 else
                 {
-                    asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFiles");
+                    lblSave.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveFiles");
                 }
             }
             else
             {
-                asdfg1.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveJpeg");
+                lblSave.Text = RS.Localization.StringLocalizer.Translate("RS.Base|Export|SaveJpeg");
             }
         }
 
@@ -190,7 +190,7 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
         /// The run button: converts the chosen pages and saves the document, with the progress
         /// and then the end of the run in the status bar.
         /// </summary>
-        private async void asdfg1_Click(object sender, EventArgs e)
+        private async void lblSave_Click(object sender, EventArgs e)
         {
             if (IsActionInProgress)
             {
@@ -347,10 +347,10 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
             ProcessArea? area = this.CorePanel.CurrentProcessArea;
             if (area.HasValue)
             {
-                RadioButton asdfg540 = GetJpegExportOptionsFromProcessArea(area.Value);
-                if (asdfg540 != null)
+                RadioButton areaRadioButton = GetJpegExportOptionsFromProcessArea(area.Value);
+                if (areaRadioButton != null)
                 {
-                    asdfg540.Checked = true;
+                    areaRadioButton.Checked = true;
                 }
             }
         }
@@ -368,9 +368,9 @@ namespace SELDANOR.Common.Forms.ConvertToCurves
             SetCheckedMarkToRadioButton(ConvertToCurvesSettings.ExportOptions.Type);
 
             SetCorePanelSafeSettings(ConvertToCurvesSettings.ExportOptions);
-            RadioButton asdfg540 = GetJpegExportOptionRadioButton(ConvertToCurvesSettings.ExportOptions.Type);
+            RadioButton jpegExportOptionRadioButton = GetJpegExportOptionRadioButton(ConvertToCurvesSettings.ExportOptions.Type);
 
-            if (asdfg540 != null)
+            if (jpegExportOptionRadioButton != null)
             {
                 SetCorePanelSafeSettings(ConvertToCurvesSettings.ExportOptions.Type);
             }

@@ -60,7 +60,7 @@ namespace SELDANOR.Controls
 		/// Shows the entry. The target is edited in a line width selector; where the selector is
 		/// not licensed it cannot be created, and the row shows the target as text.
 		/// </summary>
-		public void SetOuleInfo(AdjustOutlineInfo info, Control scrollableControl)
+		public void SetOutlineInfo(AdjustOutlineInfo info, Control scrollableControl)
 		{
 			Item = info;
 			// The row is as wide as the list's panel at most; the list narrows the indented rows.

@@ -97,7 +97,7 @@ namespace SELDANOR.Controls
                     AdjustOutlineInfoControl spControlCategory = 
                         new AdjustOutlineInfoControl(this);
                     spControlCategory.Font = Font;
-                    spControlCategory.SetOuleInfo(item, ItemsScrollableControl);
+                    spControlCategory.SetOutlineInfo(item, ItemsScrollableControl);
                     ControlExpandButtonAndShowProperties(spControlCategory, height, first);
                     spControlCategory.Padding = new Padding(0);
                     spControlCategory.Margin = new Padding(0);
@@ -134,7 +134,7 @@ namespace SELDANOR.Controls
                         // is the last item or the next item is a category (lastInGroup).
                         AdjustOutlineInfoControl spControl = new AdjustOutlineInfoControl(this);
                         spControl.Font = Font;
-                        spControl.SetOuleInfo(item, ItemsScrollableControl);
+                        spControl.SetOutlineInfo(item, ItemsScrollableControl);
                         spControl.LabelText = item.Name;
                         spControl.Padding = new Padding(30, 0, 0, 0);
                         spControl.Margin = new Padding(0);
@@ -198,7 +198,7 @@ namespace SELDANOR.Controls
                                 AdjustOutlineInfoControl spControlCategory = 
                                     new AdjustOutlineInfoControl(this);
                                 spControlCategory.Font = Font;
-                                spControlCategory.SetOuleInfo(item, ItemsScrollableControl);
+                                spControlCategory.SetOutlineInfo(item, ItemsScrollableControl);
                                 spControlCategory.HideExpandButton = false;
                                 spControlCategory.SeparatorEnabled = lastInGroup;
                                 // The grouping control added for an unchanged item hides its label
@@ -237,7 +237,7 @@ namespace SELDANOR.Controls
                                 AdjustOutlineInfoControl spControl = 
                                     new AdjustOutlineInfoControl(this);
                                 spControl.Font = Font;
-                                spControl.SetOuleInfo(item, ItemsScrollableControl);
+                                spControl.SetOutlineInfo(item, ItemsScrollableControl);
                                 spControl.LabelText = "";
 
                                 spControl.Padding = new Padding(30, 0, 0, 0);
@@ -256,7 +256,7 @@ namespace SELDANOR.Controls
                         // row with its name and spot colour examples.
                         AdjustOutlineInfoControl spControl = new AdjustOutlineInfoControl(this);
                         spControl.Font = Font;
-                        spControl.SetOuleInfo(item, ItemsScrollableControl);
+                        spControl.SetOutlineInfo(item, ItemsScrollableControl);
                         spControl.LabelText = item.Name;
 
                         spControl.Padding = new Padding(30, 0, 0, 0);

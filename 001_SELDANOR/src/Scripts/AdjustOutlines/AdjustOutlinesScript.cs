@@ -62,7 +62,7 @@ namespace SELDANOR.Scripts
 		/// <summary>
 		/// Starts the run on the area that passed ValidateSelection.
 		/// </summary>
-		public void OnForumInitDataRun()
+		public void OnFormInitDataRun()
 		{
 			if (validatedArea != ProcessArea.None)
 				ExecuteAsync(validatedArea);

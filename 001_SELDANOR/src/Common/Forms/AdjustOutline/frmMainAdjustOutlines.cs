@@ -55,7 +55,7 @@ namespace SELDANOR.Common.Forms.AdjustOutline
 			if (adjustOutlinesScript.ValidateSelection(this.procaSelectorArea.Area) && MessageBox.Show(Localization.GetString("TXT_QUEST_ADJUST_OUTLINES", Localization.GetCultureOfApplication()), VersionInfo.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Hand) == DialogResult.OK)
 			{
 				this.ShowActionProgress(base.CurrentDocument.GetStatistics().AllObjectsCount, true);
-				adjustOutlinesScript.OnForumInitDataRun();
+				adjustOutlinesScript.OnFormInitDataRun();
 			}
 		}
 

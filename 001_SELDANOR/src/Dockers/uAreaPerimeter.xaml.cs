@@ -222,9 +222,7 @@ namespace SELDANOR.Dockers
             {
                 this.m_MessageProcessor.Close();
 
-                DataHandler dataHandler = new DataHandler(); ;
-
-                this.fieldDataHandler = dataHandler;
+                this.fieldDataHandler = new DataHandler();
 
                 this.scriptLicStatus = new ScriptLicenseStatus(ActiveScript.AreaPerimeter);
 
@@ -331,9 +329,7 @@ namespace SELDANOR.Dockers
         /// </summary>
         private bool ChcekForCorelSelction()
         {
-            bool returnResult = true;
-
-            return returnResult;
+            return true;
         }
 
         /// <summary>

@@ -351,7 +351,7 @@ namespace SELDANOR.Dockers
         /// <param name="e">The <see cref="RoutedEventArgs" /> instance containing the event data.</param>
         private void sldItem_ValueChanged(object sender, RoutedEventArgs e)
         {
-            Slider snr = sender as Slider;
+            Slider slider = sender as Slider;
 #if DEBUG
             this.fieldDataHandler.ReadData();
 #endif
@@ -375,7 +375,7 @@ namespace SELDANOR.Dockers
             }
 
             
-            var it = info.FirstOrDefault(B =>B.Id.ToString()== passedId );
+            var it = info.FirstOrDefault(item =>item.Id.ToString()== passedId );
             if (it == null) return;
             this.ChangeUIContolsContent(it);
         }
@@ -435,7 +435,7 @@ namespace SELDANOR.Dockers
             }
 
 
-            var it = info.FirstOrDefault(B => B.Id == passedId);
+            var it = info.FirstOrDefault(item => item.Id == passedId);
             if (it == null) return;
 
             foreach (UIElement itemControl in stackItems.Children)
@@ -479,7 +479,7 @@ namespace SELDANOR.Dockers
                             break;
                     }
 
-                    var it = info.FirstOrDefault(B => B.Id == passedId);
+                    var it = info.FirstOrDefault(item => item.Id == passedId);
                     if (it == null) return;
 
                     foreach (UIElement itemControl in stackItems.Children)
@@ -516,7 +516,7 @@ namespace SELDANOR.Dockers
             }
 
 
-            var it = info.FirstOrDefault(B => B.Id == passedId);
+            var it = info.FirstOrDefault(item => item.Id == passedId);
             APScriptHelperFunctions.MirrorHorizontal(this.m_MessageProcessor);
         }
 
@@ -537,7 +537,7 @@ namespace SELDANOR.Dockers
                     break;
             }
 
-            var it = info.FirstOrDefault(B => B.Id == passedId);
+            var it = info.FirstOrDefault(item => item.Id == passedId);
             APScriptHelperFunctions.MirrorVertical(this.m_MessageProcessor);
         }
 

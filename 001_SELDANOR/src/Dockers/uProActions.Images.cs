@@ -33,17 +33,17 @@ namespace SELDANOR.Dockers
                 get { return actionImage; }
                 set { actionImage = value; }
             }
-            public ActionItem(ProActionsEnum c)
+            public ActionItem(ProActionsEnum action)
             {
-                key = c;
+                key = action;
                 // Three actions use png icons and the rest jpg; the file name must equal the enum
                 // name and the matching extension.
                 image = new BitmapImage(new Uri(String.Format("pack://application:,,,/SELDANOR;component/images/ItemsIcons16/{0}.{1}", 
-                    c, 
-                    c == ProActionsEnum.BreakIntoPages || c == ProActionsEnum.AdjacentAlign || c == ProActionsEnum.RevertSymbols ? "png" : "jpg"
+                    action, 
+                    action == ProActionsEnum.BreakIntoPages || action == ProActionsEnum.AdjacentAlign || action == ProActionsEnum.RevertSymbols ? "png" : "jpg"
                     )));
                 // AdjacentAlign is the only action without the installation's label prefix.
-                label = c == ProActionsEnum.AdjacentAlign ? c.ToString() : Settings.Instalation.ProInterface.ProFunctionsLabelPrefix + c.ToString();
+                label = action == ProActionsEnum.AdjacentAlign ? action.ToString() : Settings.Instalation.ProInterface.ProFunctionsLabelPrefix + action.ToString();
             }
         }
     }
